@@ -70,7 +70,7 @@ namespace DevExpress.Xpo
                 if (owner != null)
                 {
                     if (items == null || !stamp.Equals(s.Stamp))
-                        items = s.TxView(ItemType).Where(o => ReferenceEquals(XPClassInfo.GetPath(refPath, o), owner) && Fits(o)).ToList();
+                        items = s.Associated(ItemType, refPath, owner).Where(Fits).ToList();
                 }
                 else if (items == null) items = s.TxView(ItemType).Where(Fits).ToList();
                 else if (!stamp.Equals(s.Stamp)) items.RemoveAll(Session.IsDeletedObject);

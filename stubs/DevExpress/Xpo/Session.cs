@@ -29,6 +29,8 @@ namespace DevExpress.Xpo
         readonly Dictionary<Type, Dictionary<object, object>> map = new Dictionary<Type, Dictionary<object, object>>();
         readonly List<object> created = new List<object>();
         readonly HashSet<object> toSave = new HashSet<object>(RefEq.I), toDelete = new HashSet<object>(RefEq.I), changed = new HashSet<object>(RefEq.I);
+        readonly Dictionary<Type, ((long, long), List<object>)> views = new Dictionary<Type, ((long, long), List<object>)>();
+        readonly Dictionary<(Type, XPMemberInfo, XPMemberInfo), ((long, long), ILookup<object, object>)> links = new Dictionary<(Type, XPMemberInfo, XPMemberInfo), ((long, long), ILookup<object, object>)>();
         bool explicitTransaction;
         int loading;
         internal long Version;
@@ -115,7 +117,7 @@ namespace DevExpress.Xpo
             {
                 var et = m.CollectionElementType;
                 var path = XPClassInfo.Get(et).AssociationPath(m.AssociationName, o.GetType());
-                foreach (var c in TxView(et).Where(c => ReferenceEquals(XPClassInfo.GetPath(path, c), o)).ToList())
+                foreach (var c in Associated(et, path, o).ToList())
                     if (m.IsAggregated || path[0].IsKey) DeleteCore(c, saves, dels);
                     else { XPClassInfo.SetPath(path, c, null); MarkChanged(c); saves.Add(c); }
             }
@@ -165,7 +167,7 @@ namespace DevExpress.Xpo
                 foreach (var m in GetClassInfo(theObject).Members.Where(x => x.IsAssociationList && x.IsAggregated))
                 {
                     var path = XPClassInfo.Get(m.CollectionElementType).AssociationPath(m.AssociationName, theObject.GetType());
-                    foreach (var c in TxView(m.CollectionElementType).Where(c => ReferenceEquals(XPClassInfo.GetPath(path, c), theObject)).ToList()) Reload(c, true);
+                    foreach (var c in Associated(m.CollectionElementType, path, theObject).ToList()) Reload(c, true);
                 }
         }
 
@@ -223,12 +225,24 @@ namespace DevExpress.Xpo
         }
 
         // What this session sees inside its transaction: committed rows less its deletions, plus its new objects.
+        // (Cached until the session or its store changes; callers must not modify the list.)
         internal List<object> TxView(Type t)
         {
+            if (views.TryGetValue(t, out var v) && v.Item1.Equals(Stamp)) return v.Item2;
             var list = CommittedView(t);
             list.RemoveAll(IsDeletedObject);
             list.AddRange(created.Where(o => t.IsInstanceOfType(o) && !IsDeletedObject(o)));
+            views[t] = (Stamp, list);
             return list;
+        }
+
+        // Objects of t whose association reference (path) points at owner, from an index kept until the next change.
+        internal IEnumerable<object> Associated(Type t, XPMemberInfo[] path, object owner)
+        {
+            var key = (t, path[0], path.Length > 1 ? path[1] : null);
+            if (!links.TryGetValue(key, out var e) || !e.Item1.Equals(Stamp))
+                links[key] = e = (Stamp, TxView(t).ToLookup(o => XPClassInfo.GetPath(path, o), RefEq.I));
+            return e.Item2[owner];
         }
 
         void Commit(IEnumerable<object> saves, IEnumerable<object> dels)
@@ -237,6 +251,7 @@ namespace DevExpress.Xpo
             var save = new List<object>();
             var seen = new HashSet<object>(RefEq.I);
             foreach (var o in saves) AddWithNewReferences(o, save, seen);
+            if (save.Count == 0 && del.Count == 0) return;
             lock (store.Sync)
             {
                 foreach (var o in save.Where(IsNewObject))
