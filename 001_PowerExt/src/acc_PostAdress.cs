@@ -75,6 +75,8 @@ namespace PowerExt
         public acc_PostAdress(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }
         [NonPersistent]
+        public int? ParentID { get { return Parent_Id?.Id_PostAdress; } }
+        [NonPersistent]
         public string FullStringAddress { get { return ToFullString(-1); } }
         public string ToFullString(int depth)
         {

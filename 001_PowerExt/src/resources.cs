@@ -165,6 +165,8 @@ namespace PowerExt
             get { return fParent; }
             set { SetPropertyValue<acc_ResursType>("Parent", ref fParent, value); }
         }
+        [NonPersistent]
+        public int? ParentID { get { return Parent?.Id_Resurs; } }
         public acc_ResursType() : base(Session.DefaultSession) { }
         public acc_ResursType(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }
