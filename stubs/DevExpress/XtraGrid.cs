@@ -1,0 +1,955 @@
+// Stand-in for DevExpress WinForms XtraGrid: GridControl with its views (GridView, LayoutView, CardView) shown through a DataGridView.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+    [DesignerCategory("Code")]
+    public class GridControl : Control, ISupportInitialize
+    {
+        public const int InvalidRowHandle = int.MinValue;
+        public const int NewItemRowHandle = int.MinValue + 1;
+        public const int AutoFilterRowHandle = int.MinValue + 2;
+        internal readonly DataGridView grid = new DataGridView
+        {
+            Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false, MultiSelect = false,
+        };
+        object dataSource;
+        BaseView mainView;
+        bool initializing, syncing;
+
+        public GridControl()
+        {
+            Size = new Size(300, 200);
+            Controls.Add(grid);
+            grid.CurrentCellChanged += (s, e) => { if (!syncing && grid.CurrentCell != null && mainView != null) { mainView.FocusedRowHandle = grid.CurrentCell.RowIndex; if (mainView is ColumnView cv) cv.FocusedColumn = grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn; } };
+            grid.CellEndEdit += (s, e) => { if (!syncing && mainView is ColumnView cv && grid.Columns[e.ColumnIndex].Tag is GridColumn c) cv.SetRowCellValue(e.RowIndex, c, grid[e.ColumnIndex, e.RowIndex].Value); };
+            grid.CellClick += (s, e) => { if (!syncing && e.RowIndex >= 0 && mainView is ColumnView cv) cv.RaiseRowCellClick(e.RowIndex, grid.Columns[e.ColumnIndex].Tag as GridColumn); };
+            grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) OnDoubleClick(EventArgs.Empty); };
+            grid.SelectionChanged += (s, e) => { if (!syncing && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
+            grid.MouseUp += (s, e) => { OnMouseUp(e); if (e.Button == MouseButtons.Right && mainView is GridView gv) gv.ShowMenu(e.Location); };
+            grid.KeyDown += (s, e) => OnKeyDown(e);
+        }
+
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                if (dataSource is IBindingList ob) ob.ListChanged -= OnListChanged;
+                dataSource = value;
+                if (dataSource is IBindingList nb) nb.ListChanged += OnListChanged;
+                if (!initializing) RefreshDataSource();
+            }
+        }
+        public string DataMember { get; set; }
+        void OnListChanged(object s, ListChangedEventArgs e) { if (!syncing) mainView?.RefreshData(); }
+
+        public BaseView MainView
+        {
+            get => mainView;
+            set { mainView = value; if (value != null) { value.GridControl = this; if (!ViewCollection.Contains(value)) ViewCollection.Add(value); } if (!initializing) RefreshDataSource(); }
+        }
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        public BaseView DefaultView => mainView;
+        public BaseView FocusedView => mainView;
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public bool UseEmbeddedNavigator { get; set; }
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+        public bool ShowOnlyPredefinedDetails { get; set; }
+        public GridLevelNode LevelTree { get; } = new GridLevelNode();
+        public event EventHandler Load;
+
+        public void BeginInit() => initializing = true;
+        public void EndInit() { initializing = false; foreach (var v in ViewCollection) v.GridControl = this; RefreshDataSource(); }
+        public void ForceInitialize() { if (initializing) EndInit(); }
+        public void RefreshDataSource() => mainView?.RefreshData();
+        public void BeginUpdate() => mainView?.BeginUpdate();
+        public void EndUpdate() => mainView?.EndUpdate();
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Load?.Invoke(this, EventArgs.Empty); mainView?.RefreshData(); }
+
+        // Rebuilds the DataGridView from the main view's visible columns and rows.
+        internal void ShowRows(ColumnView view)
+        {
+            if (view != mainView || initializing) return;
+            syncing = true;
+            try
+            {
+                var cols = view.Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+                grid.Columns.Clear();
+                foreach (var c in cols)
+                {
+                    bool plain = c.ColumnEdit == null || c.ColumnEdit.GetType() == typeof(RepositoryItemTextEdit);
+                    grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = c.GetCaption(), Name = c.Name, Tag = c, Width = Math.Max(40, c.Width), ReadOnly = !plain || !view.CanEdit(c) });
+                }
+                grid.Rows.Clear();
+                grid.MultiSelect = view.IsMultiSelect;
+                for (int h = 0; h < view.RowCount; h++)
+                    grid.Rows.Add(cols.Select(c => (object)view.GetRowCellDisplayText(h, c)).ToArray());
+                if (view.FocusedRowHandle >= 0 && view.FocusedRowHandle < grid.Rows.Count && cols.Count > 0)
+                    grid.CurrentCell = grid[0, view.FocusedRowHandle];
+            }
+            finally { syncing = false; }
+        }
+
+        internal void ShowFocus(ColumnView view)
+        {
+            if (view != mainView || syncing) return;
+            syncing = true;
+            try
+            {
+                int h = view.FocusedRowHandle;
+                if (h >= 0 && h < grid.Rows.Count && grid.Columns.Count > 0) grid.CurrentCell = grid[0, h];
+            }
+            catch (InvalidOperationException) { }
+            finally { syncing = false; }
+        }
+    }
+
+    public class ViewRepositoryCollection : System.Collections.ObjectModel.Collection<BaseView>
+    {
+        public void AddRange(BaseView[] views) { foreach (var v in views) Add(v); }
+    }
+
+    public class GridLevelNode
+    {
+        public string RelationName { get; set; }
+        public BaseView LevelTemplate { get; set; }
+        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
+    }
+    public class GridLevelNodeCollection : System.Collections.ObjectModel.Collection<GridLevelNode>
+    {
+        public void AddRange(GridLevelNode[] nodes) { foreach (var n in nodes) Add(n); }
+    }
+
+    public class NavigatorButton
+    {
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public string Hint { get; set; }
+    }
+    public class NavigatorButtons
+    {
+        public NavigatorButton First { get; } = new NavigatorButton();
+        public NavigatorButton Last { get; } = new NavigatorButton();
+        public NavigatorButton Next { get; } = new NavigatorButton();
+        public NavigatorButton Prev { get; } = new NavigatorButton();
+        public NavigatorButton NextPage { get; } = new NavigatorButton();
+        public NavigatorButton PrevPage { get; } = new NavigatorButton();
+        public NavigatorButton Append { get; } = new NavigatorButton();
+        public NavigatorButton Remove { get; } = new NavigatorButton();
+        public NavigatorButton Edit { get; } = new NavigatorButton();
+        public NavigatorButton EndEdit { get; } = new NavigatorButton();
+        public NavigatorButton CancelEdit { get; } = new NavigatorButton();
+    }
+    public class ControlNavigator
+    {
+        public NavigatorButtons Buttons { get; } = new NavigatorButtons();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public BorderStyles ButtonStyle { get; set; }
+        public Padding Margin { get; set; }
+        public NavigatorButtonsTextLocation TextLocation { get; set; }
+        public bool ShowToolTips { get; set; }
+    }
+
+    public class GridFormatRule
+    {
+        public string Name { get; set; }
+        public GridColumn Column { get; set; }
+        public GridColumn ColumnApplyTo { get; set; }
+        public bool ApplyToRow { get; set; }
+        public bool Enabled { get; set; } = true;
+        public FormatConditionRuleBase Rule { get; set; }
+    }
+    public class GridFormatRuleCollection : System.Collections.ObjectModel.Collection<GridFormatRule> { }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith, EndsWith }
+
+    public class GridColumn
+    {
+        bool visible;
+        int visibleIndex = -1;
+        public ColumnView View { get; internal set; }
+        public string Name { get; set; } = "";
+        public string FieldName { get; set; } = "";
+        public string FieldNameSortGroup { get; set; } = "";
+        public string Caption { get; set; } = "";
+        public string CustomizationCaption { get; set; }
+        public int Width { get; set; } = 75;
+        public int MinWidth { get; set; }
+        public int MaxWidth { get; set; }
+        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
+        public bool Visible { get => visible; set { visible = value; if (value && visibleIndex < 0) visibleIndex = View?.Columns.Cast<GridColumn>().Count(c => c.Visible && c != this) ?? 0; if (!value) visibleIndex = -1; View?.LayoutChanged(); } }
+        public int VisibleIndex { get => visible ? visibleIndex : -1; set { visibleIndex = value; visible = value >= 0; View?.LayoutChanged(); } }
+        public RepositoryItem ColumnEdit { get; set; }
+        public RepositoryItem RealColumnEdit => ColumnEdit ?? new RepositoryItemTextEdit();
+        public UnboundColumnType UnboundType { get; set; }
+        public string UnboundExpression { get; set; }
+        public ColumnSortOrder SortOrder { get; set; }
+        public int SortIndex { get; set; } = -1;
+        public int GroupIndex { get; set; } = -1;
+        public string ToolTip { get; set; }
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+        public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
+        public GridColumnFilterInfo FilterInfo { get; set; } = new GridColumnFilterInfo();
+        public Type ColumnType => UnboundType != UnboundColumnType.Bound ? typeof(object) : typeof(object);
+        public void BestFit() { }
+        internal string GetCaption() => Caption != "" ? Caption : FieldName;
+        public override string ToString() => GetCaption();
+    }
+
+    public class LayoutViewColumn : GridColumn
+    {
+        public Views.Layout.LayoutViewField LayoutViewField { get; set; }
+        public OptionsLayoutField OptionsField { get; } = new OptionsLayoutField();
+    }
+    public class OptionsLayoutField { public bool SortFilterButtonShowMode { get; set; } }
+
+    public class GridColumnFilterInfo
+    {
+        public object Value { get; set; }
+        public string FilterString => Value?.ToString() ?? "";
+    }
+
+    public class OptionsColumn
+    {
+        public bool AllowEdit { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public bool AllowFocus { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowMove { get; set; } = true;
+        public bool AllowSize { get; set; } = true;
+        public bool FixedWidth { get; set; }
+        public bool ShowCaption { get; set; } = true;
+        public bool ShowInCustomizationForm { get; set; } = true;
+        public bool AllowShowHide { get; set; } = true;
+        public DefaultBoolean AllowIncrementalSearch { get; set; }
+        public bool ImmediateUpdateRowPosition { get; set; }
+        public bool TabStop { get; set; } = true;
+    }
+    public class OptionsColumnFilter
+    {
+        public bool AllowAutoFilter { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public AutoFilterCondition AutoFilterCondition { get; set; }
+        public bool ImmediateUpdateAutoFilter { get; set; } = true;
+        public DefaultBoolean AllowFilterModeChanging { get; set; }
+    }
+    public class OptionsColumnEditForm
+    {
+        public DefaultBoolean Visible { get; set; }
+        public int VisibleIndex { get; set; }
+        public bool StartNewRow { get; set; }
+        public int ColumnSpan { get; set; } = 1;
+        public int RowSpan { get; set; } = 1;
+        public string Caption { get; set; }
+        public bool UseEditorColRowSpan { get; set; } = true;
+    }
+
+    public class GridColumnCollection : System.Collections.ObjectModel.Collection<GridColumn>
+    {
+        readonly ColumnView view;
+        internal GridColumnCollection(ColumnView view) { this.view = view; }
+        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName) ?? ColumnByName(fieldName);
+        public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
+        public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
+        public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
+        public GridColumn AddField(string fieldName) { var c = view.CreateColumn(); c.FieldName = fieldName; c.Name = "col" + fieldName; Add(c); return c; }
+        public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
+        public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }
+        protected override void InsertItem(int index, GridColumn item) { item.View = view; base.InsertItem(index, item); view.LayoutChanged(); }
+    }
+
+    public class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
+        public GridColumn Column { get; }
+        public ColumnSortOrder SortOrder { get; }
+    }
+    public class GridColumnSortInfoCollection : System.Collections.ObjectModel.Collection<GridColumnSortInfo>
+    {
+        public void AddRange(GridColumnSortInfo[] infos) { foreach (var i in infos) Add(i); }
+        public void ClearAndAddRange(GridColumnSortInfo[] infos) { Clear(); AddRange(infos); }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public enum ScrollVisibility { Never, Always, Auto }
+    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum GridAnimationType { Default, NeverAnimate, AnimateAllContent, AnimateFocusedItem }
+
+    [DesignerCategory("Code")]
+    public abstract class BaseView : Component, ISupportInitialize
+    {
+        internal GridControl grid;
+        public GridControl GridControl { get => grid; set => grid = value; }
+        public string Name { get; set; }
+        public string ViewCaption { get; set; }
+        public object Tag { get; set; }
+        public BaseViewAppearanceCollection Appearance { get; } = new BaseViewAppearanceCollection();
+        public abstract int RowCount { get; }
+        public abstract int FocusedRowHandle { get; set; }
+        public abstract void RefreshData();
+        public virtual void LayoutChanged() { }
+        public void BeginInit() { }
+        public void EndInit() { }
+        internal int updateCount;
+        public void BeginUpdate() => updateCount++;
+        public void EndUpdate() { if (updateCount > 0) updateCount--; if (updateCount == 0) RefreshData(); }
+        public void BeginDataUpdate() => BeginUpdate();
+        public void EndDataUpdate() => EndUpdate();
+        public virtual bool PostEditor() => true;
+        public virtual void CloseEditor() { }
+        public virtual void HideEditor() { }
+        public virtual void ShowEditor() { }
+        public virtual bool UpdateCurrentRow() => PostEditor();
+        public void Focus() => grid?.Focus();
+        public bool IsFocusedView => grid?.MainView == this;
+        public virtual void Invalidate() => grid?.Invalidate();
+    }
+
+    // Rows come from GridControl.DataSource (or DataSource when the view stands in a look-up editor); a row handle is the row's index.
+    public abstract class ColumnView : BaseView
+    {
+        int focusedRow = GridControl.InvalidRowHandle;
+        GridColumn focusedColumn;
+        object ownSource;
+        internal readonly List<int> selected = new List<int>();
+        readonly Dictionary<object, Dictionary<GridColumn, object>> unbound = new Dictionary<object, Dictionary<GridColumn, object>>();
+        List<object> rows = new List<object>();
+        int selectionLock;
+
+        protected ColumnView() { Columns = new GridColumnCollection(this); DataController = new DataController(this); }
+        public GridColumnCollection Columns { get; }
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+        public GridFormatRuleCollection FormatRules { get; } = new GridFormatRuleCollection();
+        public DataController DataController { get; }
+        public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
+        public object Images { get; set; }
+        public BaseEdit ActiveEditor { get; private set; }
+        public object EditingValue => ActiveEditor?.EditValue;
+        public string ActiveFilterString { get; set; } = "";
+        public DevExpress.Data.Filtering.CriteriaOperator ActiveFilterCriteria { get; set; }
+        public bool ActiveFilterEnabled { get; set; } = true;
+        public object DataSource => grid?.DataSource ?? ownSource;
+        internal void SetOwnSource(object source) { ownSource = source; RefreshData(); }
+        internal virtual GridColumn CreateColumn() => new GridColumn();
+        internal virtual bool IsMultiSelect => false;
+        internal IList SourceList => DataHelper.GetList(DataSource);
+
+        public override int RowCount => rows.Count;
+        public int DataRowCount => rows.Count;
+        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count;
+        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
+        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
+        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? rows[rowHandle] : null;
+        public object GetFocusedRow() => GetRow(focusedRow);
+        public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? SourceList.IndexOf(rows[rowHandle]) : -1;
+        public int GetRowHandle(int dataSourceIndex) { var l = SourceList; return dataSourceIndex >= 0 && dataSourceIndex < l.Count ? rows.IndexOf(l[dataSourceIndex]) : GridControl.InvalidRowHandle; }
+        public int LocateByValue(string fieldName, object value) { for (int i = 0; i < rows.Count; i++) if (Equals(DataHelper.GetValue(rows[i], fieldName), value)) return i; return GridControl.InvalidRowHandle; }
+
+        public override int FocusedRowHandle
+        {
+            get => focusedRow;
+            set
+            {
+                if (value == focusedRow) return;
+                if (!IsValidRowHandle(value) && value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle) return;
+                CloseEditor();
+                var old = focusedRow;
+                focusedRow = value;
+                if (!IsMultiSelect) { selected.Clear(); if (IsValidRowHandle(value)) selected.Add(value); }
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, value));
+                FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs(value, GetRow(value)));
+                grid?.ShowFocus(this);
+            }
+        }
+        public GridColumn FocusedColumn
+        {
+            get => focusedColumn ?? Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).FirstOrDefault();
+            set { if (focusedColumn == value) return; var old = focusedColumn; focusedColumn = value; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value)); }
+        }
+        public void MoveFirst() => FocusedRowHandle = rows.Count > 0 ? 0 : GridControl.InvalidRowHandle;
+        public void MoveLast() => FocusedRowHandle = rows.Count - 1;
+        public void MoveNext() { if (focusedRow + 1 < rows.Count) FocusedRowHandle = focusedRow + 1; }
+        public void MovePrev() { if (focusedRow > 0) FocusedRowHandle = focusedRow - 1; }
+
+        public override void RefreshData()
+        {
+            if (updateCount > 0) return;
+            var focusedObj = GetFocusedRow();
+            rows = SourceList.Cast<object>().ToList();
+            foreach (var s in SortInfo.Reverse())
+            {
+                var c = s.Column;
+                var sorted = s.SortOrder == ColumnSortOrder.Descending ? rows.OrderByDescending(r => GetRowCellDisplayText(r, c)) : rows.OrderBy(r => GetRowCellDisplayText(r, c));
+                rows = sorted.ToList();
+            }
+            selected.RemoveAll(h => !IsValidRowHandle(h));
+            int nf = focusedObj != null ? rows.IndexOf(focusedObj) : -1;
+            if (nf < 0 && rows.Count > 0) nf = Math.Min(Math.Max(focusedRow, 0), rows.Count - 1);
+            if (nf != focusedRow) FocusedRowHandle = nf < 0 ? GridControl.InvalidRowHandle : nf;
+            RowCountChanged?.Invoke(this, EventArgs.Empty);
+            grid?.ShowRows(this);
+        }
+        public override void LayoutChanged() { if (updateCount == 0) grid?.ShowRows(this); }
+        public void RefreshRow(int rowHandle) => grid?.ShowRows(this);
+        public void RefreshRowCell(int rowHandle, GridColumn column) => grid?.ShowRows(this);
+        public void PopulateColumns()
+        {
+            var l = SourceList;
+            if (l.Count == 0 || l[0] == null) return;
+            foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(l[0])) if (Columns.ColumnByFieldName(pd.Name) == null) Columns.AddVisible(pd.Name);
+        }
+
+        // ---- values
+        public object GetRowCellValue(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) ? GetCellValue(rows[rowHandle], rowHandle, column) : null;
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            var c = Columns.ColumnByFieldName(fieldName);
+            return c != null ? GetRowCellValue(rowHandle, c) : DataHelper.GetValue(GetRow(rowHandle), fieldName);
+        }
+        public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(focusedRow, column);
+        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(focusedRow, fieldName);
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) ? GetRowCellDisplayText(rows[rowHandle], column, rowHandle) : "";
+        public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
+        public string GetFocusedDisplayText() => GetRowCellDisplayText(focusedRow, FocusedColumn);
+        string GetRowCellDisplayText(object row, GridColumn column, int rowHandle = -1)
+        {
+            if (column == null) return "";
+            var value = GetCellValue(row, rowHandle, column);
+            var edit = CellEdit(rowHandle, column);
+            var text = edit != null ? edit.GetDisplayText(value) : column.DisplayFormat.FormatString != "" ? column.DisplayFormat.GetDisplayText(value) : DataHelper.DisplayText(value);
+            if (CustomColumnDisplayText != null)
+            {
+                var a = new CustomColumnDisplayTextEventArgs(column, value, text, rowHandle);
+                CustomColumnDisplayText(this, a);
+                text = a.DisplayText;
+            }
+            return text;
+        }
+
+        object GetCellValue(object row, int rowHandle, GridColumn column)
+        {
+            if (column == null || row == null) return null;
+            if (column.UnboundType == UnboundColumnType.Bound) return DataHelper.GetValue(row, column.FieldName);
+            object v = null;
+            if (unbound.TryGetValue(row, out var d)) d.TryGetValue(column, out v);
+            if (CustomUnboundColumnData != null)
+            {
+                var a = new CustomColumnDataEventArgs(column, SourceList.IndexOf(row), row, v, true);
+                CustomUnboundColumnData(this, a);
+                v = a.Value;
+            }
+            return v;
+        }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
+        public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(focusedRow, column, value);
+        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focusedRow, fieldName, value);
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            var row = GetRow(rowHandle);
+            if (row == null || column == null) return;
+            if (column.UnboundType == UnboundColumnType.Bound)
+            {
+                var old = DataHelper.GetValue(row, column.FieldName);
+                DataHelper.SetValue(row, column.FieldName, value);
+                value = DataHelper.GetValue(row, column.FieldName);
+                if (Equals(old, value)) { grid?.ShowRows(this); return; }
+            }
+            else
+            {
+                if (!unbound.TryGetValue(row, out var d)) unbound[row] = d = new Dictionary<GridColumn, object>();
+                d[column] = value;
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, SourceList.IndexOf(row), row, value, false));
+            }
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            grid?.ShowRows(this);
+        }
+
+        internal RepositoryItem CellEdit(int rowHandle, GridColumn column)
+        {
+            var edit = column.ColumnEdit;
+            if (CustomRowCellEdit != null && rowHandle >= 0)
+            {
+                var a = new CustomRowCellEditEventArgs(rowHandle, column, edit);
+                CustomRowCellEdit(this, a);
+                edit = a.RepositoryItem;
+            }
+            return edit;
+        }
+        internal bool CanEdit(GridColumn c) => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
+
+        // ---- in-place editor of the focused cell
+        public override void ShowEditor()
+        {
+            var column = FocusedColumn;
+            if (!IsValidRowHandle(focusedRow) || column == null || !CanEdit(column)) return;
+            CloseEditor();
+            var c = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, c);
+            if (c.Cancel) return;
+            var edit = CustomRowCellEditForEditing(focusedRow, column) ?? new RepositoryItemTextEdit();
+            var editor = edit.CreateEditor();
+            editor.EditValue = GetRowCellValue(focusedRow, column);
+            editor.IsModified = false;
+            ActiveEditor = editor;
+            ShownEditor?.Invoke(this, EventArgs.Empty);
+        }
+        RepositoryItem CustomRowCellEditForEditing(int rowHandle, GridColumn column) => CellEdit(rowHandle, column);
+        public void RefreshEditor(bool updateEditorValue) { if (updateEditorValue && ActiveEditor != null) ActiveEditor.EditValue = GetRowCellValue(focusedRow, FocusedColumn); }
+        public override bool PostEditor()
+        {
+            var editor = ActiveEditor;
+            if (editor == null) return true;
+            var value = editor.EditValue;
+            if (Equals(value, GetRowCellValue(focusedRow, FocusedColumn))) return true;
+            var v = new BaseContainerValidateEditorEventArgs(value);
+            ValidatingEditor?.Invoke(this, v);
+            if (!v.Valid) return false;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(focusedRow, FocusedColumn, v.Value));
+            SetRowCellValue(focusedRow, FocusedColumn, v.Value);
+            return true;
+        }
+        public override void CloseEditor() { if (ActiveEditor == null) return; PostEditor(); HideEditor(); }
+        public override void HideEditor() { if (ActiveEditor == null) return; ActiveEditor = null; HiddenEditor?.Invoke(this, EventArgs.Empty); }
+        public override bool UpdateCurrentRow()
+        {
+            if (!PostEditor()) return false;
+            var row = GetFocusedRow();
+            if (row == null) return true;
+            var a = new ValidateRowEventArgs(focusedRow, row);
+            ValidateRow?.Invoke(this, a);
+            if (!a.Valid) { InvalidRowException?.Invoke(this, new InvalidRowExceptionEventArgs(a.ErrorText, row)); return false; }
+            return true;
+        }
+        public bool ValidateEditor() => PostEditor();
+
+        // ---- adding and deleting
+        public void AddNewRow()
+        {
+            var list = SourceList;
+            object row = null;
+            if (list is IBindingList bl && bl.AllowNew) row = bl.AddNew();
+            else
+            {
+                var t = list.GetType().GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>)).Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
+                if (t == null || t.GetConstructor(Type.EmptyTypes) == null) return;
+                row = Activator.CreateInstance(t);
+                list.Add(row);
+            }
+            RefreshData();
+            int h = rows.IndexOf(row);
+            FocusedRowHandle = h;
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(h));
+            grid?.ShowRows(this);
+        }
+
+        public void DeleteRow(int rowHandle)
+        {
+            var row = GetRow(rowHandle);
+            if (row == null) return;
+            var a = new RowDeletingEventArgs(rowHandle, row);
+            RowDeleting?.Invoke(this, a);
+            if (a.Cancel) return;
+            SourceList.Remove(row);
+            RefreshData();
+            RowDeleted?.Invoke(this, new RowDeletedEventArgs(rowHandle, row));
+        }
+        public void DeleteSelectedRows() { foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h); }
+
+        // ---- selection
+        public int[] GetSelectedRows() => IsMultiSelect ? selected.OrderBy(h => h).ToArray() : IsValidRowHandle(focusedRow) ? new[] { focusedRow } : new int[0];
+        public int SelectedRowsCount => GetSelectedRows().Length;
+        public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
+        public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && !selected.Contains(rowHandle)) { selected.Add(rowHandle); SelectionChangedRaise(); } }
+        public void UnselectRow(int rowHandle) { if (selected.Remove(rowHandle)) SelectionChangedRaise(); }
+        public void ClearSelection() { selected.Clear(); SelectionChangedRaise(); }
+        public void SelectAll() { selected.Clear(); selected.AddRange(Enumerable.Range(0, rows.Count)); SelectionChangedRaise(); }
+        public void BeginSelection() => selectionLock++;
+        public void EndSelection() { if (selectionLock > 0) selectionLock--; SelectionChangedRaise(); }
+        void SelectionChangedRaise() { if (selectionLock == 0) SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs()); }
+        internal void SyncSelectionFromGrid(IEnumerable<int> handles) { if (!IsMultiSelect) return; selected.Clear(); selected.AddRange(handles); SelectionChangedRaise(); }
+        internal void RaiseRowCellClick(int rowHandle, GridColumn column) => RowCellClick?.Invoke(this, new RowCellClickEventArgs(rowHandle, column));
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event FocusedRowObjectChangedEventHandler FocusedRowObjectChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+        public event InitNewRowEventHandler InitNewRow;
+        public event ValidateRowEventHandler ValidateRow;
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+        public event CancelEventHandler ShowingEditor;
+        public event EventHandler ShownEditor;
+        public event EventHandler HiddenEditor;
+        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event RowDeletingEventHandler RowDeleting;
+        public event RowDeletedEventHandler RowDeleted;
+        public event EventHandler RowCountChanged;
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+        public event RowCellClickEventHandler RowCellClick;
+    }
+
+    public class DataController
+    {
+        readonly ColumnView view;
+        internal DataController(ColumnView view) { this.view = view; }
+        public int ListSourceRowCount => view.SourceList.Count;
+        public object[] GetUniqueColumnValues(string fieldName, int maxCount, bool includeFilteredOut, bool roundDataTime, object progress)
+        {
+            var values = view.SourceList.Cast<object>().Select(r => DataHelper.GetValue(r, fieldName)).Where(v => v != null).Distinct();
+            if (maxCount > 0) values = values.Take(maxCount);
+            return values.ToArray();
+        }
+        public object GetRow(int rowHandle) => view.GetRow(rowHandle);
+        public object GetListSourceRowValue(int listSourceRow, string fieldName) => DataHelper.GetValue(view.SourceList[listSourceRow], fieldName);
+    }
+
+    public class ColumnViewOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowDeleteRows { get; set; }
+        public bool AutoFocusNewCard { get; set; }
+        public bool AutoExpandAllGroups { get; set; }
+        public bool AllowPanCards { get; set; }
+        public bool AllowSwitchViewModes { get; set; } = true;
+        public bool AllowRuntimeCustomization { get; set; } = true;
+        public bool AllowExpandCollapse { get; set; } = true;
+        public bool AutoFocusCardOnScrolling { get; set; }
+        public bool EnableFiltering { get; set; } = true;
+        public ScrollVisibility ScrollVisibility { get; set; }
+        public GridEditingMode EditingMode { get; set; }
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
+        public bool FocusLeaveOnTab { get; set; }
+        public bool AutoPopulateColumns { get; set; } = true;
+        public bool AllowIncrementalSearch { get; set; }
+        public bool AutoSelectAllInEditor { get; set; } = true;
+        public bool CopyToClipboardWithColumnHeaders { get; set; }
+        public bool AllowFixedGroups { get; set; }
+        public bool AllowPartialRedrawOnScrolling { get; set; } = true;
+        public bool KeepFocusedRowOnUpdate { get; set; } = true;
+        public bool CacheValuesOnRowUpdating { get; set; } = true;
+        public bool SmartVertScrollBar { get; set; } = true;
+    }
+
+    public class BaseViewAppearanceCollection : Dictionary<string, AppearanceObject>
+    {
+        AppearanceObject Get(string n) { if (!TryGetValue(n, out var a)) this[n] = a = new AppearanceObject(); return a; }
+        public AppearanceObject Row => Get("Row");
+        public AppearanceObject FocusedRow => Get("FocusedRow");
+        public AppearanceObject FocusedCell => Get("FocusedCell");
+        public AppearanceObject SelectedRow => Get("SelectedRow");
+        public AppearanceObject HideSelectionRow => Get("HideSelectionRow");
+        public AppearanceObject HeaderPanel => Get("HeaderPanel");
+        public AppearanceObject EvenRow => Get("EvenRow");
+        public AppearanceObject OddRow => Get("OddRow");
+        public AppearanceObject GroupRow => Get("GroupRow");
+        public AppearanceObject CardCaption => Get("CardCaption");
+        public AppearanceObject FocusedCardCaption => Get("FocusedCardCaption");
+        public AppearanceObject SelectedCardCaption => Get("SelectedCardCaption");
+        public AppearanceObject HideSelectionCardCaption => Get("HideSelectionCardCaption");
+        public AppearanceObject FieldCaption => Get("FieldCaption");
+        public AppearanceObject FieldValue => Get("FieldValue");
+        public AppearanceObject FieldEditingValue => Get("FieldEditingValue");
+        public AppearanceObject Card => Get("Card");
+        public AppearanceObject ViewBackColor => Get("ViewBackColor");
+        public AppearanceObject ViewCaption => Get("ViewCaption");
+        public AppearanceObject Empty => Get("Empty");
+    }
+
+    // ---- event arguments
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
+        public int PrevFocusedRowHandle { get; }
+        public int FocusedRowHandle { get; }
+    }
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public class FocusedRowObjectChangedEventArgs : EventArgs
+    {
+        public FocusedRowObjectChangedEventArgs(int rowHandle, object row) { FocusedRowHandle = rowHandle; Row = row; }
+        public int FocusedRowHandle { get; }
+        public object Row { get; }
+    }
+    public delegate void FocusedRowObjectChangedEventHandler(object sender, FocusedRowObjectChangedEventArgs e);
+
+    public class FocusedColumnChangedEventArgs : EventArgs
+    {
+        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn) { PrevFocusedColumn = prevFocusedColumn; FocusedColumn = focusedColumn; }
+        public GridColumn PrevFocusedColumn { get; }
+        public GridColumn FocusedColumn { get; }
+    }
+    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object Value { get; }
+    }
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    public class CustomColumnDataEventArgs : EventArgs
+    {
+        public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData) { Column = column; ListSourceRowIndex = listSourceRowIndex; Row = row; Value = value; IsGetData = isGetData; }
+        public GridColumn Column { get; }
+        public int ListSourceRowIndex { get; }
+        public object Row { get; }
+        public object Value { get; set; }
+        public bool IsGetData { get; }
+        public bool IsSetData => !IsGetData;
+    }
+    public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int rowHandle) { Column = column; Value = value; DisplayText = displayText; ListSourceRowIndex = rowHandle; }
+        public GridColumn Column { get; }
+        public object Value { get; }
+        public string DisplayText { get; set; }
+        public int ListSourceRowIndex { get; }
+    }
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class ValidateRowEventArgs : EventArgs
+    {
+        public ValidateRowEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
+        public int RowHandle { get; }
+        public object Row { get; }
+        public bool Valid { get; set; } = true;
+        public string ErrorText { get; set; }
+    }
+    public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
+
+    public class InvalidRowExceptionEventArgs : EventArgs
+    {
+        public InvalidRowExceptionEventArgs(string errorText, object row) { ErrorText = errorText; Row = row; }
+        public string ErrorText { get; set; }
+        public object Row { get; }
+        public ExceptionMode ExceptionMode { get; set; }
+    }
+    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+    public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);
+}
+
+namespace DevExpress.Data
+{
+    public class SelectionChangedEventArgs : EventArgs { }
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum GridEditingMode { Default, Inplace, EditForm, EditFormInplace, EditFormInplaceHideCurrentRow }
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum NewItemRowPosition { None, Top, Bottom }
+
+    public class GridView : ColumnView
+    {
+        public GridView() { }
+        public GridView(GridControl grid) { GridControl = grid; }
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public int GroupCount { get; set; }
+        public int RowHeight { get; set; } = -1;
+        public ScrollVisibility VertScrollVisibility { get; set; }
+        public ScrollVisibility HorzScrollVisibility { get; set; }
+        public string GroupFormat { get; set; }
+        public string NewItemRowText { get; set; }
+        internal override bool IsMultiSelect => OptionsSelection.MultiSelect;
+        public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        public void BestFitColumns() { }
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event EditFormPreparedEventHandler EditFormPrepared;
+        public event EditFormShowingEventHandler EditFormShowing;
+        internal void ShowMenu(Point location)
+        {
+            var menu = new Menu.GridViewMenu(this);
+            var a = new PopupMenuShowingEventArgs(menu, location);
+            PopupMenuShowing?.Invoke(this, a);
+            if (a.Allow && menu.Items.Count > 0) menu.ToContextMenu().Show(GridControl, location);
+        }
+    }
+
+    public class GridOptionsView
+    {
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowHorizontalLines { get; set; } = true;
+        public bool ShowVerticalLines { get; set; } = true;
+        public DefaultBoolean ShowHorzLines { get; set; }
+        public DefaultBoolean ShowVertLines { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowGroupedColumns { get; set; }
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool RowAutoHeight { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public GridAnimationType AnimationType { get; set; }
+        public bool ShowIndentAsRowStyle { get; set; }
+        public bool ShowViewCaption { get; set; }
+        public bool ShowPreview { get; set; }
+        public bool ShowButtonMode { get; set; }
+        public bool AllowCellMerge { get; set; }
+    }
+    public class GridOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+        public GridMultiSelectMode MultiSelectMode { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+        public bool UseIndicatorForSelection { get; set; } = true;
+        public bool InvertSelection { get; set; }
+        public int CheckBoxSelectorColumnWidth { get; set; }
+    }
+    public class GridOptionsCustomization
+    {
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+        public bool AllowRowSizing { get; set; }
+    }
+    public class GridOptionsDetail
+    {
+        public bool ShowDetailTabs { get; set; } = true;
+        public bool EnableMasterViewMode { get; set; } = true;
+        public bool AllowExpandEmptyDetails { get; set; }
+        public bool SmartDetailExpand { get; set; } = true;
+    }
+    public class GridOptionsFind { public bool AlwaysVisible { get; set; } public bool AllowFindPanel { get; set; } = true; public bool ShowFindButton { get; set; } = true; }
+    public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } public bool AutoMoveRowFocus { get; set; } = true; }
+    public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableGroupPanelMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; public bool ShowAutoFilterRowItem { get; set; } = true; }
+    public class GridOptionsEditForm { public int FormCaptionFormat { get; set; } public DefaultBoolean ShowUpdateCancelPanel { get; set; } public int EditFormColumnCount { get; set; } = 3; }
+    public class GridOptionsFilter { public bool AllowFilterEditor { get; set; } = true; public bool AllowMRUFilterList { get; set; } = true; public bool AllowColumnMRUFilterList { get; set; } = true; }
+
+    public class EditFormPreparedEventArgs : EventArgs
+    {
+        public EditFormPreparedEventArgs(int rowHandle, Form panel) { RowHandle = rowHandle; Panel = panel; }
+        public int RowHandle { get; }
+        public Form Panel { get; }
+    }
+    public delegate void EditFormPreparedEventHandler(object sender, EditFormPreparedEventArgs e);
+
+    public class EditFormShowingEventArgs : EventArgs
+    {
+        public EditFormShowingEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public bool Allow { get; set; } = true;
+    }
+    public delegate void EditFormShowingEventHandler(object sender, EditFormShowingEventArgs e);
+
+    public class InitNewRowEventArgs : EventArgs
+    {
+        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+    }
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+
+    public class CustomRowCellEditEventArgs : EventArgs
+    {
+        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem item) { RowHandle = rowHandle; Column = column; RepositoryItem = item; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public RepositoryItem RepositoryItem { get; set; }
+    }
+    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public PopupMenuShowingEventArgs(Menu.GridViewMenu menu, Point point) { Menu = menu; Point = point; }
+        public Menu.GridViewMenu Menu { get; }
+        public Point Point { get; }
+        public bool Allow { get; set; } = true;
+        public int HitInfoRowHandle => Menu.View.FocusedRowHandle;
+    }
+    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public class RowCellClickEventArgs : EventArgs
+    {
+        public RowCellClickEventArgs(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public int Clicks { get; set; } = 1;
+        public MouseButtons Button { get; set; } = MouseButtons.Left;
+    }
+    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Menu
+{
+    public class GridViewMenu : DevExpress.Utils.Menu.DXPopupMenu
+    {
+        public GridViewMenu(GridView view) { View = view; }
+        public GridView View { get; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { public class GridHitInfo { public int RowHandle { get; set; } = GridControl.InvalidRowHandle; public GridColumn Column { get; set; } public bool InRow => RowHandle >= 0; } }
+namespace DevExpress.XtraGrid.Views.Base.ViewInfo { public class BaseHitInfo { } }
+namespace DevExpress.XtraGrid.Views.Card.ViewInfo { public class CardHitInfo { } }

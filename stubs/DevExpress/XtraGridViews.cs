@@ -1,0 +1,160 @@
+// Stand-in for DevExpress WinForms XtraGrid card and layout views (shown by their GridControl as rows, like a GridView).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Card
+{
+    public class CardView : ColumnView
+    {
+        public string CardCaptionFormat { get; set; } = "";
+        public int CardWidth { get; set; } = 200;
+        public int FocusedCardTopFieldIndex { get; set; }
+        public int CardInterval { get; set; }
+        public int MaximumCardColumns { get; set; } = -1;
+        public int MaximumCardRows { get; set; } = -1;
+        public DevExpress.XtraGrid.Views.Base.ScrollVisibility VertScrollVisibility { get; set; }
+        public CardOptionsView OptionsView { get; } = new CardOptionsView();
+        public event CardCaptionImageEventHandler CustomCardCaptionImage;
+        public event CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
+        public string GetCardCaption(int rowHandle)
+        {
+            var a = new CardCaptionImageEventArgs(rowHandle);
+            CustomCardCaptionImage?.Invoke(this, a);
+            return string.Format(CardCaptionFormat.Replace("{0}", (rowHandle + 1).ToString()), GetRow(rowHandle));
+        }
+    }
+    public class CardOptionsView
+    {
+        public bool ShowCardCaption { get; set; } = true;
+        public bool ShowQuickCustomizeButton { get; set; } = true;
+        public bool ShowLines { get; set; } = true;
+        public bool ShowFieldCaptions { get; set; } = true;
+        public bool ShowEmptyFields { get; set; } = true;
+        public bool ShowHorzScrollBar { get; set; } = true;
+        public bool ShowCardExpandButton { get; set; } = true;
+        public bool ShowFieldHints { get; set; } = true;
+        public GridAnimationType AnimationType { get; set; }
+    }
+
+    public class CardCaptionImageEventArgs : EventArgs
+    {
+        public CardCaptionImageEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public int ImageIndex { get; set; } = -1;
+        public Image Image { get; set; }
+        public object ImageList { get; set; }
+    }
+    public delegate void CardCaptionImageEventHandler(object sender, CardCaptionImageEventArgs e);
+
+    public class CardCaptionCustomDrawEventArgs : EventArgs
+    {
+        public CardCaptionCustomDrawEventArgs(int rowHandle, DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds) { RowHandle = rowHandle; Cache = cache; Bounds = bounds; }
+        public int RowHandle { get; }
+        public DevExpress.Utils.Drawing.GraphicsCache Cache { get; }
+        public Graphics Graphics => Cache.Graphics;
+        public Rectangle Bounds { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public string CardCaption { get; set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void CardCaptionCustomDrawEventHandler(object sender, CardCaptionCustomDrawEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Layout
+{
+    public enum LayoutViewMode { SingleRecord, Row, Column, MultiRow, MultiColumn, Carousel }
+    public enum LayoutCardArrangeRule { ShowWholeCards, AllowPartialCards }
+
+    public class LayoutView : ColumnView
+    {
+        public LayoutView() { }
+        public LayoutView(GridControl grid) { GridControl = grid; }
+        internal override GridColumn CreateColumn() => new LayoutViewColumn();
+        public string CardCaptionFormat { get; set; } = "";
+        public Size CardMinSize { get; set; }
+        public int CardHorzInterval { get; set; }
+        public int CardVertInterval { get; set; }
+        public int FocusedCardTopFieldIndex { get; set; }
+        public LayoutViewCard TemplateCard { get; set; }
+        public DevExpress.XtraLayout.HiddenItemsCollection HiddenItems { get; } = new DevExpress.XtraLayout.HiddenItemsCollection();
+        public LayoutViewOptionsView OptionsView { get; } = new LayoutViewOptionsView();
+        public LayoutViewOptionsCarouselMode OptionsCarouselMode { get; } = new LayoutViewOptionsCarouselMode();
+        public LayoutViewOptionsSingleRecordMode OptionsSingleRecordMode { get; } = new LayoutViewOptionsSingleRecordMode();
+        public LayoutViewOptionsItemText OptionsItemText { get; } = new LayoutViewOptionsItemText();
+        public LayoutViewOptionsCustomization OptionsCustomization { get; } = new LayoutViewOptionsCustomization();
+        public LayoutViewOptionsHeaderPanel OptionsHeaderPanel { get; } = new LayoutViewOptionsHeaderPanel();
+        public LayoutViewOptionsFind OptionsFind { get; } = new LayoutViewOptionsFind();
+        public event Events.LayoutViewCardCaptionImageEventHandler CustomCardCaptionImage;
+        public event DevExpress.XtraGrid.Views.Card.CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
+        public event EventHandler CardClick;
+    }
+    public class LayoutViewOptionsView
+    {
+        public LayoutViewMode ViewMode { get; set; }
+        public LayoutCardArrangeRule CardArrangeRule { get; set; }
+        public bool ShowHeaderPanel { get; set; } = true;
+        public bool ShowCardCaption { get; set; } = true;
+        public bool ShowCardExpandButton { get; set; } = true;
+        public bool ShowCardLines { get; set; } = true;
+        public bool ShowCardFieldBorders { get; set; }
+        public bool ShowFieldHints { get; set; } = true;
+        public bool ShowFilterPanelMode2 { get; set; }
+        public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public GridAnimationType AnimationType { get; set; }
+        public DefaultBoolean ShowEmptyFields { get; set; }
+        public bool FocusRectStyle { get; set; }
+        public bool AllowHotTrackFields { get; set; } = true;
+        public bool ShowFieldCaptions { get; set; } = true;
+        public bool PartialCardWrapThreshold { get; set; }
+    }
+    public class LayoutViewOptionsCarouselMode
+    {
+        public float BottomCardScale { get; set; } = 0.5f;
+        public float BottomCardAlphaLevel { get; set; }
+        public float BottomCardFading { get; set; }
+        public int CardCount { get; set; }
+        public int InterpolationMode { get; set; }
+    }
+    public class LayoutViewOptionsSingleRecordMode
+    {
+        public bool StretchCardToViewWidth { get; set; }
+        public bool StretchCardToViewHeight { get; set; }
+        public bool CardAlignment { get; set; }
+    }
+    public class LayoutViewOptionsItemText { public int TextToControlDistance { get; set; } = 5; public bool AlignMode { get; set; } }
+    public class LayoutViewOptionsCustomization { public bool AllowSort { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool ShowGroupCardCaptions { get; set; } = true; public bool ShowGroupCards { get; set; } = true; }
+    public class LayoutViewOptionsHeaderPanel { public bool ShowCustomizeButton { get; set; } = true; public bool ShowCarouselModeButton { get; set; } = true; }
+    public class LayoutViewOptionsFind { public bool AlwaysVisible { get; set; } }
+
+    public class LayoutViewField : DevExpress.XtraLayout.LayoutControlItem
+    {
+        public int EditorPreferredWidth { get; set; }
+        public string FieldName { get; set; }
+        public LayoutViewColumn Column { get; set; }
+    }
+
+    public class LayoutViewCard : DevExpress.XtraLayout.LayoutControlGroup
+    {
+        public LayoutViewCard() { }
+        public DevExpress.Utils.GroupElementLocation ExpandButtonLocation { get; set; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Layout.Events
+{
+    public class LayoutViewCardCaptionImageEventArgs : EventArgs
+    {
+        public LayoutViewCardCaptionImageEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public int ImageIndex { get; set; } = -1;
+        public Image Image { get; set; }
+        public object ImageList { get; set; }
+        public bool CaptionImageVisible { get; set; } = true;
+        public DevExpress.Utils.GroupElementLocation CaptionImageLocation { get; set; }
+    }
+    public delegate void LayoutViewCardCaptionImageEventHandler(object sender, LayoutViewCardCaptionImageEventArgs e);
+}

@@ -1,0 +1,92 @@
+// Stand-in for DevExpress WinForms XtraTab: a TabControl whose pages can be hidden (PageVisible).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        internal readonly List<XtraTabPage> all = new List<XtraTabPage>();
+        public XtraTabControl() { TabPages = new XtraTabPageCollection(this); }
+        public new XtraTabPageCollection TabPages { get; }
+        public XtraTabPage SelectedTabPage
+        {
+            get => SelectedTab as XtraTabPage;
+            set { if (value != null && value.PageVisible) SelectedTab = value; }
+        }
+        public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
+        public bool ShowTabHeader { get; set; } = true;
+        public DevExpress.Utils.AppearanceObject AppearancePage { get; } = new DevExpress.Utils.AppearanceObject();
+        public event TabPageChangedEventHandler SelectedPageChanged;
+        public event TabPageChangingEventHandler SelectedPageChanging;
+        XtraTabPage prev;
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            var a = new TabPageChangingEventArgs(prev, e.TabPage as XtraTabPage);
+            SelectedPageChanging?.Invoke(this, a);
+            e.Cancel = a.Cancel;
+            base.OnSelecting(e);
+        }
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            var now = SelectedTabPage;
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, now));
+            prev = now;
+        }
+        internal void ShowPage(XtraTabPage page, bool visible)
+        {
+            if (visible && !base.TabPages.Contains(page))
+            {
+                int index = all.Where(p => p != page && p.PageVisible).TakeWhile(p => all.IndexOf(p) < all.IndexOf(page)).Count();
+                base.TabPages.Insert(index, page);
+            }
+            else if (!visible && base.TabPages.Contains(page)) base.TabPages.Remove(page);
+        }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class XtraTabPageCollection : IEnumerable<XtraTabPage>
+    {
+        readonly XtraTabControl owner;
+        internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
+        public int Count => owner.all.Count;
+        public XtraTabPage this[int index] => owner.all[index];
+        public void Add(XtraTabPage page) { page.owner = owner; owner.all.Add(page); owner.ShowPage(page, page.PageVisible); }
+        public XtraTabPage Add(string text) { var p = new XtraTabPage { Text = text }; Add(p); return p; }
+        public void AddRange(XtraTabPage[] pages) { foreach (var p in pages) Add(p); }
+        public void Remove(XtraTabPage page) { owner.ShowPage(page, false); owner.all.Remove(page); }
+        public bool Contains(XtraTabPage page) => owner.all.Contains(page);
+        public int IndexOf(XtraTabPage page) => owner.all.IndexOf(page);
+        public IEnumerator<XtraTabPage> GetEnumerator() => owner.all.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class XtraTabPage : TabPage
+    {
+        bool pageVisible = true;
+        internal XtraTabControl owner;
+        public bool PageVisible { get => pageVisible; set { pageVisible = value; owner?.ShowPage(this, value); } }
+        public bool PageEnabled { get => Enabled; set => Enabled = value; }
+        public System.Drawing.Image Image { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+
+    public class TabPageChangedEventArgs : EventArgs
+    {
+        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
+        public XtraTabPage PrevPage { get; }
+        public XtraTabPage Page { get; }
+    }
+    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
+    public class TabPageChangingEventArgs : TabPageChangedEventArgs
+    {
+        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
+        public bool Cancel { get; set; }
+    }
+    public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
+}
