@@ -248,6 +248,7 @@ namespace DevExpress.XtraBars
             t.DropDownOpening += (s, e) =>
             {
                 Popup?.Invoke(this, EventArgs.Empty);
+                foreach (ToolStripItem c in t.DropDownItems) (c.Tag as BarItem)?.shown.Remove(c);
                 t.DropDownItems.Clear();
                 foreach (var l in ItemLinks) { if (l.BeginGroup && t.DropDownItems.Count > 0) t.DropDownItems.Add(new ToolStripSeparator()); t.DropDownItems.Add(l.Item.CreateToolStripItem()); }
             };
@@ -283,6 +284,7 @@ namespace DevExpress.XtraBars
     public class BarEditItem : BarItem
     {
         object editValue;
+        ToolStripControlHost host;
         public RepositoryItem Edit { get; set; }
         public int EditWidth { get; set; }
         public int EditHeight { get; set; }
@@ -293,12 +295,13 @@ namespace DevExpress.XtraBars
         internal override ToolStripItem CreateToolStripItem()
         {
             if (Edit == null) return base.CreateToolStripItem();
+            if (host != null) return host;
             var editor = Edit.CreateEditor();
             editor.EditValue = editValue;
             editor.Width = EditWidth > 0 ? EditWidth : 150;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
             EditValueChanged += (s, e) => editor.EditValue = editValue;
-            var host = new ToolStripControlHost(editor) { Tag = this, ToolTipText = Caption };
+            host = new ToolStripControlHost(editor) { Tag = this, ToolTipText = Caption };
             shown.Add(host);
             return host;
         }

@@ -171,10 +171,12 @@ namespace DevExpress.XtraEditors
         {
             base.UpdateDisplay();
             inner.Visible = Properties.TextEditStyle != TextEditStyles.HideTextEditor;
-            if (buttons.Controls.Count == Properties.Buttons.Count) return;
+            if (buttons.Tag == (object)Properties.Buttons.Count) return;
+            buttons.Tag = Properties.Buttons.Count;
             buttons.Controls.Clear();
             foreach (EditorButton b in Properties.Buttons)
             {
+                if (b.Kind == ButtonPredefines.Combo && (inner is ComboBox || inner is DateTimePicker)) continue;
                 var c = new Button { Text = b.Caption != "" ? b.Caption : b.Kind == ButtonPredefines.Combo ? "▾" : b.Kind == ButtonPredefines.Delete || b.Kind == ButtonPredefines.Clear ? "×" : "…", Image = b.Image, Visible = b.Visible, AutoSize = true, Height = 20, Margin = Padding.Empty, Tag = b };
                 c.Click += (s, e) => OnButtonClick((EditorButton)((Button)s).Tag);
                 buttons.Controls.Add(c);

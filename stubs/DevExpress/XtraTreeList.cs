@@ -129,8 +129,7 @@ namespace DevExpress.XtraTreeList
         // ---- building the nodes
         internal TreeListNode CreateNode(TreeListNodes owner, object data)
         {
-            var n = new TreeListNode(nextId++, owner) { data = data };
-            return n;
+            return new TreeListNode(nextId++, this) { owner = owner, data = data };
         }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
@@ -1021,12 +1020,11 @@ namespace DevExpress.XtraTreeList.Nodes
         internal bool expanded, visible = true;
         internal CheckState checkState;
         internal readonly Dictionary<TreeListColumn, object> unbound = new Dictionary<TreeListColumn, object>();
-        internal TreeListNode(int id, TreeListNodes owner) { Id = id; this.owner = owner; Nodes = new TreeListNodes(owner?.TreeList, this); }
         internal TreeListNode(int id, TreeList tree) { Id = id; Nodes = new TreeListNodes(tree, this); }
 
         public int Id { get; }
         public TreeListNodes Nodes { get; }
-        public TreeList TreeList => owner?.TreeList ?? Nodes.TreeList;
+        public TreeList TreeList => Nodes.TreeList;
         public TreeListNodes Owner => owner;
         public TreeListNode ParentNode => owner?.ParentNode;
         public TreeListNode RootNode { get { var n = this; while (n.ParentNode != null) n = n.ParentNode; return n; } }
