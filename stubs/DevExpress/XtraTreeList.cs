@@ -340,7 +340,7 @@ namespace DevExpress.XtraTreeList
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
             if (node != null) AfterFocusNode?.Invoke(this, new NodeEventArgs(node));
             SelectionChanged?.Invoke(this, EventArgs.Empty);
-            RefreshView();
+            if (node != null && viewNodes.TryGetValue(node, out var tn) && tn.TreeView == view) { var was = syncing; syncing = true; try { view.SelectedNode = tn; } finally { syncing = was; } }
         }
 
         // ---- values
@@ -555,15 +555,24 @@ namespace DevExpress.XtraTreeList
         }
 
         // ---- the view
-        public void RefreshNode(TreeListNode node) { if (node != null && viewNodes.TryGetValue(node, out var tn)) { syncing = true; try { UpdateViewNode(tn, node); } finally { syncing = false; } } }
-        public override void Refresh() { RefreshView(); base.Refresh(); }
+        public void RefreshNode(TreeListNode node) { if (node != null && viewNodes.TryGetValue(node, out var tn)) { var was = syncing; syncing = true; try { UpdateViewNode(tn, node); } finally { syncing = was; } } }
+        public override void Refresh() { if (IsHandleCreated) RebuildView(); base.Refresh(); }
         public void RefreshCell(TreeListNode node, TreeListColumn column) => RefreshNode(node);
         public void InvalidateNode(TreeListNode node) => RefreshNode(node);
         public void InvalidateNodes() => RefreshView();
 
+        // The view is rebuilt once after a batch of changes (on the next message), never before the handle exists.
+        bool refreshPending;
         internal void RefreshView()
         {
-            if (updateCount > 0 || unboundLoad > 0 || initializing) return;
+            if (updateCount > 0 || unboundLoad > 0 || initializing || refreshPending || !IsHandleCreated) return;
+            refreshPending = true;
+            BeginInvoke(new Action(() => { refreshPending = false; RebuildView(); }));
+        }
+
+        void RebuildView()
+        {
+            if (updateCount > 0 || unboundLoad > 0 || initializing || syncing) return;
             syncing = true;
             try
             {
@@ -623,18 +632,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (CustomDrawNodeCell == null || focusedNode == null) return;
-            // Owner drawing is left to the TreeView; the handler still sees the focused cell once per paint.
-            foreach (var c in Columns.VisibleColumns.Take(1))
-            {
-                var a = new CustomDrawNodeCellEventArgs(new GraphicsCache(e.Graphics), focusedNode, c, GetNodeDisplayText(focusedNode, c), Rectangle.Empty);
-                CustomDrawNodeCell(this, a);
-            }
-        }
-
         // ---- events
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
@@ -667,7 +664,7 @@ namespace DevExpress.XtraTreeList
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event NodeChangedEventHandler NodeChanged;
         public event EventHandler Load;
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RefreshView(); Load?.Invoke(this, EventArgs.Empty); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RebuildView(); Load?.Invoke(this, EventArgs.Empty); }
     }
 
     public static class TreeListDragExtensions
