@@ -21,7 +21,6 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseBorderColor { get; set; }
         public bool UseImage { get; set; }
     }
 
@@ -36,8 +35,6 @@ namespace DevExpress.Utils
     {
         public Color ForeColor { get; set; }
         public Color BackColor { get; set; }
-        public Color BackColor2 { get; set; }
-        public Color BorderColor { get; set; }
         public Font Font { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
@@ -143,7 +140,6 @@ namespace DevExpress.Utils.Drawing
     {
         public GraphicsCache(Graphics g) { Graphics = g; }
         public Graphics Graphics { get; }
-        public Brush GetSolidBrush(Color color) => new SolidBrush(color);
     }
 }
 

@@ -261,22 +261,13 @@ namespace DevExpress.XtraBars
         public List<string> Strings { get; } = new List<string>();
         public int ItemIndex { get; set; } = -1;
         public bool ShowChecks { get; set; }
-        public event ListItemClickEventHandler ListItemClick;
-        public void PerformListItemClick(int index) { ItemIndex = index; ListItemClick?.Invoke(this, new ListItemClickEventArgs(index)); }
         internal override ToolStripItem CreateToolStripItem()
         {
             var t = (ToolStripMenuItem)base.CreateToolStripItem();
-            for (int i = 0; i < Strings.Count; i++) { int idx = i; t.DropDownItems.Add(Strings[i], null, (s, e) => PerformListItemClick(idx)); }
+            for (int i = 0; i < Strings.Count; i++) { int idx = i; t.DropDownItems.Add(Strings[i], null, (s, e) => ItemIndex = idx); }
             return t;
         }
     }
-    public class ListItemClickEventArgs : EventArgs
-    {
-        public ListItemClickEventArgs(int index) { Index = index; }
-        public int Index { get; }
-    }
-    public delegate void ListItemClickEventHandler(object sender, ListItemClickEventArgs e);
-
     public class BarToolbarsListItem : BarItem { }
     public class BarMdiChildrenListItem : BarItem { }
 
@@ -323,22 +314,15 @@ namespace DevExpress.XtraBars
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) { foreach (var i in items) AddItem(i); }
         public void ClearLinks() => ItemLinks.Clear();
-        public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
         public void ShowPopup(Point screenPoint)
         {
-            var c = new CancelEventArgs();
-            BeforePopup?.Invoke(this, c);
-            if (c.Cancel) return;
             strip = new ContextMenuStrip();
             foreach (var l in ItemLinks) { if (l.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator()); strip.Items.Add(l.Item.CreateToolStripItem()); }
-            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             Popup?.Invoke(this, EventArgs.Empty);
             strip.Show(screenPoint);
         }
         public void ShowPopup(BarManager manager, Point screenPoint) { Manager = manager; ShowPopup(screenPoint); }
-        public void HidePopup() => strip?.Close();
         public void BeginInit() { }
         public void EndInit() { }
     }

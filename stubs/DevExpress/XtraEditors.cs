@@ -20,7 +20,6 @@ namespace DevExpress.XtraEditors
     public enum FormatCondition { None, Equal, NotEqual, Between, Expression }
 
     public class XtraForm : Form { }
-    public class XtraUserControl : UserControl { }
 
     public class SimpleButton : Button
     {
@@ -53,8 +52,6 @@ namespace DevExpress.XtraEditors
     {
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
     }
-
-    public class PanelControl : Panel { }
 
     public class SplitGroupPanel : Panel { public new BorderStyles BorderStyle { get; set; } }
 
@@ -123,7 +120,6 @@ namespace DevExpress.XtraEditors
         public event CustomDisplayTextEventHandler CustomDisplayText { add => Properties.CustomDisplayText += value; remove => Properties.CustomDisplayText -= value; }
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
         public string ToolTip { get; set; }
-        public virtual bool DoValidate() => true;
         public virtual void SelectAll() { }
         public void BeginInit() { }
         public void EndInit() => ShowValue();
@@ -202,9 +198,7 @@ namespace DevExpress.XtraEditors
             if (!IsPopupOpen) return;
             IsPopupOpen = false;
             Properties.RaiseQueryCloseUp(this, new CancelEventArgs());
-            Properties.RaiseCloseUp(this, EventArgs.Empty);
         }
-        public void CancelPopup() => ClosePopup();
         internal override void OnButtonClick(EditorButton button)
         {
             base.OnButtonClick(button);
@@ -248,7 +242,6 @@ namespace DevExpress.XtraEditors
     {
         internal override RepositoryItem CreateProperties() => new RepositoryItemLookUpEdit();
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
-        public object GetColumnValue(string fieldName) => DataHelper.GetValue(GetSelectedDataRow(), fieldName);
     }
 
     public class GridLookUpEditBase : LookUpEditBase { }
@@ -420,7 +413,6 @@ namespace DevExpress.XtraEditors
     public class FormatConditionRuleAppearanceBase : FormatConditionRuleBase
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public string PredefinedName { get; set; }
     }
     public class FormatConditionRuleExpression : FormatConditionRuleAppearanceBase
     {
@@ -429,8 +421,6 @@ namespace DevExpress.XtraEditors
     public class FormatConditionRuleValue : FormatConditionRuleAppearanceBase
     {
         public FormatCondition Condition { get; set; }
-        public object Value1 { get; set; }
-        public object Value2 { get; set; }
         public string Expression { get; set; }
     }
 }
@@ -442,10 +432,6 @@ namespace DevExpress.XtraEditors.Mask
     {
         public string EditMask { get; set; } = "";
         public MaskType MaskType { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
-        public bool SaveLiteral { get; set; }
-        public bool ShowPlaceHolders { get; set; }
-        public bool IgnoreMaskBlank { get; set; }
     }
 }
 

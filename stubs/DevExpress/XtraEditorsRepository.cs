@@ -139,7 +139,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool ReadOnly { get; set; }
         public bool AutoHeight { get; set; } = true;
         public string NullText { get; set; } = "";
-        public bool AllowFocused { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
@@ -191,9 +190,7 @@ namespace DevExpress.XtraEditors.Repository
         public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
         public bool UseSystemPasswordChar { get; set; }
         public char PasswordChar { get; set; }
-        public int MaxLength { get; set; }
         public bool ShowNullValuePromptWhenFocused { get; set; }
-        public string NullValuePrompt { get; set; }
         public TextEditStyles TextEditStyle { get; set; }
         internal override BaseEdit CreateEditorInstance() => new TextEdit();
         internal override void Assign(RepositoryItem item)
@@ -215,8 +212,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
-        internal void RaiseButtonClick(object s, ButtonPressedEventArgs e) { ButtonPressed?.Invoke(s, e); ButtonClick?.Invoke(s, e); }
+        internal void RaiseButtonClick(object s, ButtonPressedEventArgs e) => ButtonClick?.Invoke(s, e);
         internal override BaseEdit CreateEditorInstance() => new ButtonEdit();
         internal override void Assign(RepositoryItem item)
         {
@@ -231,17 +227,14 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemPopupBase() { Buttons[0].Kind = ButtonPredefines.Combo; }
         public Size PopupFormSize { get; set; }
-        public Size PopupFormMinSize { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
         public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
         public event CancelEventHandler QueryPopUp;
         public event CancelEventHandler QueryCloseUp;
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
         internal void RaiseQueryPopUp(object s, CancelEventArgs e) => QueryPopUp?.Invoke(s, e);
         internal void RaiseQueryCloseUp(object s, CancelEventArgs e) => QueryCloseUp?.Invoke(s, e);
         internal void RaisePopup(object s, EventArgs e) => Popup?.Invoke(s, e);
-        internal void RaiseCloseUp(object s, EventArgs e) => CloseUp?.Invoke(s, e);
         internal override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -249,14 +242,12 @@ namespace DevExpress.XtraEditors.Repository
             QueryPopUp += (s, e) => p.RaiseQueryPopUp(s, e);
             QueryCloseUp += (s, e) => p.RaiseQueryCloseUp(s, e);
             Popup += (s, e) => p.RaisePopup(s, e);
-            CloseUp += (s, e) => p.RaiseCloseUp(s, e);
         }
     }
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         public PopupContainerControl PopupControl { get; set; }
-        public bool ShowPopupCloseButton { get; set; } = true;
         public event QueryResultValueEventHandler QueryResultValue;
         public event QueryDisplayTextEventHandler QueryDisplayText;
         internal void RaiseQueryResultValue(object s, QueryResultValueEventArgs e) => QueryResultValue?.Invoke(s, e);
@@ -372,7 +363,6 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
-        public char SeparatorChar { get; set; } = ',';
         internal override BaseEdit CreateEditorInstance() => new CheckedComboBoxEdit();
     }
 

@@ -38,7 +38,6 @@ namespace DevExpress.XtraGrid
             Controls.Add(grid);
             grid.CurrentCellChanged += (s, e) => { if (!syncing && grid.CurrentCell != null && mainView != null) { mainView.FocusedRowHandle = grid.CurrentCell.RowIndex; if (mainView is ColumnView cv) cv.FocusedColumn = grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn; } };
             grid.CellEndEdit += (s, e) => { if (!syncing && mainView is ColumnView cv && grid.Columns[e.ColumnIndex].Tag is GridColumn c) cv.SetRowCellValue(e.RowIndex, c, grid[e.ColumnIndex, e.RowIndex].Value); };
-            grid.CellClick += (s, e) => { if (!syncing && e.RowIndex >= 0 && mainView is ColumnView cv) cv.RaiseRowCellClick(e.RowIndex, grid.Columns[e.ColumnIndex].Tag as GridColumn); };
             grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) OnDoubleClick(EventArgs.Empty); };
             grid.SelectionChanged += (s, e) => { if (!syncing && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
             grid.MouseUp += (s, e) => { OnMouseUp(e); if (e.Button == MouseButtons.Right && mainView is GridView gv) gv.ShowMenu(e.Location); };
@@ -70,7 +69,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public bool UseEmbeddedNavigator { get; set; }
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public bool ShowOnlyPredefinedDetails { get; set; }
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
         public event EventHandler Load;
 
@@ -127,8 +125,6 @@ namespace DevExpress.XtraGrid
 
     public class GridLevelNode
     {
-        public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
     public class GridLevelNodeCollection : System.Collections.ObjectModel.Collection<GridLevelNode>
@@ -194,7 +190,6 @@ namespace DevExpress.XtraGrid.Columns
         public string CustomizationCaption { get; set; }
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }
-        public int MaxWidth { get; set; }
         public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public bool Visible { get => visible; set { visible = value; if (value && visibleIndex < 0) visibleIndex = View?.Columns.Cast<GridColumn>().Count(c => c.Visible && c != this) ?? 0; if (!value) visibleIndex = -1; View?.LayoutChanged(); } }
         public int VisibleIndex { get => visible ? visibleIndex : -1; set { visibleIndex = value; visible = value >= 0; View?.LayoutChanged(); } }
@@ -204,7 +199,6 @@ namespace DevExpress.XtraGrid.Columns
         public string UnboundExpression { get; set; }
         public ColumnSortOrder SortOrder { get; set; }
         public int SortIndex { get; set; } = -1;
-        public int GroupIndex { get; set; } = -1;
         public string ToolTip { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
@@ -244,7 +238,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
-        public bool AllowShowHide { get; set; } = true;
         public DefaultBoolean AllowIncrementalSearch { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; }
         public bool TabStop { get; set; } = true;
@@ -255,7 +248,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFilter { get; set; } = true;
         public AutoFilterCondition AutoFilterCondition { get; set; }
         public bool ImmediateUpdateAutoFilter { get; set; } = true;
-        public DefaultBoolean AllowFilterModeChanging { get; set; }
     }
     public class OptionsColumnEditForm
     {
@@ -263,9 +255,7 @@ namespace DevExpress.XtraGrid.Columns
         public int VisibleIndex { get; set; }
         public bool StartNewRow { get; set; }
         public int ColumnSpan { get; set; } = 1;
-        public int RowSpan { get; set; } = 1;
         public string Caption { get; set; }
-        public bool UseEditorColRowSpan { get; set; } = true;
     }
 
     public class GridColumnCollection : System.Collections.ObjectModel.Collection<GridColumn>
@@ -291,7 +281,6 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumnSortInfoCollection : System.Collections.ObjectModel.Collection<GridColumnSortInfo>
     {
         public void AddRange(GridColumnSortInfo[] infos) { foreach (var i in infos) Add(i); }
-        public void ClearAndAddRange(GridColumnSortInfo[] infos) { Clear(); AddRange(infos); }
     }
 }
 
@@ -319,8 +308,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal int updateCount;
         public void BeginUpdate() => updateCount++;
         public void EndUpdate() { if (updateCount > 0) updateCount--; if (updateCount == 0) RefreshData(); }
-        public void BeginDataUpdate() => BeginUpdate();
-        public void EndDataUpdate() => EndUpdate();
         public virtual bool PostEditor() => true;
         public virtual void CloseEditor() { }
         public virtual void HideEditor() { }
@@ -363,13 +350,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public override int RowCount => rows.Count;
         public int DataRowCount => rows.Count;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count;
-        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
-        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? rows[rowHandle] : null;
         public object GetFocusedRow() => GetRow(focusedRow);
         public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? SourceList.IndexOf(rows[rowHandle]) : -1;
         public int GetRowHandle(int dataSourceIndex) { var l = SourceList; return dataSourceIndex >= 0 && dataSourceIndex < l.Count ? rows.IndexOf(l[dataSourceIndex]) : GridControl.InvalidRowHandle; }
-        public int LocateByValue(string fieldName, object value) { for (int i = 0; i < rows.Count; i++) if (Equals(DataHelper.GetValue(rows[i], fieldName), value)) return i; return GridControl.InvalidRowHandle; }
 
         public override int FocusedRowHandle
         {
@@ -383,19 +367,14 @@ namespace DevExpress.XtraGrid.Views.Base
                 focusedRow = value;
                 if (!IsMultiSelect) { selected.Clear(); if (IsValidRowHandle(value)) selected.Add(value); }
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, value));
-                FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs(value, GetRow(value)));
                 grid?.ShowFocus(this);
             }
         }
         public GridColumn FocusedColumn
         {
             get => focusedColumn ?? Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).FirstOrDefault();
-            set { if (focusedColumn == value) return; var old = focusedColumn; focusedColumn = value; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value)); }
+set => focusedColumn = value;
         }
-        public void MoveFirst() => FocusedRowHandle = rows.Count > 0 ? 0 : GridControl.InvalidRowHandle;
-        public void MoveLast() => FocusedRowHandle = rows.Count - 1;
-        public void MoveNext() { if (focusedRow + 1 < rows.Count) FocusedRowHandle = focusedRow + 1; }
-        public void MovePrev() { if (focusedRow > 0) FocusedRowHandle = focusedRow - 1; }
 
         public override void RefreshData()
         {
@@ -416,8 +395,6 @@ namespace DevExpress.XtraGrid.Views.Base
             grid?.ShowRows(this);
         }
         public override void LayoutChanged() { if (updateCount == 0) grid?.ShowRows(this); }
-        public void RefreshRow(int rowHandle) => grid?.ShowRows(this);
-        public void RefreshRowCell(int rowHandle, GridColumn column) => grid?.ShowRows(this);
         public void PopulateColumns()
         {
             var l = SourceList;
@@ -436,19 +413,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(focusedRow, fieldName);
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) ? GetRowCellDisplayText(rows[rowHandle], column, rowHandle) : "";
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
-        public string GetFocusedDisplayText() => GetRowCellDisplayText(focusedRow, FocusedColumn);
         string GetRowCellDisplayText(object row, GridColumn column, int rowHandle = -1)
         {
             if (column == null) return "";
             var value = GetCellValue(row, rowHandle, column);
             var edit = CellEdit(rowHandle, column);
             var text = edit != null ? edit.GetDisplayText(value) : column.DisplayFormat.FormatString != "" ? column.DisplayFormat.GetDisplayText(value) : DataHelper.DisplayText(value);
-            if (CustomColumnDisplayText != null)
-            {
-                var a = new CustomColumnDisplayTextEventArgs(column, value, text, rowHandle);
-                CustomColumnDisplayText(this, a);
-                text = a.DisplayText;
-            }
             return text;
         }
 
@@ -544,10 +514,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (row == null) return true;
             var a = new ValidateRowEventArgs(focusedRow, row);
             ValidateRow?.Invoke(this, a);
-            if (!a.Valid) { InvalidRowException?.Invoke(this, new InvalidRowExceptionEventArgs(a.ErrorText, row)); return false; }
-            return true;
+            return a.Valid;
         }
-        public bool ValidateEditor() => PostEditor();
 
         // ---- adding and deleting
         public void AddNewRow()
@@ -580,32 +548,25 @@ namespace DevExpress.XtraGrid.Views.Base
             RefreshData();
             RowDeleted?.Invoke(this, new RowDeletedEventArgs(rowHandle, row));
         }
-        public void DeleteSelectedRows() { foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h); }
 
         // ---- selection
         public int[] GetSelectedRows() => IsMultiSelect ? selected.OrderBy(h => h).ToArray() : IsValidRowHandle(focusedRow) ? new[] { focusedRow } : new int[0];
         public int SelectedRowsCount => GetSelectedRows().Length;
         public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
         public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && !selected.Contains(rowHandle)) { selected.Add(rowHandle); SelectionChangedRaise(); } }
-        public void UnselectRow(int rowHandle) { if (selected.Remove(rowHandle)) SelectionChangedRaise(); }
         public void ClearSelection() { selected.Clear(); SelectionChangedRaise(); }
         public void SelectAll() { selected.Clear(); selected.AddRange(Enumerable.Range(0, rows.Count)); SelectionChangedRaise(); }
         public void BeginSelection() => selectionLock++;
         public void EndSelection() { if (selectionLock > 0) selectionLock--; SelectionChangedRaise(); }
         void SelectionChangedRaise() { if (selectionLock == 0) SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs()); }
         internal void SyncSelectionFromGrid(IEnumerable<int> handles) { if (!IsMultiSelect) return; selected.Clear(); selected.AddRange(handles); SelectionChangedRaise(); }
-        internal void RaiseRowCellClick(int rowHandle, GridColumn column) => RowCellClick?.Invoke(this, new RowCellClickEventArgs(rowHandle, column));
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event FocusedRowObjectChangedEventHandler FocusedRowObjectChanged;
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event CellValueChangedEventHandler CellValueChanging;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event InitNewRowEventHandler InitNewRow;
         public event ValidateRowEventHandler ValidateRow;
-        public event InvalidRowExceptionEventHandler InvalidRowException;
         public event CancelEventHandler ShowingEditor;
         public event EventHandler ShownEditor;
         public event EventHandler HiddenEditor;
@@ -615,7 +576,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler RowCountChanged;
         public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
-        public event RowCellClickEventHandler RowCellClick;
     }
 
     public class DataController
@@ -630,7 +590,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return values.ToArray();
         }
         public object GetRow(int rowHandle) => view.GetRow(rowHandle);
-        public object GetListSourceRowValue(int listSourceRow, string fieldName) => DataHelper.GetValue(view.SourceList[listSourceRow], fieldName);
     }
 
     public class ColumnViewOptionsBehavior
@@ -650,16 +609,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public ScrollVisibility ScrollVisibility { get; set; }
         public GridEditingMode EditingMode { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; } = true;
-        public bool FocusLeaveOnTab { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; }
-        public bool AutoSelectAllInEditor { get; set; } = true;
         public bool CopyToClipboardWithColumnHeaders { get; set; }
-        public bool AllowFixedGroups { get; set; }
-        public bool AllowPartialRedrawOnScrolling { get; set; } = true;
-        public bool KeepFocusedRowOnUpdate { get; set; } = true;
-        public bool CacheValuesOnRowUpdating { get; set; } = true;
-        public bool SmartVertScrollBar { get; set; } = true;
     }
 
     public class BaseViewAppearanceCollection : Dictionary<string, AppearanceObject>
@@ -696,22 +648,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
-    public class FocusedRowObjectChangedEventArgs : EventArgs
-    {
-        public FocusedRowObjectChangedEventArgs(int rowHandle, object row) { FocusedRowHandle = rowHandle; Row = row; }
-        public int FocusedRowHandle { get; }
-        public object Row { get; }
-    }
-    public delegate void FocusedRowObjectChangedEventHandler(object sender, FocusedRowObjectChangedEventArgs e);
-
-    public class FocusedColumnChangedEventArgs : EventArgs
-    {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn) { PrevFocusedColumn = prevFocusedColumn; FocusedColumn = focusedColumn; }
-        public GridColumn PrevFocusedColumn { get; }
-        public GridColumn FocusedColumn { get; }
-    }
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
-
     public class CellValueChangedEventArgs : EventArgs
     {
         public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
@@ -733,16 +669,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
-    public class CustomColumnDisplayTextEventArgs : EventArgs
-    {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int rowHandle) { Column = column; Value = value; DisplayText = displayText; ListSourceRowIndex = rowHandle; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-        public string DisplayText { get; set; }
-        public int ListSourceRowIndex { get; }
-    }
-    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
-
     public class ValidateRowEventArgs : EventArgs
     {
         public ValidateRowEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
@@ -753,15 +679,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
 
-    public class InvalidRowExceptionEventArgs : EventArgs
-    {
-        public InvalidRowExceptionEventArgs(string errorText, object row) { ErrorText = errorText; Row = row; }
-        public string ErrorText { get; set; }
-        public object Row { get; }
-        public ExceptionMode ExceptionMode { get; set; }
-    }
-    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
-    public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);
 }
 
 namespace DevExpress.Data
@@ -792,17 +709,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int GroupCount { get; set; }
-        public int RowHeight { get; set; } = -1;
         public ScrollVisibility VertScrollVisibility { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
-        public string GroupFormat { get; set; }
-        public string NewItemRowText { get; set; }
         internal override bool IsMultiSelect => OptionsSelection.MultiSelect;
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
         public void BestFitColumns() { }
         public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event RowCellStyleEventHandler RowCellStyle;
         public event EditFormPreparedEventHandler EditFormPrepared;
         public event EditFormShowingEventHandler EditFormShowing;
         internal void ShowMenu(Point location)
@@ -820,38 +730,28 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowIndicator { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
-        public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowHorizontalLines { get; set; } = true;
-        public bool ShowVerticalLines { get; set; } = true;
         public DefaultBoolean ShowHorzLines { get; set; }
         public DefaultBoolean ShowVertLines { get; set; }
         public bool ShowFooter { get; set; }
-        public bool ShowGroupedColumns { get; set; }
-        public bool ColumnAutoWidth { get; set; } = true;
-        public bool RowAutoHeight { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public GridAnimationType AnimationType { get; set; }
         public bool ShowIndentAsRowStyle { get; set; }
-        public bool ShowViewCaption { get; set; }
         public bool ShowPreview { get; set; }
         public bool ShowButtonMode { get; set; }
-        public bool AllowCellMerge { get; set; }
     }
     public class GridOptionsSelection
     {
         public bool MultiSelect { get; set; }
         public GridMultiSelectMode MultiSelectMode { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
-        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public bool UseIndicatorForSelection { get; set; } = true;
         public bool InvertSelection { get; set; }
-        public int CheckBoxSelectorColumnWidth { get; set; }
     }
     public class GridOptionsCustomization
     {
@@ -861,14 +761,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
     }
     public class GridOptionsDetail
     {
         public bool ShowDetailTabs { get; set; } = true;
-        public bool EnableMasterViewMode { get; set; } = true;
-        public bool AllowExpandEmptyDetails { get; set; }
-        public bool SmartDetailExpand { get; set; } = true;
     }
     public class GridOptionsFind { public bool AlwaysVisible { get; set; } public bool AllowFindPanel { get; set; } = true; public bool ShowFindButton { get; set; } = true; }
     public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } public bool AutoMoveRowFocus { get; set; } = true; }
@@ -908,15 +804,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
-    public class RowCellStyleEventArgs : EventArgs
-    {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
-
     public class PopupMenuShowingEventArgs : EventArgs
     {
         public PopupMenuShowingEventArgs(Menu.GridViewMenu menu, Point point) { Menu = menu; Point = point; }
@@ -926,19 +813,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int HitInfoRowHandle => Menu.View.FocusedRowHandle;
     }
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
-}
-
-namespace DevExpress.XtraGrid.Views.Base
-{
-    public class RowCellClickEventArgs : EventArgs
-    {
-        public RowCellClickEventArgs(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public int Clicks { get; set; } = 1;
-        public MouseButtons Button { get; set; } = MouseButtons.Left;
-    }
-    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
 }
 
 namespace DevExpress.XtraGrid.Menu

@@ -13,9 +13,6 @@ namespace DevExpress.XtraGrid.Views.Card
         public string CardCaptionFormat { get; set; } = "";
         public int CardWidth { get; set; } = 200;
         public int FocusedCardTopFieldIndex { get; set; }
-        public int CardInterval { get; set; }
-        public int MaximumCardColumns { get; set; } = -1;
-        public int MaximumCardRows { get; set; } = -1;
         public DevExpress.XtraGrid.Views.Base.ScrollVisibility VertScrollVisibility { get; set; }
         public CardOptionsView OptionsView { get; } = new CardOptionsView();
         public event CardCaptionImageEventHandler CustomCardCaptionImage;
@@ -34,7 +31,6 @@ namespace DevExpress.XtraGrid.Views.Card
         public bool ShowLines { get; set; } = true;
         public bool ShowFieldCaptions { get; set; } = true;
         public bool ShowEmptyFields { get; set; } = true;
-        public bool ShowHorzScrollBar { get; set; } = true;
         public bool ShowCardExpandButton { get; set; } = true;
         public bool ShowFieldHints { get; set; } = true;
         public GridAnimationType AnimationType { get; set; }
@@ -77,7 +73,6 @@ namespace DevExpress.XtraGrid.Views.Layout
         public string CardCaptionFormat { get; set; } = "";
         public Size CardMinSize { get; set; }
         public int CardHorzInterval { get; set; }
-        public int CardVertInterval { get; set; }
         public int FocusedCardTopFieldIndex { get; set; }
         public LayoutViewCard TemplateCard { get; set; }
         public DevExpress.XtraLayout.HiddenItemsCollection HiddenItems { get; } = new DevExpress.XtraLayout.HiddenItemsCollection();
@@ -90,7 +85,6 @@ namespace DevExpress.XtraGrid.Views.Layout
         public LayoutViewOptionsFind OptionsFind { get; } = new LayoutViewOptionsFind();
         public event Events.LayoutViewCardCaptionImageEventHandler CustomCardCaptionImage;
         public event DevExpress.XtraGrid.Views.Card.CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
-        public event EventHandler CardClick;
     }
     public class LayoutViewOptionsView
     {
@@ -99,31 +93,21 @@ namespace DevExpress.XtraGrid.Views.Layout
         public bool ShowHeaderPanel { get; set; } = true;
         public bool ShowCardCaption { get; set; } = true;
         public bool ShowCardExpandButton { get; set; } = true;
-        public bool ShowCardLines { get; set; } = true;
-        public bool ShowCardFieldBorders { get; set; }
         public bool ShowFieldHints { get; set; } = true;
-        public bool ShowFilterPanelMode2 { get; set; }
         public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public GridAnimationType AnimationType { get; set; }
         public DefaultBoolean ShowEmptyFields { get; set; }
         public bool FocusRectStyle { get; set; }
-        public bool AllowHotTrackFields { get; set; } = true;
         public bool ShowFieldCaptions { get; set; } = true;
-        public bool PartialCardWrapThreshold { get; set; }
     }
     public class LayoutViewOptionsCarouselMode
     {
         public float BottomCardScale { get; set; } = 0.5f;
-        public float BottomCardAlphaLevel { get; set; }
-        public float BottomCardFading { get; set; }
-        public int CardCount { get; set; }
-        public int InterpolationMode { get; set; }
     }
     public class LayoutViewOptionsSingleRecordMode
     {
         public bool StretchCardToViewWidth { get; set; }
         public bool StretchCardToViewHeight { get; set; }
-        public bool CardAlignment { get; set; }
     }
     public class LayoutViewOptionsItemText { public int TextToControlDistance { get; set; } = 5; public bool AlignMode { get; set; } }
     public class LayoutViewOptionsCustomization { public bool AllowSort { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool ShowGroupCardCaptions { get; set; } = true; public bool ShowGroupCards { get; set; } = true; }
@@ -153,8 +137,6 @@ namespace DevExpress.XtraGrid.Views.Layout.Events
         public int ImageIndex { get; set; } = -1;
         public Image Image { get; set; }
         public object ImageList { get; set; }
-        public bool CaptionImageVisible { get; set; } = true;
-        public DevExpress.Utils.GroupElementLocation CaptionImageLocation { get; set; }
     }
     public delegate void LayoutViewCardCaptionImageEventHandler(object sender, LayoutViewCardCaptionImageEventArgs e);
 }

@@ -17,9 +17,7 @@ namespace DevExpress.XtraLayout
         public Point Location { get; set; }
         public Size Size { get; set; }
         public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
         public Size TextSize { get; set; }
-        public bool TextVisible { get; set; } = true;
         public DevExpress.Utils.Locations TextLocation { get; set; }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Utils.Padding Padding { get; set; }
@@ -35,14 +33,9 @@ namespace DevExpress.XtraLayout
         public Control Control { get; set; }
     }
 
-    public class EmptySpaceItem : BaseLayoutItem { }
-
     public class LayoutControlGroup : BaseLayoutItem
     {
         public LayoutGroupItemCollection Items { get; } = new LayoutGroupItemCollection();
-        public bool GroupBordersVisible { get; set; } = true;
-        public bool EnableIndentsWithoutBorders { get; set; }
-        public DevExpress.Utils.DefaultBoolean AllowDrawBackground { get; set; }
         public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }
     }
 
@@ -55,12 +48,6 @@ namespace DevExpress.XtraLayout
         public void AddRange(BaseLayoutItem[] items) { foreach (var i in items) Add(i); }
     }
 
-    public class LayoutControl : Panel, ISupportInitialize
-    {
-        public LayoutControlGroup Root { get; set; } = new LayoutControlGroup();
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
 }
 
 namespace DevExpress.XtraLayout.Utils
@@ -74,7 +61,6 @@ namespace DevExpress.XtraLayout.Utils
         public int Top { get; set; }
         public int Bottom { get; set; }
     }
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
 }
 
 namespace DevExpress.XtraLayout.Converter { public class LayoutConverter { } }

@@ -17,26 +17,7 @@ namespace DevExpress.XtraTab
             get => SelectedTab as XtraTabPage;
             set { if (value != null && value.PageVisible) SelectedTab = value; }
         }
-        public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
-        public bool ShowTabHeader { get; set; } = true;
         public DevExpress.Utils.AppearanceObject AppearancePage { get; } = new DevExpress.Utils.AppearanceObject();
-        public event TabPageChangedEventHandler SelectedPageChanged;
-        public event TabPageChangingEventHandler SelectedPageChanging;
-        XtraTabPage prev;
-        protected override void OnSelecting(TabControlCancelEventArgs e)
-        {
-            var a = new TabPageChangingEventArgs(prev, e.TabPage as XtraTabPage);
-            SelectedPageChanging?.Invoke(this, a);
-            e.Cancel = a.Cancel;
-            base.OnSelecting(e);
-        }
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            var now = SelectedTabPage;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, now));
-            prev = now;
-        }
         internal void ShowPage(XtraTabPage page, bool visible)
         {
             if (visible && !base.TabPages.Contains(page))
@@ -71,22 +52,8 @@ namespace DevExpress.XtraTab
         bool pageVisible = true;
         internal XtraTabControl owner;
         public bool PageVisible { get => pageVisible; set { pageVisible = value; owner?.ShowPage(this, value); } }
-        public bool PageEnabled { get => Enabled; set => Enabled = value; }
         public System.Drawing.Image Image { get; set; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
-    }
-    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-    public class TabPageChangingEventArgs : TabPageChangedEventArgs
-    {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
-        public bool Cancel { get; set; }
-    }
-    public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 }

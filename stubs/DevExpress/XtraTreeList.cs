@@ -92,12 +92,10 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public object StateImageList { get; set; }
-        public object SelectImageList { get; set; }
         public object ImageList { get; set; }
         public Rectangle CustomizationFormBounds { get; set; }
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
-        public string PreviewFieldName { get; set; } = "";
         public object RootValue { get; set; } = 0;
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
@@ -150,7 +148,6 @@ namespace DevExpress.XtraTreeList
 
         void NodeAdded(TreeListNode n)
         {
-            NodeChanged?.Invoke(this, new NodeChangedEventArgs(n, NodeChangeTypeEnum.Add));
             if (OptionsNavigation.AutoFocusNewNode && unboundLoad == 0) FocusedNode = n;
             RefreshView();
         }
@@ -159,8 +156,6 @@ namespace DevExpress.XtraTreeList
         public void EndUnboundLoad() { if (unboundLoad > 0) unboundLoad--; RefreshView(); }
         public void BeginUpdate() => updateCount++;
         public void EndUpdate() { if (updateCount > 0) updateCount--; RefreshView(); }
-        public void LockReloadNodes() => updateCount++;
-        public void UnlockReloadNodes() => EndUpdate();
         public void BeginInit() => initializing = true;
         public void EndInit() { initializing = false; if (dataSource != null) RefreshDataSource(); else RefreshView(); }
         public void ForceInitialize() { if (initializing) EndInit(); }
@@ -232,10 +227,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue) => AllNodes().FirstOrDefault(n => Equals(n.GetValue(fieldName), cellValue));
         public TreeListNode FindNode(Predicate<TreeListNode> match) => AllNodes().FirstOrDefault(n => match(n));
         public List<TreeListNode> GetAllCheckedNodes() => AllNodes().Where(n => n.Checked).ToList();
-        public List<TreeListNode> GetNodeList() => AllNodes().ToList();
-        public int GetNodeIndex(TreeListNode node) => node?.owner?.IndexOf(node) ?? -1;
-        public TreeListNode GetNodeByVisibleIndex(int index) => AllNodes().Where(n => n.IsVisibleInTree).ElementAtOrDefault(index);
-        public int GetVisibleIndexByNode(TreeListNode node) => AllNodes().Where(n => n.IsVisibleInTree).ToList().IndexOf(node);
 
         public void SetNodeCheckState(TreeListNode node, CheckState state) => SetNodeCheckState(node, state, false);
         public void SetNodeCheckState(TreeListNode node, CheckState state, bool recursive)
@@ -243,8 +234,6 @@ namespace DevExpress.XtraTreeList
             node.CheckState = state;
             if (recursive) foreach (var c in node.Nodes.All()) c.CheckState = state;
         }
-        public void CheckAll() { foreach (var n in AllNodes()) n.Checked = true; }
-        public void UncheckAll() { foreach (var n in AllNodes()) n.Checked = false; }
 
         // The user's click on a check box: BeforeCheckNode may refuse, AfterCheckNode follows.
         bool UserCheck(TreeListNode node, bool check, bool before)
@@ -272,7 +261,6 @@ namespace DevExpress.XtraTreeList
             if (node?.owner == null) return;
             node.owner.Remove(node);
         }
-        public void DeleteSelectedNodes() { foreach (var n in Selection.ToList()) DeleteNode(n); }
 
         internal void NodeRemoved(TreeListNode node)
         {
@@ -289,7 +277,6 @@ namespace DevExpress.XtraTreeList
                 var list = DataHelper.GetList(dataSource);
                 if (!list.IsReadOnly && !list.IsFixedSize && list.Contains(node.data)) { updateCount++; try { list.Remove(node.data); } finally { updateCount--; } }
             }
-            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node, NodeChangeTypeEnum.Remove));
             RefreshView();
         }
 
@@ -317,7 +304,6 @@ namespace DevExpress.XtraTreeList
         }
 
         public void ExpandAll() { foreach (var n in AllNodes()) n.expanded = n.HasChildren; RefreshView(); }
-        public void CollapseAll() { foreach (var n in AllNodes()) n.expanded = false; RefreshView(); }
         public void ExpandToLevel(int level) { foreach (var n in AllNodes()) n.expanded = n.Level <= level && n.HasChildren; RefreshView(); }
 
         // ---- focus and selection
@@ -339,7 +325,6 @@ namespace DevExpress.XtraTreeList
             for (var p = node?.ParentNode; p != null; p = p.ParentNode) p.expanded = true;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
             if (node != null) AfterFocusNode?.Invoke(this, new NodeEventArgs(node));
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
             if (node != null && viewNodes.TryGetValue(node, out var tn) && tn.TreeView == view) { var was = syncing; syncing = true; try { view.SelectedNode = tn; } finally { syncing = was; } }
         }
 
@@ -557,9 +542,6 @@ namespace DevExpress.XtraTreeList
         // ---- the view
         public void RefreshNode(TreeListNode node) { if (node != null && viewNodes.TryGetValue(node, out var tn)) { var was = syncing; syncing = true; try { UpdateViewNode(tn, node); } finally { syncing = was; } } }
         public override void Refresh() { if (IsHandleCreated) RebuildView(); base.Refresh(); }
-        public void RefreshCell(TreeListNode node, TreeListColumn column) => RefreshNode(node);
-        public void InvalidateNode(TreeListNode node) => RefreshNode(node);
-        public void InvalidateNodes() => RefreshView();
 
         // The view is rebuilt once after a batch of changes (on the next message), never before the handle exists.
         bool refreshPending;
@@ -636,7 +618,6 @@ namespace DevExpress.XtraTreeList
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event NodeEventHandler AfterFocusNode;
-        public event EventHandler SelectionChanged;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEditForEditing;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
@@ -662,7 +643,6 @@ namespace DevExpress.XtraTreeList
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
-        public event NodeChangedEventHandler NodeChanged;
         public event EventHandler Load;
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RebuildView(); Load?.Invoke(this, EventArgs.Empty); }
     }
@@ -725,15 +705,8 @@ namespace DevExpress.XtraTreeList
         public bool AllowIncrementalSearch { get; set; }
         public bool SmartMouseHover { get; set; }
         public bool AutoFocusFirstNode { get; set; } = true;
-        public bool AllowExpandOnDblClick { get; set; } = true;
         public bool CopyToClipboardWithColumnHeaders { get; set; }
-        public bool CloseEditorOnLostFocus { get; set; } = true;
         public bool ShowToolTips { get; set; } = true;
-        public bool KeepSelectedOnClick { get; set; } = true;
-        public bool ExpandNodesOnIncrementalSearch { get; set; }
-        public bool AllowCopyToClipboard { get; set; } = true;
-        public bool AutoChangeParent { get; set; } = true;
-        public bool AllowIndeterminateCheckState { get; set; }
     }
     public class TreeListOptionsView
     {
@@ -742,24 +715,14 @@ namespace DevExpress.XtraTreeList
         public bool ShowIndicator { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
-        public bool ShowColumns { get; set; } = true;
-        public bool ShowRoot { get; set; } = true;
-        public bool ShowButtons { get; set; } = true;
         public DefaultBoolean ShowBandsMode { get; set; }
-        public DefaultBoolean ShowBands { get; set; }
         public bool ShowIndentAsRowStyle { get; set; }
-        public bool ShowSummaryFooter { get; set; }
-        public bool ShowFocusedFrame { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool AllowBandColumnsMultiRow { get; set; }
-        public bool AutoWidth { get; set; } = true;
         public bool ShowPreview { get; set; }
-        public bool ShowFilterPanel { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public DefaultBoolean ShowCaption { get; set; }
-        public bool ShowTreeLines { get; set; } = true;
-        public bool ShowHierarchyIndentationLines { get; set; } = true;
     }
     public class TreeListOptionsSelection
     {
@@ -777,28 +740,23 @@ namespace DevExpress.XtraTreeList
         public bool AllowFilterEditor { get; set; } = true;
         public bool AllowColumnMRUFilterList { get; set; } = true;
         public bool AllowMRUFilterList { get; set; } = true;
-        public bool ShowAllValuesInFilterPopup { get; set; }
     }
     public class TreeListOptionsFind
     {
         public bool AlwaysVisible { get; set; }
         public bool ShowFindButton { get; set; } = true;
-        public bool ShowClearButton { get; set; } = true;
-        public bool ShowCloseButton { get; set; } = true;
         public FindMode FindMode { get; set; }
         public bool AllowFindPanel { get; set; } = true;
     }
     public class TreeListOptionsLayout
     {
         public bool AddNewColumns { get; set; } = true;
-        public bool StoreAppearance { get; set; }
     }
     public class TreeListOptionsNavigation
     {
         public bool AutoFocusNewNode { get; set; }
         public bool UseBandsAdvVertNavigation { get; set; }
         public bool MoveOnEdit { get; set; } = true;
-        public bool EnterMovesNextColumn { get; set; }
     }
     public class TreeListOptionsCustomization
     {
@@ -807,15 +765,12 @@ namespace DevExpress.XtraTreeList
         public bool AllowFilter { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
-        public bool AllowBandResizing { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;
     }
     public class TreeListOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
-        public bool EnableNodeMenu { get; set; } = true;
-        public bool ShowExpandCollapseItems { get; set; } = true;
     }
     public class TreeListOptionsPrint { public bool PrintTree { get; set; } = true; }
     public class TreeListOptionsClipboard { public DefaultBoolean CopyColumnHeaders { get; set; } }
@@ -980,14 +935,6 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void CustomColumnDataEventHandler(object sender, TreeListCustomColumnDataEventArgs e);
 
-    public enum NodeChangeTypeEnum { Add, Remove, Expanded, Tag, CheckedState }
-    public class NodeChangedEventArgs : NodeEventArgs
-    {
-        public NodeChangedEventArgs(TreeListNode node, NodeChangeTypeEnum changeType) : base(node) { ChangeType = changeType; }
-        public NodeChangeTypeEnum ChangeType { get; }
-    }
-    public delegate void NodeChangedEventHandler(object sender, NodeChangedEventArgs e);
-
     public class TreeListMultiSelection : IEnumerable<TreeListNode>
     {
         readonly TreeList tree;
@@ -1029,10 +976,8 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
         bool hasChildren;
         public bool HasChildren { get => hasChildren || Nodes.Count > 0; set { hasChildren = value; TreeList?.RefreshNode(this); } }
-        public bool HasAsParent(TreeListNode node) { for (var p = ParentNode; p != null; p = p.ParentNode) if (p == node) return true; return false; }
         public int StateImageIndex { get; set; } = -1;
         public int ImageIndex { get; set; } = -1;
-        public int SelectImageIndex { get; set; } = -1;
         public bool Selected
         {
             get => TreeList?.Selection.Contains(this) == true;
@@ -1175,7 +1120,6 @@ namespace DevExpress.XtraTreeList.Columns
         public bool AllowFocus { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool FixedWidth { get; set; }
-        public bool AllowMoveToCustomizationForm { get; set; } = true;
     }
 
     public class TreeListOptionsColumnFilter
