@@ -14,7 +14,6 @@ namespace PowerCommon
 	/// </summary>
 	[ComImport]
 	[Guid("DC175C94-B5A2-4A64-BD4F-A0A4DC85BCC1")]
-	[TypeIdentifier]
 	public interface IPowerStorageActiveX
 	{
 		[DispId(1)]
@@ -23,7 +22,6 @@ namespace PowerCommon
 
 	[ComImport]
 	[Guid("B9B065B6-A905-4DB2-B593-32977A8DD7A3")]
-	[TypeIdentifier]
 	public interface IStorageActiveX
 	{
 		[DispId(1)]

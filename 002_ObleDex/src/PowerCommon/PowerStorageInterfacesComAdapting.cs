@@ -11,7 +11,6 @@ namespace PowerCommon
 	/// </summary>
 	[ComImport]
 	[Guid("FCF7BC03-E056-45D3-ACC5-8EC1A21CA91A")]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IDeviceActions
 	{
@@ -37,7 +36,6 @@ namespace PowerCommon
 	/// </summary>
 	[ComImport]
 	[Guid("F93A3534-5DB0-424B-B8F1-137437908F41")]
-	[TypeIdentifier]
 	public interface IDeviceConfigActiveX
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -47,7 +45,6 @@ namespace PowerCommon
 
 	[ComImport]
 	[Guid("A8E71205-9D1B-43B3-9889-085947845893")]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IJob
 	{
@@ -129,7 +126,6 @@ namespace PowerCommon
 	}
 
 	[ComImport]
-	[TypeIdentifier]
 	[Guid("FB004D65-7E5D-46B9-846C-BD1E661D7C71")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IJobs
@@ -161,7 +157,6 @@ namespace PowerCommon
   }
 
   [ComImport]
-  [TypeIdentifier]
   [Guid("8E19DE1A-8D0A-47BA-91DD-2DF45DD61EF4")]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   public interface IJobEx
@@ -186,7 +181,6 @@ namespace PowerCommon
   }
 
   [ComImport]
-  [TypeIdentifier]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   [Guid("E4C1B197-A8F7-4904-9400-FC674F59B5F5")]
   public interface IJobAction
@@ -257,7 +251,6 @@ namespace PowerCommon
   [ComImport]
   [Guid("9BDC7E55-A8F5-445B-ACD0-D71950F75107")]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-  [TypeIdentifier]
   public interface IJobActions
   {
     [DispId(1)]
@@ -288,7 +281,6 @@ namespace PowerCommon
   [ComImport]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   [Guid("E5DB6DBA-6996-4929-8612-6364A553B2E5")]
-  [TypeIdentifier]
   public interface IPowerDataObject
   {
     /// <summary>
@@ -328,7 +320,6 @@ namespace PowerCommon
 
   [ComImport]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-  [TypeIdentifier]
   [Guid("AA3FF8C1-7A1E-4322-91E3-9E6C5E6943D7")]
   public interface IPowerDataStorage
   {
@@ -369,7 +360,6 @@ namespace PowerCommon
   [ComImport]
   [Guid("137187E5-424D-4CB5-948A-3DC15111540A")]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-  [TypeIdentifier]
   public interface IPowerObject
   {
     [MethodImpl(MethodImplOptions.InternalCall)]
@@ -389,7 +379,6 @@ namespace PowerCommon
   [ComImport]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   [Guid("42132A24-EFF0-4C33-BB66-AE4F44CD983E")]
-  [TypeIdentifier]
   public interface IDevices
   {
     [DispId(4)]
@@ -418,7 +407,6 @@ namespace PowerCommon
 
   [ComImport]
   [Guid("B5C69DD5-577D-45A9-8CBE-60B75E3E3D73")]
-  [TypeIdentifier]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   public interface IDeviceObject
   {
@@ -474,7 +462,6 @@ namespace PowerCommon
   /// reordering or inserting changes what each number means.
   /// </summary>
   [Guid("DDBFC548-E638-4DE4-8022-B152D8DA819A")]
-  [TypeIdentifier("253e8ec9-397b-4b31-81c1-0038d2691210", "PowerCommon.TDeviceActionResult")]
   public enum TDeviceActionResult
   {
     drOK,
@@ -486,7 +473,6 @@ namespace PowerCommon
   /// The implicit values 0 to 4 cross COM as integers, and inserting a member shifts every later
   /// value.
   /// </summary>
-  [TypeIdentifier("253e8ec9-397b-4b31-81c1-0038d2691210", "PowerCommon.TJobStartMode")]
   [Guid("03A41469-C61E-4862-BC66-9395E637AEB0")]
   public enum TJobStartMode
   {
@@ -498,7 +484,6 @@ namespace PowerCommon
   }
 
   [Guid("6DDF0D5F-88BF-4F3E-BFB3-8D35CA5FC20E")]
-  [TypeIdentifier("253e8ec9-397b-4b31-81c1-0038d2691210", "PowerCommon.TDetailedOperationMode")]
   public enum TDetailedOperationMode
   {
     dm_Start,
@@ -509,7 +494,6 @@ namespace PowerCommon
   }
 
   [Guid("D2F55999-47B2-4D19-A512-B7AA3B3805F5")]
-  [TypeIdentifier("253e8ec9-397b-4b31-81c1-0038d2691210", "PowerCommon.TParamType")]
   public enum TParamType
   {
     ptAbstract,
@@ -524,7 +508,6 @@ namespace PowerCommon
   /// The values are explicit, so they stay fixed even if members are reordered.
   /// </summary>
   [Guid("61D6E30E-45FC-493B-B114-C9D92F94D8CA")]
-  [TypeIdentifier("253e8ec9-397b-4b31-81c1-0038d2691210", "PowerCommon.TValueType")]
   public enum TValueType
   {
     vtNone = 0,
@@ -538,7 +521,6 @@ namespace PowerCommon
   /// The implicit values are 0 to 2, and reordering changes which number each permission sends.
   /// </summary>
   [Guid("6025D44E-6361-4BAC-A328-30275C4F7EE0")]
-  [TypeIdentifier("253e8ec9-397b-4b31-81c1-0038d2691210", "PowerCommon.TUserPermission")]
   public enum TUserPermission
   {
     upAdministrator,
