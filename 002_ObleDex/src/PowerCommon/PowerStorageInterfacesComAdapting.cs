@@ -123,6 +123,31 @@ namespace PowerCommon
 			[param: In]
 			set;
 		}
+
+		[DispId(42)]
+		string Name
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(42)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(42)]
+			[param: In, MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(41)]
+		bool Update();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(40)]
+		bool Refresh();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(44)]
+		bool Drop();
 	}
 
 	[ComImport]
@@ -246,6 +271,32 @@ namespace PowerCommon
       [DispId(5)]
       set;
     }
+
+    [DispId(42)]
+    string Name
+    {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(42)]
+      [return: MarshalAs(UnmanagedType.BStr)]
+      get;
+    }
+
+    [DispId(6)]
+    IPowerDataStorage DataStorage
+    {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(6)]
+      [return: MarshalAs(UnmanagedType.Interface)]
+      get;
+    }
+
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(41)]
+    bool Update();
+
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(44)]
+    bool Drop();
   }
 
   [ComImport]
@@ -355,6 +406,15 @@ namespace PowerCommon
     [DispId(6)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     bool Refresh();
+
+    [DispId(2)]
+    IJobs Jobs
+    {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [return: MarshalAs(UnmanagedType.Interface)]
+      [DispId(2)]
+      get;
+    }
   }
 
   [ComImport]
