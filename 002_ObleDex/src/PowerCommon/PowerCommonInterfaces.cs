@@ -19,6 +19,9 @@ namespace PowerCommon
 		[DispId(2)]
 		string Data { [MethodImpl(MethodImplOptions.InternalCall)][DispId(2)][return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)][DispId(2)][param: In, MarshalAs(UnmanagedType.BStr)] set; }
 
+		[DispId(3)]
+		string DeviceType { [MethodImpl(MethodImplOptions.InternalCall)][DispId(3)][return: MarshalAs(UnmanagedType.BStr)] get; }
+
 		[DispId(42)]
 		string Name { [MethodImpl(MethodImplOptions.InternalCall)][DispId(42)][return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
