@@ -2,7 +2,6 @@ using PowerExt;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using PowerCommonNet;
 namespace ObleDex
 {
 	class DeviceData

@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
-using PowerExt.Larions;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors.Repository;
@@ -22,13 +21,9 @@ using DevExpress.Utils;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Xpo;
-using PowerExt.Addins.Tags;
 using DevExpress.XtraGrid.Views.Card;
-using PowerExt.Helpers;
-using PowerCommonNet;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
-using PowerExt.Addins;
 using TagsBindingForms;
 
 namespace ObleDex
@@ -1063,7 +1058,7 @@ namespace ObleDex
 
         }
 
-        private void cardView1_CellValueChanging(object sender, CellValueChangedEventArgs e)
+        private void cardView1_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             if (e.Column == customerGridColumn)
             {
@@ -1074,7 +1069,7 @@ namespace ObleDex
         /// When the resource type is set and the device has a single parameter, that parameter is
         /// linked and committed at once.
         /// </summary>
-        private void cardView1_CellValueChanged(object sender, CellValueChangedEventArgs e)
+        private void cardView1_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             if (e.Column == resourceTypeGridColumn)
             {

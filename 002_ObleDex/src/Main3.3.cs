@@ -11,10 +11,7 @@ using DevExpress.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraGrid;
-using PowerCommon.Func;
 using DevExpress.XtraTreeList.Nodes;
-using Database.PowerStorage.Branelor.Mod;
-using LocalizationProvider;
 using System.Resources;
 
 namespace ObleDex

@@ -10,8 +10,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Newtonsoft.Json.Linq;
 using PowerExt;
-using PowerExt.MapObjects;
-using PowerExt.Views;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 using DevExpress.XtraBars;
@@ -19,7 +17,6 @@ using System.Security.Principal;
 using DevExpress.Images;
 using System.Net.Http;
 using DevExpress.XtraGrid;
-using PowerExt.UserObjects;
 
 namespace ObleDex
 {

@@ -8,10 +8,8 @@ using DevExpress.XtraEditors;
 using DevExpress.Xpo;
 using DevExpress.XtraTreeList.Nodes;
 using System.Xml.Linq;
-using PowerExt.Helpers;
 using DevExpress.XtraGrid.Views.Grid;
 using TagsBindingForms;
-using ObleDex.TagsService;
 
 
 namespace ObleDex

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using System.Net.Http;
 
 
-using ObleDex.Common;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using PowerExt;
-using PowerExt.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -29,21 +27,12 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraRichEdit;
-using ObleDex.Reports;
-using ObleDex.KFA;
-using ObleDex.Widgets;
 
 using static PowerExt.acc_RealDevice;
-using static PowerExt.Helpers.ConfigReader.DeviceConfig;
 using static PowerExt.acc_PostAdress;
-using static PowerExt.Helpers.DB.DBUtil;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ControlTreeView;
-using ObleDex.Common.Modbus;
-using PowerExt.DevicePlugins;
-using static DevExpress.Xpo.DB.DataStoreLogger;
-using PowerExt.DevicePlugins.KN702Plugin;
 
 namespace ObleDex
 {

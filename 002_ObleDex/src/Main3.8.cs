@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using PowerExt;
 using Newtonsoft.Json;
-using Argo;
 
 namespace ObleDex
 {

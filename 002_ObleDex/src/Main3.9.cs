@@ -5,13 +5,9 @@ using System.Net.Http;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using Management;
 using MSSQLDrvDotNet;
 using PowerExt;
-using PowerObjects.XmlControl;
-using PowerTreviseDotNet;
 using Control = System.Windows.Forms.Control;
-using PowerCommonNet;
 
 namespace ObleDex
 {

@@ -12,7 +12,6 @@ using DevExpress.Utils;
 using System.Data;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Xpo;
-using Argo;
 using TagsBindingForms;
 using DevExpress.Data.Filtering;
 using TagsBinding.Extensions;

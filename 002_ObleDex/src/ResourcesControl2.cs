@@ -31,7 +31,6 @@ using System.Collections;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraTreeList.Data;
 using System.Net.Http;
-using DevExpress.Data.Filtering.Helpers;
 using System.Linq.Expressions;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.Utils.Win;

@@ -6,7 +6,6 @@ using DevExpress.Xpo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using PowerExt;
-using PowerExt.Helpers;
 namespace ObleDex
 {
     public partial class SelectAccPointsForCustomerForm : System.Windows.Forms.Form

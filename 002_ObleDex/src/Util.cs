@@ -1,4 +1,3 @@
-using PowerCommonNet;
 using PowerExt;
 using System;
 using System.Collections.Generic;
