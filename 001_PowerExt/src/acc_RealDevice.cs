@@ -144,14 +144,10 @@ namespace PowerExt
             var dev = OriginalDev;
             return dev != null && dev.adapters.All(ad => acc_ref_adapterss.Any(r => r.adapter == ad));
         }
-        internal static readonly string[] Registrars = {
-            "{5146AC11-5AA0-489F-9D33-EB94922E08A5}", "{FE5DF6CE-1CD0-46CD-A0B0-F728E8C68EAD}", "{8F87B487-0582-4FC5-B38A-92A8523A90FE}",
-            "{C80C8AC8-91FD-47AF-AC53-E654A263962E}", "{DB8B677B-BA34-4F6F-B05D-56FA25FB5EFF}", "{16AEF0D1-13B7-4C30-AC9E-7F35FEC8DEEA}",
-            "{6A28F709-A003-4C52-A3D0-BBBDC0807B8F}" };
         public bool IsRegistrar()
         {
             var clsid = DeviceType?.Type_Guid ?? OriginalDev?.DEVICE_CLSID;
-            return clsid != null && Registrars.Contains(clsid.ToUpperInvariant());
+            return clsid != null && StorageNetExt.Registrars.Contains(clsid.ToUpperInvariant());
         }
         public void SetCodeSerial(string code, string serial)
         {

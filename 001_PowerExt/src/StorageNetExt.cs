@@ -1,0 +1,22 @@
+namespace PowerExt
+{
+    using System;
+    using System.Linq;
+
+    /// <summary>The program's own extension of the maker's storage connection: one database's XPO context and COM storage.</summary>
+    public partial class StorageNetExt
+    {
+        /// <summary>Driver CLSIDs of the registrars (readers that register passes), braced and upper case.</summary>
+        public static readonly string[] Registrars = {
+            "{5146AC11-5AA0-489F-9D33-EB94922E08A5}", // GLOBAL_REGISTRAR, Regula 4.0
+            "{FE5DF6CE-1CD0-46CD-A0B0-F728E8C68EAD}", // COMPONENT_REGISTRAR, Регула.компонент v1.3.3 и ниже
+            "{8F87B487-0582-4FC5-B38A-92A8523A90FE}", // COMPONENT_REGISTRAR, Регула.компонент с версии 1.4 
+            "{C80C8AC8-91FD-47AF-AC53-E654A263962E}", // COMPONENT_REGISTRAR_2, Регула.компонент в режиме видеосъёмки
+            "{DB8B677B-BA34-4F6F-B05D-56FA25FB5EFF}", // READER_REGISTRAR .. активный считыватель c видеокамерами PRO
+            "{16AEF0D1-13B7-4C30-AC9E-7F35FEC8DEEA}", // 51006 .. USB Active Reader
+            "{6A28F709-A003-4C52-A3D0-BBBDC0807B8F}" // 51006 .. USB Passive Reader
+        };
+
+        public static bool isRegistrar(Guid clsid) { return Registrars.Contains(clsid.ToString("B").ToUpperInvariant()); }
+    }
+}
