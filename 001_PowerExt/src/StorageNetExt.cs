@@ -2,6 +2,10 @@ namespace PowerExt
 {
     using System;
     using System.Linq;
+    using DevExpress.Xpo;
+    using DevExpress.Xpo.DB;
+    using MSSQLDrvDotNet;
+    using PowerCommon;
 
     /// <summary>The program's own extension of the maker's storage connection: one database's XPO context and COM storage.</summary>
     public partial class StorageNetExt
@@ -18,5 +22,57 @@ namespace PowerExt
         };
 
         public static bool isRegistrar(Guid clsid) { return Registrars.Contains(clsid.ToString("B").ToUpperInvariant()); }
+
+        public dbPowerExtDataContext StorageContext { get; private set; }
+        public IPowerDataStorage Stg { get; private set; }
+        public DBInfo DBInfo { get; private set; }
+        internal IDataLayer Layer { get; private set; }
+
+        /// <summary>
+        /// Opens the database of entry id. Interactive callers pass only id and login: the entry is taken from the
+        /// connection list; otherwise pass, settings and clsid are used as given. On failure err says why and null is returned.
+        /// </summary>
+        public static StorageNetExt Connect2DB(out string err, string id, string login, bool b1, string pass, string settings, string clsid, bool b2)
+        {
+            err = null;
+            var info = DBInfo.enumAvalDBs().FirstOrDefault(d => d.id == id);
+            if (info == null && string.IsNullOrEmpty(settings))
+            {
+                err = "Подключение " + id + " не найдено в списке баз данных";
+                return null;
+            }
+            info = info ?? new DBInfo { id = id };
+            info.lastLogin = login;
+            if (!string.IsNullOrEmpty(settings))
+            {
+                info.settings = settings;
+                info.clsid = clsid;
+                info.lastPass = pass;
+            }
+            var type = StorageNet.TypeByClsid(info.clsid);
+            var conn = type.HasValue ? StorageNet.SqlStringBySettings(info.settings, type.Value, 15) : null;
+            if (conn == null)
+            {
+                err = type.HasValue ? "Неверные параметры подключения: " + info.settings : "Неизвестный тип сервера: " + info.clsid;
+                return null;
+            }
+            var ext = new StorageNetExt { DBInfo = info, Layer = XpoDefault.GetDataLayer(conn.ConnectionString, AutoCreateOption.DatabaseAndSchema) };
+            ext.Stg = new PowerStorage.PowerDataStorage(ext.Layer);
+            ext.StorageContext = new dbPowerExtDataContext(ext);
+            return ext;
+        }
+
+        public void LogOFF()
+        {
+            Layer.Connection.Close();
+            StorageContext = null;
+        }
+
+        /// <summary>Activator.CreateInstance for a driver's COM class; where COM activation is not available, the stand-in driver.</summary>
+        public static object CreateInstance(Type type, bool nonPublic = false)
+        {
+            try { return Activator.CreateInstance(type, nonPublic); }
+            catch (Exception) { return new PowerStorage.DeviceDriver(); }
+        }
     }
 }

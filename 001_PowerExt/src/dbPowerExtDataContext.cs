@@ -9,6 +9,10 @@ namespace PowerExt
     public class dbPowerExtDataContext : UnitOfWork
     {
         public dbPowerExtDataContext(IDataLayer layer) : base(layer) { }
+        /// <summary>A new context over the database of ext, with its COM storage.</summary>
+        public dbPowerExtDataContext(StorageNetExt ext) : base(ext.Layer) { Storage = ext.Stg; }
+
+        public PowerCommon.IPowerDataStorage Storage { get; private set; }
 
         public XPQuery<acc_RealDevice> qit_acc_RealDevice { get { return new XPQuery<acc_RealDevice>(this); } }
         public XPQuery<acc_PostAdress> qit_acc_PostAdress { get { return new XPQuery<acc_PostAdress>(this); } }

@@ -74,7 +74,7 @@ namespace ObleDex
 
 			if (dev == null) return;
 			((IPowerObject)dev).Refresh();
-			IDeviceObject devObj = (Activator.CreateInstance
+			IDeviceObject devObj = (PowerExt.StorageNetExt.CreateInstance
 				(Type.GetTypeFromCLSID(new Guid(dev.CLSID))) as IDeviceObject);
 			if (devObj == null) return;
 			devObj.Init(dev);

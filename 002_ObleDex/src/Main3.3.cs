@@ -683,7 +683,7 @@ namespace ObleDex
                     ShowData(realDev, devInDriver);
                 try
                 {
-                    devobj = Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(devInDriver.DEVICE_CLSID)), true) as IDeviceObject;
+                    devobj = StorageNetExt.CreateInstance(Type.GetTypeFromCLSID(new Guid(devInDriver.DEVICE_CLSID)), true) as IDeviceObject;
                     string configActiveX = devobj.ConfigActiveX;
                     if (tabMain.Controls.Count > 0)
                     {

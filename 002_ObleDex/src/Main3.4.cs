@@ -72,7 +72,7 @@ namespace ObleDex
             {
                 // DEVICE_CLSID must be a Guid string naming a registered COM class; a bad string,
                 // a missing class or a failing Init all end in the catch below.
-                obj = Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(dev.DEVICE_CLSID)), true) as PowerCommon.IDeviceObject;
+                obj = StorageNetExt.CreateInstance(Type.GetTypeFromCLSID(new Guid(dev.DEVICE_CLSID)), true) as PowerCommon.IDeviceObject;
                 obj.Init(_tdb.DBStorage.Devices.ByID(dev.DEVICE_ID));
                 var actions = obj.Actions;
 

@@ -42,7 +42,7 @@ namespace ObleDex
             get
             {
                 if (_data is Devices_Type)
-                    return (_data as Devices_Type).Id | 0x8000000000000000; //идентификаторы объектов Devices_Type
+                    return (ulong)(_data as Devices_Type).Id | 0x8000000000000000; //идентификаторы объектов Devices_Type
                 else if (_data is pt_config)
                     return (ulong)(_data as pt_config).Id | 0x4000000000000000; //идентификаторы объектов pt_config
                 else if (_data is pt_adapters)
@@ -52,7 +52,7 @@ namespace ObleDex
                 else if (_data is TDatabase)//идентификаторы объектов TDatabase
                     return (ulong)_logicalId << 56;
                 else if (_data is devices)
-                    return (_data as devices).DEVICE_ID | _dbid; //идентификаторы объектов devices
+                    return (ulong)(_data as devices).DEVICE_ID | _dbid; //идентификаторы объектов devices
                 else if (_data is adapters)
                     return (ulong)(_data as adapters).ID_ADAPTER | 0x0001000000000000 | _dbid; //идентификаторы объектов adapters
                 else if (_data is adapter_parameters)
@@ -210,7 +210,7 @@ namespace ObleDex
             {
                 Level = 0;
                 ParentID = 0;
-                _name = (_data as Devices_Type).Name;
+                _name = (_data as Devices_Type).TYPE_NAME;
                 _type = _data as Devices_Type;
                 TypeName = (_data as Devices_Type).TYPE_NAME;
                 // GUID stays Guid.Empty when no type GUID is stored; a non-GUID string makes the

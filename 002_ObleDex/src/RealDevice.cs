@@ -17,7 +17,7 @@ namespace ObleDex {
             Display = Value.Name;
             // A device with no type gets an empty TypeName, so TypeName is null only when the
             // value itself is null.
-            TypeName = Value.DeviceType == null ? "" : Value.DeviceType.Name;
+            TypeName = Value.DeviceType == null ? "" : Value.DeviceType.TYPE_NAME;
             DevAddr = Value.code;
             DevEUI = Value.SERIAL_NUM;
         }

@@ -24,7 +24,7 @@ namespace ObleDex
 
         public override string ToString()
         {
-            return _type.Name;
+            return _type.TYPE_NAME;
         }
     }
 
@@ -102,6 +102,8 @@ namespace ObleDex
         }
         public int? LogicalAdapterId { get; set; }
         public int? LogicalParameterId { get; set; }
+
+        public TreeListObject() { }
 
         public TreeListObject(object item)
         {

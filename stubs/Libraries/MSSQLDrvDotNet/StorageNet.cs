@@ -22,7 +22,7 @@ namespace MSSQLDrvDotNet
             (new Guid("88CD3EC2-0042-425D-BFD7-0070D9874BD7"), ServerTypes.Firebird, "Firebird"),
         };
 
-        internal static ServerTypes? TypeByClsid(string clsid)
+        public static ServerTypes? TypeByClsid(string clsid)
         {
             if (!Guid.TryParse(clsid, out var g)) return null;
             foreach (var d in Drivers)
