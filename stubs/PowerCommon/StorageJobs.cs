@@ -96,7 +96,7 @@ namespace PowerStorage
             get
             {
                 var dev = stg.Devices.ByID(row.DEVICE_ID);
-                var acts = dev == null ? null : (StorageNetExt.CreateInstance(Type.GetTypeFromCLSID(new Guid(dev.CLSID))) as IDeviceObject)?.Actions;
+                var acts = dev == null || !Guid.TryParse(dev.CLSID, out var clsid) ? null : (StorageNetExt.CreateInstance(Type.GetTypeFromCLSID(clsid)) as IDeviceObject)?.Actions;
                 for (int i = 0; acts != null && i < acts.Count; i++)
                     if (acts.ByIndex(i).ID == row.ACTION_ID) return acts.ByIndex(i).Name;
                 return "";
