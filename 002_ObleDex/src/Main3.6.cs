@@ -239,7 +239,7 @@ namespace ObleDex
 
         private void editAPISettingsBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            APISettings frmAPIS = new APISettings(isDialogMode: false);
+            APISettings frmAPIS = new APISettings(lora: false);
             frmAPIS.ShowDialog();
         }
 
