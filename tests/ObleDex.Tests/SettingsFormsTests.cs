@@ -1,0 +1,174 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using MSSQLDrvDotNet;
+using Xunit;
+
+namespace ObleDex.Tests
+{
+    /// <summary>The connection list (FDBEdit over the INI named by OBLEDEX_DB_INI) and the LoRa server settings (APISettings).</summary>
+    public class SettingsFormsTests : IDisposable
+    {
+        const string MsSql = "{332883DE-EFB1-4E04-BBD9-CAE0C3C3484E}", MySql = "{CEE4DE54-7427-4354-BE5C-224B5CEC1AFD}";
+        readonly string ini = Path.Combine(Path.GetTempPath(), "obledex-db-" + Guid.NewGuid().ToString("N") + ".ini");
+
+        public SettingsFormsTests()
+        {
+            File.WriteAllText(ini, "[{A1}]\nName=Учёт\nCLSID=" + MsSql + "\nSettings=Server=srv1;Database=meter\n\n"
+                + "[{B2}]\nName=Старый драйвер\nCLSID={00000000-0000-0000-0000-000000000001}\n");
+            Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", ini);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", null);
+            File.Delete(ini);
+        }
+
+        internal static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static FDBEdit Open(out TreeList tree)
+        {
+            var f = new FDBEdit();
+            f.Show();
+            Application.DoEvents();
+            tree = Field<TreeList>(f, "treeDbs");
+            return f;
+        }
+
+        static TreeListNode NodeOf(TreeList tree, string name) => tree.FindNode(n => ((TDatabase)tree.GetDataRecordByNode(n)).Name == name);
+
+        static void Rename(FDBEdit f, TreeList tree, string name)
+        {
+            tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(f, "colName");
+            tree.ShowEditor();
+            tree.ActiveEditor.EditValue = name;
+            tree.PostEditor();
+            tree.CloseEditor();
+        }
+
+        static DBInfo Saved(string id) => DBInfo.enumAvalDBs().Single(d => d.id == id);
+
+        [Fact]
+        public void AddedConnectionIsKeptInTheIniWithItsNameTypeAndSettings()
+        {
+            var f = Open(out var tree);
+            Assert.Equal(new[] { "Учёт" }, tree.AllNodes().Select(n => n.GetDisplayText("Name")).ToArray());
+            Assert.Equal("srv1 | meter", NodeOf(tree, "Учёт").GetDisplayText("Server"));
+
+            Field<ToolStripButton>(f, "bAdd").PerformClick();
+            Field<ComboBox>(f, "cbServerType").SelectedItem = ServerTypes.MySQL;
+            var added = (TDatabase)tree.GetDataRecordByNode(tree.FocusedNode);
+            Assert.Equal("Новое подключение к БД", added.Name);
+            Rename(f, tree, "Склад");
+            var panel = Field<Panel>(f, "panelSettings");
+            var editor = panel.Controls.OfType<ConfigX>().Single();
+            editor.Controls.Find("Server", true)[0].Text = "127.0.0.1";
+            editor.Controls.Find("Database", true)[0].Text = "store";
+            tree.FocusedNode = NodeOf(tree, "Учёт");
+
+            var saved = Saved(added.id);
+            Assert.Equal("Склад", saved.Name);
+            Assert.Equal(MySql, saved.clsid);
+            Assert.Equal("Server=127.0.0.1;Database=store", saved.settings);
+            Assert.Equal(3, DBInfo.enumAvalDBs().Length);
+            Field<ToolStripButton>(f, "bRefresh").PerformClick();
+            Assert.Equal("127.0.0.1 | store", NodeOf(tree, "Склад").GetDisplayText("Server"));
+        }
+
+        [Fact]
+        public void RenamedConnectionKeepsItsSettingsInTheIni()
+        {
+            var f = Open(out var tree);
+            tree.FocusedNode = NodeOf(tree, "Учёт");
+            Rename(f, tree, "Учёт-2024");
+
+            var saved = Saved("{A1}");
+            Assert.Equal("Учёт-2024", saved.Name);
+            Assert.Equal("Server=srv1;Database=meter", saved.settings);
+            Assert.Equal(MsSql, saved.clsid);
+        }
+
+        [Fact]
+        public void DeletedConnectionLeavesTheIniAndOnlyAfterYes()
+        {
+            var f = Open(out var tree);
+            tree.FocusedNode = NodeOf(tree, "Учёт");
+            using (new Dialogs(DialogResult.No)) Field<ToolStripButton>(f, "bDelete").PerformClick();
+            Assert.Equal(2, DBInfo.enumAvalDBs().Length);
+
+            using (var d = new Dialogs(DialogResult.Yes))
+            {
+                Field<ToolStripButton>(f, "bDelete").PerformClick();
+                Assert.Equal(2, d.Shown.Count); // the question, then the report of success
+                Assert.Contains("Удаление БД", d.Shown[0]);
+            }
+            Assert.Equal(new[] { "{B2}" }, DBInfo.enumAvalDBs().Select(d => d.id).ToArray());
+            Assert.Empty(tree.AllNodes());
+        }
+
+        [Fact]
+        public void LoraSettingsSavedFromTheFormAreKeptInTheUserSettings()
+        {
+            var s = Properties.Settings.Default;
+            var old = new object[] { s.LoRaIP, s.LoRaPort, s.LoraUserName, s.LoraPassword };
+            try
+            {
+                var f = new APISettings(lora: false);
+                f.Show();
+                Application.DoEvents();
+                Assert.Equal(s.LoRaIP, Field<TextEdit>(f, "t_LoRaIP").Text);
+                f.t_LoRaIP.EditValue = "127.0.0.1";
+                f.n_LoRaPort.EditValue = 5081m;
+                f.t_LoRaUserName.EditValue = "Оператор";
+                f.t_LoRaPassword.EditValue = "пароль;1";
+                Field<SimpleButton>(f, "okButton").PerformClick();
+                Assert.True(f.IsDisposed || !f.Visible);
+
+                s.Reload();
+                Assert.Equal(new object[] { "127.0.0.1", 5081, "Оператор", "пароль;1" }, new object[] { s.LoRaIP, s.LoRaPort, s.LoraUserName, s.LoraPassword });
+            }
+            finally
+            {
+                s.LoRaIP = (string)old[0]; s.LoRaPort = (int)old[1]; s.LoraUserName = (string)old[2]; s.LoraPassword = (string)old[3];
+                s.Save();
+            }
+        }
+    }
+}
+
+namespace ObleDex.Tests
+{
+    public class SettingsRulesTests
+    {
+        [Theory]
+        [InlineData("{332883DE-EFB1-4E04-BBD9-CAE0C3C3484E}", "MSSql .Net")]
+        [InlineData("3aa7c1ca-370d-4ce6-8e17-3737a2924494", "Oracle .Net")]
+        [InlineData("{88cd3ec2-0042-425d-bfd7-0070d9874bd7}", "Firebird .Net")]
+        [InlineData("{00000000-0000-0000-0000-000000000001}", "")]
+        public void DriverKindComesFromTheClsidInAnyGuidSpelling(string clsid, string kind)
+        {
+            var db = new TDatabase(new MSSQLDrvDotNet.DBInfo { clsid = clsid, settings = "Server=srv1;Database=meter" });
+            Assert.Equal(kind, db.TypeDb);
+            Assert.Equal(kind == "" ? "" : "srv1 | meter", db.Server);
+        }
+
+        [Fact]
+        public void EveryImageOfTheResourcesAndOfTheFormResxLoads()
+        {
+            var images = typeof(Properties.Resources).GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Where(p => p.PropertyType == typeof(System.Drawing.Bitmap)).ToList();
+            Assert.Equal(23, images.Count);
+            Assert.All(images, p => Assert.IsType<System.Drawing.Bitmap>(p.GetValue(null)));
+            using (var f = new FDBEdit())
+                Assert.All(new[] { "bAdd", "bDelete", "bRefresh" }, b => Assert.NotNull(SettingsFormsTests.Field<ToolStripButton>(f, b).Image));
+        }
+    }
+}
