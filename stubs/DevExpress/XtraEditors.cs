@@ -34,6 +34,13 @@ namespace DevExpress.XtraEditors
         public bool AutoWidthInLayoutControl { get; set; }
         public new object ImageList { get => images; set { images = value; ShowImage(); } }
         public new int ImageIndex { get => imageIndex; set { imageIndex = value; ShowImage(); } }
+        // Mono draws no caption on a button under 23 px high; the designers' buttons are often 19-22 px.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Height < 23 && Image == null)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
         void ShowImage()
         {
             if (imageIndex < 0) return;

@@ -9,7 +9,7 @@ namespace MSSQLDrvDotNet
 {
     public class ConfigX : UserControl
     {
-        readonly TableLayoutPanel _table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+        readonly TableLayoutPanel _table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
         readonly List<(string key, TextBox box)> _rows = new List<(string, TextBox)>();
         bool _loading;
 
