@@ -18,8 +18,7 @@ namespace ObleDex
         /// </summary>
         public static string Error = string.Empty;
         /// <summary>
-        /// Replaces the field defaults with the application settings; until this is called, the
-        /// initializers apply.
+        /// Replaces the field defaults with the application settings (the static constructor calls it first).
         /// </summary>
         public static void GetSettings()
         {
@@ -83,6 +82,7 @@ namespace ObleDex
                     rez = GetAuthorization();
                     if (rez)
                     {
+                        httpClient.DefaultRequestHeaders.Authorization = AuthenticationHeaderValue.Parse("Bearer " + Default_Token);
                         try
                         {
                             if (httpMethod == HttpMethod.Post)
