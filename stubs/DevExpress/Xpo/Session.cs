@@ -394,7 +394,7 @@ namespace DevExpress.Xpo
         public Session Session { get; }
         public Type ElementType => typeof(T);
         public Expression Expression => query.Expression;
-        public IQueryProvider Provider => query.Provider;
+        public IQueryProvider Provider => new NullSafeProvider(query.Provider);
         public IEnumerator<T> GetEnumerator() => query.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
