@@ -75,7 +75,7 @@ namespace PowerExt
         public acc_PostAdress(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }
         [NonPersistent]
-        public int? ParentID { get { return Parent_Id?.Id_PostAdress; } }
+        public int? ParentID { get { return Parent_Id?.Id_PostAdress; } set { Parent_Id = value == null ? null : Session.GetObjectByKey<acc_PostAdress>(value.Value); } }
         [NonPersistent]
         public string FullStringAddress { get { return ToFullString(-1); } }
         public string ToFullString(int depth)

@@ -514,7 +514,7 @@ namespace DevExpress.XtraTreeList
         {
             base.OnDragDrop(e);
             var a = GetDXDragEventArgs(e);
-            if (e.Effect != DragDropEffects.None && a.Node != null && a.Node.TreeList == this && DragObjectDrop == null)
+            if (e.Effect != DragDropEffects.None && a.Node != null && a.Node.TreeList == this)
             {
                 MoveNode(a.Node, a.TargetNode, true);
                 AfterDragNode?.Invoke(this, new NodeEventArgs(a.Node));
