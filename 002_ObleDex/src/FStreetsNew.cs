@@ -100,7 +100,7 @@ namespace ObleDex {
             // The neighbour is captured before deleting, because the focused node is gone after
             // the reload. PrevNode is the previous sibling, so deleting a first child leaves focus
             // where the control puts it.
-            var prev = treeAddresses.GetDataRecordByNode(treeAddresses.FocusedNode.PrevNode) as acc_PostAdress;
+            var prev = treeAddresses.GetDataRecordByNode(treeAddresses.FocusedNode?.PrevNode) as acc_PostAdress;
             if (elem == null) return;
             if (MessageBox.Show("Вы уверены, что хотите удалить элемент адреса?\nЕсли по адресу привязаны устройства, то все привязки к ресурсам и адресу будут сняты.",
                     "Удаление", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
