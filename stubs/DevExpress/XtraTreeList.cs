@@ -114,6 +114,7 @@ namespace DevExpress.XtraTreeList
             get => dataSource;
             set
             {
+                if (ReferenceEquals(value, dataSource)) return;
                 if (dataSource is IBindingList ob) ob.ListChanged -= OnListChanged;
                 dataSource = value;
                 if (dataSource is IBindingList nb) nb.ListChanged += OnListChanged;
@@ -329,12 +330,16 @@ namespace DevExpress.XtraTreeList
         }
 
         // ---- values
+        // A column whose FieldName names a field of the row reads that field, whatever its UnboundType.
+        static bool IsUnbound(TreeListNode node, TreeListColumn column) => node.data == null || column.UnboundType != Data.UnboundColumnType.Bound && !DataHelper.HasField(node.data, column.FieldName);
+
         internal object GetNodeValue(TreeListNode node, TreeListColumn column)
         {
             if (column == null) return null;
-            if (column.UnboundType != Data.UnboundColumnType.Bound || node.data == null)
+            if (IsUnbound(node, column))
             {
                 node.unbound.TryGetValue(column, out var v);
+                if (node.data != null && !string.IsNullOrEmpty(column.UnboundExpression)) v = UnboundExpression.Eval(column.UnboundExpression, node.data);
                 if (node.data != null && CustomUnboundColumnData != null)
                 {
                     var a = new TreeListCustomColumnDataEventArgs(column, node, node.data, v, true);
@@ -350,7 +355,7 @@ namespace DevExpress.XtraTreeList
         {
             if (column == null) return;
             var old = GetNodeValue(node, column);
-            if (column.UnboundType != Data.UnboundColumnType.Bound || node.data == null)
+            if (IsUnbound(node, column))
             {
                 node.unbound[column] = value;
                 if (node.data != null) CustomUnboundColumnData?.Invoke(this, new TreeListCustomColumnDataEventArgs(column, node, node.data, value, false));
@@ -389,7 +394,7 @@ namespace DevExpress.XtraTreeList
         public void ShowEditor()
         {
             var node = focusedNode; var column = FocusedColumn;
-            if (node == null || column == null || OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly) return;
+            if (node == null || column == null || !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly) return;
             CloseEditor();
             var c = new CancelEventArgs();
             ShowingEditor?.Invoke(this, c);
@@ -645,6 +650,29 @@ namespace DevExpress.XtraTreeList
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event EventHandler Load;
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RebuildView(); Load?.Invoke(this, EventArgs.Empty); }
+    }
+
+    // Evaluates the unbound-column expressions the forms set: [Field], 'text', x Is Null, Iif(c, a, b).
+    internal static class UnboundExpression
+    {
+        public static object Eval(string s, object row) { int i = 0; return Expr(s, ref i, row); }
+        static object Expr(string s, ref int i, object row)
+        {
+            Skip(s, ref i);
+            object v;
+            if (s[i] == '[') { int e = s.IndexOf(']', i); v = DataHelper.GetValue(row, s.Substring(i + 1, e - i - 1)); i = e + 1; }
+            else if (s[i] == '\'') { int e = s.IndexOf('\'', i + 1); v = s.Substring(i + 1, e - i - 1); i = e + 1; }
+            else if (string.Compare(s, i, "Iif(", 0, 4, true) == 0)
+            {
+                i += 4; var c = Expr(s, ref i, row); i++; var a = Expr(s, ref i, row); i++; var b = Expr(s, ref i, row); i++;
+                v = c is bool t && t ? a : b;
+            }
+            else throw new FormatException("Unsupported unbound expression: " + s);
+            Skip(s, ref i);
+            if (string.Compare(s, i, "Is Null", 0, 7, true) == 0) { i += 7; v = v == null; Skip(s, ref i); }
+            return v;
+        }
+        static void Skip(string s, ref int i) { while (i < s.Length && s[i] == ' ') i++; }
     }
 
     public static class TreeListDragExtensions
