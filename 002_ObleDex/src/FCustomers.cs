@@ -123,6 +123,7 @@ namespace ObleDex
       customers customer = treeCustomers.GetDataRecordByNode(treeCustomers.FocusedNode) as customers;
       FCustomer form = new FCustomer(customer);
       form.ShowDialog(this);
+      _db.SubmitChanges();
     }
 
     private void treeCustomers_BeforeDragNode(object sender, DevExpress.XtraTreeList.BeforeDragNodeEventArgs e)
@@ -138,6 +139,7 @@ namespace ObleDex
       }
       else
       {
+        selection4drag.Clear();
         customers customerSel = treeCustomers.GetDataRecordByNode(e.Node) as customers;
         if (customerSel == null)
           e.CanDrag = false;
@@ -164,7 +166,6 @@ namespace ObleDex
         customers customer = treeCustomers.GetDataRecordByNode(e.Node) as customers;
         if (customer == null) return;
 
-        if (e.Node.ParentNode == null) return;
         TreeListNode ParentNode = e.Node.ParentNode;
         customers parent = treeCustomers.GetDataRecordByNode(ParentNode) as customers;
         customer.parent = parent;

@@ -75,9 +75,10 @@ namespace ObleDex
             XPLiteObject datarecord = treeList.GetDataRecordByNode(treeList.FocusedNode) as XPLiteObject;
             if (datarecord == null) return;
 
-            // The record is removed from the database only, not from listTypes.
             _db.Remove(datarecord, false);
             _db.SubmitChanges();
+            listTypes.Remove(datarecord as T);
+            treeList.RefreshDataSource();
         }
 
         private void treeList_ValidateNode(object sender, DevExpress.XtraTreeList.ValidateNodeEventArgs e)
