@@ -22,6 +22,9 @@ namespace PowerExt.References.Forms
       this.bPoints = new DevExpress.XtraEditors.SimpleButton();
       this.bOK = new DevExpress.XtraEditors.SimpleButton();
       this.bCancel = new DevExpress.XtraEditors.SimpleButton();
+      ((System.ComponentModel.ISupportInitialize)(this.textName.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.radioKind.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.checkGroup.Properties)).BeginInit();
       this.SuspendLayout();
       // 
       // labelName
@@ -107,6 +110,9 @@ namespace PowerExt.References.Forms
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
       this.Text = "Клиент";
       this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FCustomer_FormClosing);
+      ((System.ComponentModel.ISupportInitialize)(this.textName.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.radioKind.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.checkGroup.Properties)).EndInit();
       this.ResumeLayout(false);
     }
 

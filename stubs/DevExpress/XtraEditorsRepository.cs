@@ -180,7 +180,7 @@ namespace DevExpress.XtraEditors.Repository
             CustomDisplayText += (s, e) => e.DisplayText = item.GetDisplayText(e.Value);
         }
         public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit() => OwnerEdit?.ShowValue();
         public void BeginUpdate() { }
         public void EndUpdate() => OwnerEdit?.ShowValue();
     }
