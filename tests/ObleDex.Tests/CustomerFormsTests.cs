@@ -162,12 +162,15 @@ namespace ObleDex.Tests
             {
                 Field<TreeList>(f, "treeCustomers").FocusedNode = Node(f, c);
                 bool restored = false;
+                string[] shown = null;
                 using (new Dialogs(d =>
                 {
                     // The zones form is opened from the dialog's own loop, after this answer returns.
                     if (d is FCustomer dlg) { dlg.BeginInvoke(new Action(() => { Field<SimpleButton>(dlg, "bPoints").PerformClick(); dlg.DialogResult = DialogResult.OK; })); return DialogResult.None; }
                     var tree = Field<TreeList>(d, "treeAddresses");
                     restored = tree.FindNodeByKeyID(s1.Id_PostAdress).Checked;
+                    tree.Controls.Find("autoFilter_colName", true)[0].Text = "3";
+                    shown = new[] { city, s1, s2, s3 }.Where(a => tree.FindNodeByKeyID(a.Id_PostAdress).Visible).Select(a => a.Name).ToArray();
                     tree.FindNodeByKeyID(s1.Id_PostAdress).Checked = false;
                     tree.FindNodeByKeyID(s2.Id_PostAdress).Checked = true;
                     tree.FindNodeByKeyID(s3.Id_PostAdress).Checked = true;
@@ -176,6 +179,7 @@ namespace ObleDex.Tests
                 }))
                     Call(f, "bEdit_Click");
                 Assert.True(restored);
+                Assert.Equal(new[] { "Город", "Улица 3" }, shown);
             }
             var other = Open(db);
             var points = other.GetObjectByKey<customers>(c.CustomerID).acc_Points;
