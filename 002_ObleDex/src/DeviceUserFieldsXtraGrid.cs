@@ -42,7 +42,7 @@ namespace ObleDex
                 realDevsXpCollection.Session = fieldDefinitionsXpCollection.Session = fieldValuesXpCollection.Session = enumDefinitionsXpCollection.Session = enumValuesXpCollection.Session = context;
                 // Enum editors are built only for a non-null context, and they list only the enum
                 // definitions present at that moment; assigning Context again rebuilds them for
-                // the new session.
+                // the new session (ReloadAll rebuilds them too).
                 if (context != null) CreateEditorsForUserEnums();
             }
         }
@@ -72,7 +72,7 @@ namespace ObleDex
             {
                 for (var i = 0; i < uniqueValues.Length; i++) table.Rows.Add(uniqueValues[i]);
 
-                lookUp.DataSource = new DataSourceWithEmptyItem(table.AsDataView());
+                lookUp.DataSource = new DataSourceWithEmptyItem(table.DefaultView);
                 lookUp.DisplayMember = lookUp.ValueMember = "Значение";
                 return lookUp;
             }
@@ -257,6 +257,7 @@ namespace ObleDex
 
         public void ReloadAll()
         {
+            CreateEditorsForUserEnums();
             realDevsXpCollection.Reload();
             fieldDefinitionsXpCollection.Reload();
             fieldValuesXpCollection.Reload();
