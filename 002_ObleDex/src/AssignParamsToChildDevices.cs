@@ -53,7 +53,7 @@ namespace ObleDex
             foreach (acc_ref_adapters ad in ParentDevice.acc_ref_adapterss.OrderBy(ad => ad.logical_id))
             {
                 var adapterNode = parentTreeList.AppendNode(
-                    new object[] { ad.Name, ad.logical_id }, adapterNode: null ?? node, ad);
+                    new object[] { ad.Name, ad.logical_id }, parentNode: null ?? node, ad);
                 adapterNode.StateImageIndex = 1;
                 // Add параметров родительского устройства
                 foreach (acc_ref_parameter par in ad.acc_ref_parameters.OrderBy(par => par.logical_id))

@@ -109,7 +109,7 @@ namespace ObleDex
 
             if (ShowOnlyDifferentNames)
             {
-                CurrentSelection = CurrentSelection.Where(rd => rd.Name != rd.OriginalDev.Name).ToList();
+                CurrentSelection = CurrentSelection.Where(rd => rd.Name != rd.OriginalDev.DEVICE_NAME).ToList();
             }
         }
 
@@ -143,7 +143,7 @@ namespace ObleDex
                         // With no original device the cell is left empty.
                         if (rd.OriginalDev != null)
                         {
-                            e.Value = rd.OriginalDev.Name;
+                            e.Value = rd.OriginalDev.DEVICE_NAME;
                         }
                     }
                 }
@@ -158,7 +158,7 @@ namespace ObleDex
             {
                 if (devsGridView.GetFocusedRow() is acc_RealDevice rd)
                 {
-                    rd.Name = rd.OriginalDev.Name;
+                    rd.Name = rd.OriginalDev.DEVICE_NAME;
                     // The new name reaches the database only when OK or Apply calls CommitChanges.
                     rd.Save();
                     devsGridView.RefreshData();
@@ -185,7 +185,7 @@ namespace ObleDex
             {
                 if (devsGridView.GetRow(i) is acc_RealDevice rd)
                 {
-                    rd.Name = rd.OriginalDev.Name;
+                    rd.Name = rd.OriginalDev.DEVICE_NAME;
                     rd.Save();
                     devsGridView.RefreshData();
                     TempEditedDevices.Add(rd);

@@ -13,6 +13,7 @@ namespace DevExpress.XtraSplashScreen
         public static string Description { get; private set; }
         public static void ShowDefaultWaitForm() => ShowDefaultWaitForm("", "");
         public static void ShowDefaultWaitForm(string caption, string description) { IsWaitFormShown = true; Caption = caption; Description = description; }
+        public static void ShowDefaultWaitForm(System.Windows.Forms.Form parentForm, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened, int pendingTime, string caption, string description) => ShowDefaultWaitForm(caption, description);
         public static void CloseDefaultWaitForm() => IsWaitFormShown = false;
     }
 }
