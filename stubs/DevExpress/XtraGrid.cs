@@ -80,10 +80,10 @@ namespace DevExpress.XtraGrid
         public void EndUpdate() => mainView?.EndUpdate();
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Load?.Invoke(this, EventArgs.Empty); mainView?.RefreshData(); }
 
-        // Rebuilds the DataGridView from the main view's visible columns and rows.
+        // Rebuilds the DataGridView from the main view's visible columns and rows; cells are asked for only once the grid has a handle.
         internal void ShowRows(ColumnView view)
         {
-            if (view != mainView || initializing) return;
+            if (view != mainView || initializing || !IsHandleCreated) return;
             syncing = true;
             try
             {

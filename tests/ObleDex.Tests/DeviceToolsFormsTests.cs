@@ -1,0 +1,249 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using PowerExt;
+using Xunit;
+using static ObleDex.Tests.DriverRegistry;
+using static ObleDex.Tests.ImportDevicesFormTests;
+
+namespace ObleDex.Tests
+{
+    /// <summary>The device tools of the main window's menus and device panel: names, templates, parameters of children, structure, new devices.</summary>
+    public class DeviceToolsFormsTests
+    {
+        static string Texts(TreeListNode n, string indent = "") =>
+            indent + string.Join(" ", Enumerable.Range(0, 3).Select(i => n.GetDisplayText(i)).Where(s => s != "")) + "\n" + string.Concat(n.Nodes.Select(c => Texts(c, indent + " ")));
+
+        /// <summary>A child device of the parent with one archive holding the parent's parameter (adapter, param), which is marked used in child.</summary>
+        internal static acc_RealDevice ChildOn(dbPowerExtDataContext ctx, acc_RealDevice parent, Devices_Type type, int adapter, int param, string name = "Ввод")
+        {
+            var child = new acc_RealDevice(ctx) { Name = name, DeviceType = type, Parent = parent };
+            var p = Param(parent, adapter, param);
+            p.used_in_child = true;
+            new acc_ref_parameter(ctx) { ref_adapters = new acc_ref_adapters(ctx) { Name = "Вход", real_device = child }, adapter_parameters = p.adapter_parameters, logical_id = p.logical_id };
+            return child;
+        }
+
+        [Fact]
+        public void UpdateNamesListsRenamedDevicesAndRestoresTheDriverNames()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик");
+            var devs = Import(ctx, Device(ctx, "Счётчик 1", meter, null, 1), Device(ctx, "Счётчик 2", meter, null, 1), Device(ctx, "Счётчик 3", meter, null, 1));
+            devs[0].Name = "Подъезд 1"; devs[1].Name = "Подъезд 2";
+            ctx.CommitChanges();
+
+            using (var f = new UpdateRealDevicesNamesForm(ctx))
+            {
+                f.Show();
+                var view = Field<GridView>(f, "devsGridView");
+                Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = false;
+                Assert.Equal(3, view.RowCount);
+                Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = true;
+                Assert.Equal(new[] { "Подъезд 1:Счётчик 1", "Подъезд 2:Счётчик 2" },
+                    Enumerable.Range(0, view.RowCount).Select(i => view.GetRowCellValue(i, "Name") + ":" + view.GetRowCellValue(i, Field<GridColumn>(f, "originalNameGridColumn"))));
+                view.FocusedRowHandle = 1;
+                Call(f, "refreshButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
+                Assert.Equal("Подъезд 2", DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(devs[1].Id_RealDevice).Name);
+                Call(f, "applyButton_Click");
+                Assert.Equal(1, view.RowCount);
+                Call(f, "refreshAllButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
+                Call(f, "okButton_Click");
+                Assert.Equal(new[] { devs[1], devs[0] }, f.SavedRealDevices);
+            }
+            Assert.Equal(new[] { "Счётчик 1", "Счётчик 2", "Счётчик 3" }, DriverRegistry.Open(db).qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ATemplateChosenForAllListedDevicesIsAppliedToEachOnSave()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+            var devs = Import(ctx, Device(ctx, "Образец", meter, null, 2), Device(ctx, "Счётчик 2", meter, null, 2), Device(ctx, "Счётчик 3", meter, null, 2));
+            var child = ChildOn(ctx, devs[0], channel, 1, 2);
+            // Devices with resources are not listed, so only the two targets remain.
+            new acc_Devices(ctx) { real_device = devs[0] }; new acc_Devices(ctx) { real_device = child };
+            ctx.CommitChanges();
+            TemplateConfigurationLogic.CreateTemplate(ctx, devs[0], "Ввод на 1.2", false);
+
+            int offered = -1;
+            using (var f = new ApplyTemplatesToRealDevicesForm(ctx))
+            {
+                f.Show();
+                var view = Field<GridView>(f, "devsGridView");
+                Assert.Equal(new[] { "Счётчик 2", "Счётчик 3" }, Enumerable.Range(0, view.RowCount).Select(i => (string)view.GetRowCellValue(i, "Name")));
+                using (new Dialogs(d => { offered = Field<GridView>(d, "templatesGridView").RowCount; return DialogResult.OK; }))
+                    Call(f, "simpleButton1_Click");
+                Assert.Equal("Ввод на 1.2", view.GetRowCellDisplayText(1, Field<GridColumn>(f, "configurationTemplateGridColumn")));
+                Call(f, "simpleButton2_Click");
+            }
+            Assert.Equal(1, offered);
+            var check = DriverRegistry.Open(db);
+            foreach (var rd in devs.Skip(1).Select(d => check.GetObjectByKey<acc_RealDevice>(d.Id_RealDevice)))
+            {
+                Assert.Equal(("Канал №1", "Канал"), (rd.acc_RealDeviceCollection.Single().Name, rd.acc_RealDeviceCollection.Single().DeviceType.TYPE_NAME));
+                Assert.True(Param(rd, 1, 2).used_in_child);
+            }
+        }
+
+        [Fact]
+        public void CheckedParentParametersAreHandedToTheFocusedChildAndSaved()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+            var parent = Import(ctx, Device(ctx, "Счётчик", meter, null, 2, 1)).Single();
+            var child = new acc_RealDevice(ctx) { Name = "Ввод", DeviceType = channel, Parent = parent };
+            ctx.CommitChanges();
+
+            using (var f = new AssignParamsToChildDevices(parent, null))
+            {
+                f.Show();
+                var parents = Field<TreeList>(f, "parentTreeList");
+                var children = Field<TreeList>(f, "childrenTreeList");
+                Assert.Equal("Счётчик\n Канал 1 1\n  P1 1\n  P2 2\n Канал 2 2\n  P1 1\n", Texts(parents.Nodes[0]));
+                var archive1 = parents.Nodes[0].Nodes[0];
+                archive1.Nodes[0].Checked = archive1.Nodes[1].Checked = true;
+                children.FocusedNode = children.Nodes.Single(n => n.Tag == child);
+                Call(f, "copySelectedButton_Click");
+                Assert.Equal("Ввод\n Новый архив\n  P1\n  P2\n", Texts(children.Nodes[0]));
+                Call(f, "saveChangesButton_Click");
+            }
+            var check = DriverRegistry.Open(db);
+            var arch = check.GetObjectByKey<acc_RealDevice>(child.Id_RealDevice).acc_ref_adapterss.Single();
+            Assert.Equal(new[] { 1, 2 }, arch.acc_ref_parameters.Select(p => p.logical_id).OrderBy(i => i));
+            var same = check.GetObjectByKey<acc_RealDevice>(parent.Id_RealDevice);
+            Assert.Equal((true, true, false), (Param(same, 1, 1).used_in_child, Param(same, 1, 2).used_in_child, Param(same, 2, 1).used_in_child));
+        }
+
+        [Fact]
+        public void ATemplateNamedInItsDialogIsOfferedForItsTypeAndLevel()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+            var devs = Import(ctx, Device(ctx, "Образец", meter, null, 1), Device(ctx, "Другой", meter, null, 1));
+            ChildOn(ctx, devs[0], channel, 1, 1);
+            ctx.CommitChanges();
+            new template(ctx) { template_name = "Чужой", parent_device_type = channel };
+            new template(ctx) { template_name = "Уровень 1", parent_device_type = meter, template_level = 1 };
+            ctx.CommitChanges();
+
+            string name = null;
+            using (var d = new Dialogs(f =>
+            {
+                Field<TextEdit>(f, "nameTextEdit").Text = " Ввод ";
+                Field<SimpleButton>(f, "okButton").PerformClick();
+                return f.DialogResult;
+            }))
+            using (var form = new EnterTemplateNameForm(devs[0], false))
+                if (form.ShowDialog() == DialogResult.OK)
+                    name = form.TemplateName;
+            Assert.Equal("Ввод", name);
+            TemplateConfigurationLogic.CreateTemplate(ctx, devs[0], name, false);
+
+            string[] offered = null;
+            using (new Dialogs(f =>
+            {
+                var v = Field<GridView>(f, "templatesGridView");
+                offered = Enumerable.Range(0, v.RowCount).Select(i => (string)v.GetRowCellValue(i, "template_name")).ToArray();
+                Field<SimpleButton>(f, "okButton").PerformClick();
+                return f.DialogResult;
+            }))
+            using (var form = new SelectTemplateForm(ctx, false, devs[1].DeviceType.TYPE_NAME, devs[1].Level))
+            {
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.Equal("Ввод", form.SelectedTemplate.template_name);
+                Assert.Single(form.SelectedTemplate.template_configurations);
+            }
+            Assert.Equal(new[] { "Ввод" }, offered);
+        }
+
+        [Fact]
+        public void TheTemplatesDictionaryRenamesAndDeletesWithTheRecords()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+            var rd = Import(ctx, Device(ctx, "Образец", meter, null, 2)).Single();
+            ChildOn(ctx, rd, channel, 1, 1);
+            ctx.CommitChanges();
+            TemplateConfigurationLogic.CreateTemplate(ctx, rd, "Первый", false);
+            TemplateConfigurationLogic.CreateTemplate(ctx, rd, "Второй", false);
+
+            using (var f = new EditTemplatesDictionaryForm(ctx))
+            {
+                f.Show();
+                var view = Field<GridView>(f, "templatesGridView");
+                Assert.Equal("2", view.GetRowCellDisplayText(0, Field<GridColumn>(f, "recordsGridColumn")));
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = Field<GridColumn>(f, "nameGridColumn");
+                view.ShowEditor();
+                view.ActiveEditor.EditValue = "Первый и единственный";
+                view.CloseEditor();
+                view.FocusedRowHandle = 1;
+                using (new Dialogs(DialogResult.Yes))
+                    Call(f, "deleteButton_Click");
+                Assert.Equal(1, view.RowCount);
+            }
+            var check = DriverRegistry.Open(db);
+            Assert.Equal("Первый и единственный", check.Query<template>().Single().template_name);
+            Assert.Equal(2, check.Query<template_configuration>().Count());
+        }
+
+        [Fact]
+        public void TheStructureViewerShowsArchivesParametersAndChildrenAtEveryDepth()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+            var rd = Import(ctx, Device(ctx, "Счётчик", meter, null, 2)).Single();
+            var child = ChildOn(ctx, rd, channel, 1, 2);
+            new acc_RealDevice(ctx) { Name = "Датчик", Parent = child };
+            ctx.CommitChanges();
+
+            using (var f = new RealDeviceStructureViewer(ctx, rd))
+            {
+                f.Show();
+                Assert.Equal("Счётчик Счётчик\n Канал 1 Архив 1\n  P1 Параметр 1\n  P2 Параметр (передан подчиненному) 2\n" +
+                    " Ввод Канал\n  Вход Архив 0\n   P2 Параметр 2\n  Датчик\n", Texts(Field<TreeList>(f, "structureTreeList").Nodes.Single()));
+            }
+        }
+
+        [Fact]
+        public void ADeviceAndAChildDeviceAreAddedAndSaved()
+        {
+            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+            ctx.CommitChanges();
+
+            AddNewRealDeviceForm Add(acc_RealDevice parent, string name, Devices_Type type, string code, string serial)
+            {
+                using (new Dialogs(f =>
+                {
+                    Field<TextEdit>(f, "nameTextEdit").Text = name;
+                    Field<LookUpEdit>(f, "devTypeLookUpEdit").EditValue = type;
+                    Field<TextEdit>(f, "codeTextEdit").Text = code;
+                    Field<TextEdit>(f, "serialTextEdit").Text = serial;
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                    return f.DialogResult;
+                }))
+                {
+                    var form = new AddNewRealDeviceForm(ctx, parent);
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    return form;
+                }
+            }
+            var top = Add(null, "Щит 1", meter, " 17 ", "");
+            Assert.Equal("Щит 1", top.RealDeviceName);
+            var sub = Add(top.NewDevice, "Ввод 1", channel, "", "SN-5");
+
+            var check = DriverRegistry.Open(db);
+            var saved = check.GetObjectByKey<acc_RealDevice>(top.NewDevice.Id_RealDevice);
+            Assert.Equal(("Щит 1", "Счётчик", "17", null, null), (saved.Name, saved.DeviceType.TYPE_NAME, saved.code, saved.SERIAL_NUM, saved.Parent));
+            var savedChild = saved.acc_RealDeviceCollection.Single();
+            Assert.Equal((sub.NewDevice.Id_RealDevice, "Ввод 1", "Канал", null, "SN-5", 1), (savedChild.Id_RealDevice, savedChild.Name, savedChild.DeviceType.TYPE_NAME, savedChild.code, savedChild.SERIAL_NUM, savedChild.Level));
+        }
+    }
+}
