@@ -296,9 +296,11 @@ namespace DevExpress.XtraEditors
     }
 
     // The drop-down of a PopupContainerEdit: ShowPopup shows it below the editor, ClosePopup asks QueryResultValue for the new EditValue.
-    public class PopupContainerControl : Panel
+    public class PopupContainerControl : Panel, ISupportInitialize
     {
         public PopupContainerEdit OwnerEdit { get; internal set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class PopupContainerEdit : PopupBaseEdit
