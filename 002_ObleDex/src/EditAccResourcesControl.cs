@@ -219,7 +219,7 @@ namespace ObleDex
                         dev.Id_AP_Resurs.contract = e.Value as contracts;
                         // A resource that has no customer yet takes the customer of the chosen
                         // contract.
-                        if (dev.Id_AP_Resurs.Id_acc_Point.Id_cusromer == null) dev.Id_AP_Resurs.Id_acc_Point.Id_cusromer = dev.Id_AP_Resurs.contract.customer;
+                        if (dev.Id_AP_Resurs.Id_acc_Point.Id_cusromer == null) dev.Id_AP_Resurs.Id_acc_Point.Id_cusromer = dev.Id_AP_Resurs.contract?.customer;
                         cardView1.RefreshData();
                         break;
                 }
@@ -878,7 +878,7 @@ namespace ObleDex
                 int[] handles = popupGridView2.GetSelectedRows();
                 foreach (int handle in handles)
                 {                  
-                    if (handle == view.GetDataSourceRowIndex(view.FocusedRowHandle)) continue;
+                    if (handle == view.FocusedRowHandle) continue;
                     if (view.GetRowCellValue(handle,subresGridColumn) == e.Value)
                     {
                         e.ErrorText = string.Format("Подресурс {0} уже привязан к другому параметру", (e.Value as acc_ResursType).Name);
@@ -968,8 +968,8 @@ namespace ObleDex
         }
 
         /// <summary>
-        /// The grid's own delete is cancelled; the related objects are removed by
-        /// OnAccDeviceDeleting instead.
+        /// The related objects are removed by OnAccDeviceDeleting; the grid then drops the card
+        /// and RowDeleted commits.
         /// </summary>
         private void cardView1_RowDeleting(object sender, DevExpress.Data.RowDeletingEventArgs e)
         {
@@ -977,7 +977,6 @@ namespace ObleDex
             if (dev != null)
             {
                 OnAccDeviceDeleting(dev);
-                e.Cancel = true;
             }
         }
 
@@ -1148,7 +1147,7 @@ namespace ObleDex
         /// </summary>
         private void CheckIfContractWasAssignedToAnotherResource(acc_AP_Resurs currentRes, contracts contract)
         {
-            if (contract.acc_AP_Resurss.Any())
+            if (contract?.acc_AP_Resurss.Any() == true)
             {
                 if (contract.acc_AP_Resurss.Count == 1)
                 {                                                                                            

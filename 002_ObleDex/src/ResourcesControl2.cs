@@ -1301,7 +1301,7 @@ namespace ObleDex
                 if (cus != null)
                 {
                     
-                    contractsXpCollection.Filter = new BinaryOperator("customer.Id",cus.Id,BinaryOperatorType.Equal);
+                    contractsXpCollection.Filter = new BinaryOperator("customer.CustomerID",cus.CustomerID,BinaryOperatorType.Equal);
                 }
                 else
                 {
