@@ -460,7 +460,7 @@ namespace ObleDex {
 						var parent = list.Find(p => p.ID == d.ParentID) ?? new TreeListObject(d.Item);
 						// Only real assignments are logged. Clearing to the key-0 type is not.
 						if (atype != Null)
-							rtbLogs.AppendText(((PowerExt.adapters)d.Item).devices.DEVICE_NAME + " | " + parent.RealName + " | " + d.Name + " : " + atype.Name + "\n");
+							rtbLogs.AppendText(((PowerExt.adapters)d.Item).devices.DEVICE_NAME + " | " + parent.RealName + " | " + d.Name + " : " + atype.type_adapters_name + "\n");
 					});
 				foreach (var param in listPattern.Where(p => p.ParentID == item.ID && p.LogicalParameterId.HasValue))
 				{
@@ -537,7 +537,7 @@ namespace ObleDex {
 							var adap = list.Find(d => d.ID == a.ParentID) ?? new TreeListObject(a.Item);
 							var parent = list.Find(d => d.ID == adap.ParentID) ?? new TreeListObject(a.Item);
 							if (a.Parameter_Type != null)
-								rtbLogs.AppendText(((PowerExt.adapter_parameters)a.Item).ADAPTER.devices.DEVICE_NAME + " | " + parent.RealName + " | " + a.Name + " : " + ((PowerExt.adapter_parameters)a.Item).ADAPTER.ADAPTER_TYPE_ID.Name + "\t" + ((PowerExt.adapter_parameters)a.Item).PARAMETER_NAME + " : " + ((PowerExt.adapter_parameters)a.Item).type_parameter.Name + "\n");
+								rtbLogs.AppendText(((PowerExt.adapter_parameters)a.Item).ADAPTER.devices.DEVICE_NAME + " | " + parent.RealName + " | " + a.Name + " : " + ((PowerExt.adapter_parameters)a.Item).ADAPTER.ADAPTER_TYPE_ID.type_adapters_name + "\t" + ((PowerExt.adapter_parameters)a.Item).PARAMETER_NAME + " : " + ((PowerExt.adapter_parameters)a.Item).type_parameter.type_parameters_name + "\n");
 						});
 				}
 			}

@@ -118,7 +118,7 @@ namespace ObleDex
             // paramNameColumn
             // 
             this.paramNameColumn.Caption = "Параметр";
-            this.paramNameColumn.FieldName = "definition_id.field_name";
+            this.paramNameColumn.FieldName = "definition.field_name";
             this.paramNameColumn.Name = "paramNameColumn";
             this.paramNameColumn.OptionsColumn.ReadOnly = true;
             this.paramNameColumn.Visible = true;
@@ -126,7 +126,7 @@ namespace ObleDex
             // 
             // gridColumn2
             // 
-            this.gridColumn2.FieldName = "definition_id!Key";
+            this.gridColumn2.FieldName = "definition!Key";
             this.gridColumn2.Name = "gridColumn2";
             // 
             // colVALUE_TEXT
@@ -162,7 +162,7 @@ namespace ObleDex
             // deviceClassColumn
             // 
             this.deviceClassColumn.Caption = "Уровень адреса";
-            this.deviceClassColumn.FieldName = "acc_postaddress_id.LevelType_Id.Name";
+            this.deviceClassColumn.FieldName = "acc_postaddress.LevelType_Id.Name";
             this.deviceClassColumn.Name = "deviceClassColumn";
             this.deviceClassColumn.OptionsColumn.ReadOnly = true;
             this.deviceClassColumn.Visible = true;
@@ -171,7 +171,7 @@ namespace ObleDex
             // accDeviceColumn
             // 
             this.accDeviceColumn.Caption = "Адрес";
-            this.accDeviceColumn.FieldName = "acc_postaddress_id.FullStringAddress";
+            this.accDeviceColumn.FieldName = "acc_postaddress.FullStringAddress";
             this.accDeviceColumn.Name = "accDeviceColumn";
             this.accDeviceColumn.OptionsColumn.ReadOnly = true;
             this.accDeviceColumn.Visible = true;
@@ -180,7 +180,7 @@ namespace ObleDex
             // dataTypeColumn
             // 
             this.dataTypeColumn.Caption = "Тип данных";
-            this.dataTypeColumn.FieldName = "definition_id.field_type";
+            this.dataTypeColumn.FieldName = "definition.field_type";
             this.dataTypeColumn.Name = "dataTypeColumn";
             this.dataTypeColumn.OptionsColumn.ReadOnly = true;
             this.dataTypeColumn.Visible = true;

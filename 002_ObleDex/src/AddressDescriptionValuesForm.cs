@@ -149,7 +149,7 @@ namespace ObleDex
             {
                 for (int i = 0; i < values.Length; i++)
                     LookUpTable.Rows.Add(new object[] { values[i] });
-                newLookUp.DataSource = new DataSourceWithEmptyItem(LookUpTable.AsDataView());
+                newLookUp.DataSource = new DataSourceWithEmptyItem(LookUpTable.DefaultView);
                 newLookUp.DisplayMember = "Значение";
                 newLookUp.ValueMember = "Значение";
                 return newLookUp;

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Xpo;
 using TagsBindingForms;
 using DevExpress.Data.Filtering;
-using TagsBinding.Extensions;
 
 namespace ObleDex
 {
@@ -96,7 +95,7 @@ namespace ObleDex
             if (colvals != null)
             {
                 for (int j = 0; j < colvals.Length; j++) t.Rows.Add(new object[] { colvals[j] });
-                edit.DataSource = new DataSourceWithEmptyItem(t.AsDataView());
+                edit.DataSource = new DataSourceWithEmptyItem(t.DefaultView);
                 edit.DisplayMember = "Значение";
                 edit.ValueMember = "Значение";
             }
