@@ -160,7 +160,7 @@ namespace DevExpress.XtraEditors.Repository
             if (CustomDisplayText == null) return text;
             var e = new CustomDisplayTextEventArgs(editValue, text);
             CustomDisplayText(OwnerEdit ?? (object)this, e);
-            return e.DisplayText;
+            return e.DisplayText ?? "";
         }
         internal virtual string FormatText(object value) => DisplayFormat.FormatString != "" ? DisplayFormat.GetDisplayText(value) : DataHelper.DisplayText(value);
         // The in-place editor for a cell of a grid or tree that uses this item.

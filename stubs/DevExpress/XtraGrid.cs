@@ -78,7 +78,8 @@ namespace DevExpress.XtraGrid
         public void RefreshDataSource() => mainView?.RefreshData();
         public void BeginUpdate() => mainView?.BeginUpdate();
         public void EndUpdate() => mainView?.EndUpdate();
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Load?.Invoke(this, EventArgs.Empty); mainView?.RefreshData(); }
+        // The grid reads its data when it is first shown; an XPO collection loaded before that (by setting its Session) is read again.
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Load?.Invoke(this, EventArgs.Empty); if (dataSource is DevExpress.Xpo.XPBaseCollection xp) xp.Reload(); else mainView?.RefreshData(); }
 
         // Rebuilds the DataGridView from the main view's visible columns and rows.
         internal void ShowRows(ColumnView view)

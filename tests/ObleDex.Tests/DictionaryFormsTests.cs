@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using PowerExt;
+using Xunit;
+using static ObleDex.Tests.CustomerFormsTests;
+
+namespace ObleDex.Tests
+{
+    /// <summary>The dictionaries of the main menu (address, resource, device types, users, user fields of addresses,
+    /// new entities) and the archive and parameter types form, as the menu opens them.</summary>
+    public class DictionaryFormsTests
+    {
+        static int Handle(GridView v, object row) => Enumerable.Range(0, v.RowCount).First(h => v.GetRow(h) == row);
+
+        /// <summary>Types a value into a grid cell and leaves the row, as the user does.</summary>
+        static bool Edit(GridView v, object row, string field, object value)
+        {
+            v.FocusedRowHandle = Handle(v, row);
+            v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == field);
+            v.ShowEditor();
+            v.ActiveEditor.EditValue = value;
+            var valid = v.UpdateCurrentRow();
+            v.CloseEditor();
+            return valid;
+        }
+
+        static void EditNode(TreeList t, string field, object value)
+        {
+            t.FocusedColumn = t.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => c.FieldName == field);
+            t.ShowEditor();
+            t.ActiveEditor.EditValue = value;
+            t.PostEditor();
+            t.CloseEditor();
+        }
+
+        static T Shown<T>(T f) where T : Form { f.Show(); Application.DoEvents(); return f; }
+
+        [Fact]
+        public void ArchiveAndParameterTypesOfAVariantGoToEveryDeviceOfTheType()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            var mercury = DriverRegistry.Type(ctx, "Меркурий 230");
+            var d1 = DriverRegistry.Device(ctx, "Счетчик 1", mercury, null, 2);
+            var d2 = DriverRegistry.Device(ctx, "Счетчик 2", mercury, null, 2);
+            var neva = DriverRegistry.Device(ctx, "Нева", DriverRegistry.Type(ctx, "Нева"), null, 2);
+            var hourly = new type_adapters(ctx) { type_adapters_name = "Часовой" };
+            var current = new type_parameters(ctx) { type_parameters_name = "Ток" };
+            ctx.CommitChanges();
+            DialogResult result;
+            using (var f = Shown(new AdapterParamTypesForm(ctx)))
+            {
+                var cb = Field<ToolStripComboBox>(f, "cbTypes");
+                Assert.Equal(new[] { "Меркурий 230", "Нева" }, cb.Items.Cast<object>().Select(o => o.ToString()));
+                cb.SelectedIndex = 0;
+                var adapters = Field<TreeList>(f, "treeListAdapters");
+                Assert.Equal(new[] { "Счетчик 1", "Счетчик 2" }, adapters.Nodes.Select(n => n.GetDisplayText(0)).OrderBy(s => s));
+                var pattern = Field<TreeList>(f, "treeListPattern");
+                var variant = pattern.Nodes.Single();
+                Assert.Equal("Вариант 1", variant.GetDisplayText(0));
+                var channel1 = variant.Nodes[0];
+                pattern.FocusedNode = channel1;
+                EditNode(pattern, "Current_Type", hourly);
+                pattern.FocusedNode = channel1.Nodes[1];
+                EditNode(pattern, "Current_Type", current);
+                pattern.FocusedNode = variant;
+                using (new Dialogs(DialogResult.Yes)) Call(f, "bUseAllDevices_Click");
+                Call(f, "bSave_Click");
+                result = f.DialogResult;
+            }
+            Assert.Equal(DialogResult.OK, result);
+            var other = Open(db);
+            Func<devices, int, type_adapters> archive = (d, a) => other.GetObjectByKey<devices>(d.DEVICE_ID).adapters.Single(x => x.ADAPTER_LOGICAL_ID == a).ADAPTER_TYPE_ID;
+            Func<devices, int, int, type_parameters> param = (d, a, p) => other.GetObjectByKey<devices>(d.DEVICE_ID).adapters.Single(x => x.ADAPTER_LOGICAL_ID == a).adapter_parameters.Single(x => x.LOGICAL_ID == p).type_parameter;
+            Assert.Equal(new[] { "Часовой", "Часовой" }, new[] { d1, d2 }.Select(d => archive(d, 1)?.type_adapters_name));
+            Assert.Equal(new[] { "Ток", "Ток" }, new[] { d1, d2 }.Select(d => param(d, 1, 2)?.type_parameters_name));
+            Assert.Null(param(d1, 1, 1));
+            Assert.Null(archive(neva, 1));
+            var templates = other.QueryInTransaction<type_template>().Where(t => t.device_type.Id == mercury.Id).ToList();
+            Assert.Equal("Вариант 1", templates.Single(t => t.parent == null).name);
+            Assert.Equal("Ток", templates.Single(t => t.adapter_logical_id == 1 && t.parameter_logical_id == 2).type_parameter.type_parameters_name);
+            Assert.Equal("Часовой", templates.Single(t => t.adapter_logical_id == 1 && t.parameter_logical_id == null).type_adapter.type_adapters_name);
+        }
+
+        [Fact]
+        public void AnAddressFieldIsDefinedForALevelAndFilledForItsAddresses()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            var house = new acc_LevelType(ctx) { Name = "Дом", Socr = "д." };
+            var street = new acc_LevelType(ctx) { Name = "Улица", Socr = "ул." };
+            var lenina = new acc_PostAdress(ctx) { Name = "Ленина", LevelType_Id = street };
+            var h7 = new acc_PostAdress(ctx) { Name = "7", LevelType_Id = house, Parent_Id = lenina };
+            ctx.CommitChanges();
+            using (var f = Shown(new AddressDescriptionDefinitionsForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                Call(f, "bAdd_Click");
+                var def = (address_description_definition)v.GetFocusedRow();
+                Assert.True(Edit(v, def, "field_name", "Этажей"));
+                Assert.True(Edit(v, def, "field_type", Dictionaries.IntegerDataType));
+                Assert.True(Edit(v, def, "level_type!", house));
+            }
+            var saved = Open(db).QueryInTransaction<address_description_definition>().Single();
+            Assert.Equal(new[] { "Этажей", Dictionaries.IntegerDataType, "Дом" }, new[] { saved.field_name, saved.field_type, saved.level_type.Name });
+
+            using (var f = Shown(new AddressDescriptionValuesForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView1");
+                var value = (address_description_values)v.GetRow(0);
+                Assert.Equal(1, v.RowCount);
+                Assert.Equal("Этажей", v.GetRowCellDisplayText(0, "definition.field_name"));
+                Assert.Equal("Дом", v.GetRowCellDisplayText(0, "acc_postaddress.LevelType_Id.Name"));
+                Assert.True(Edit(v, value, "ValueColumn", 9));
+            }
+            Assert.Equal(9, Open(db).QueryInTransaction<address_description_values>().Single(x => x.acc_postaddress.Id_PostAdress == h7.Id_PostAdress).value_int);
+        }
+
+        [Fact]
+        public void ANewEntityGetsFieldsRecordsAndValues()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            var seen = new List<string>();
+            using (var f = Shown(new NewEntitiesForm(ctx)))
+            {
+                var entities = Field<GridView>(f, "entitiesView");
+                var fields = Field<GridView>(f, "fieldsView");
+                var rows = Field<GridView>(f, "rowsView");
+                Call(f, "bAddEntity_Click");
+                Assert.True(Edit(entities, entities.GetFocusedRow(), "name", "Трансформатор"));
+                Call(f, "bAddField_Click");
+                Assert.True(Edit(fields, fields.GetFocusedRow(), "field_type", Dictionaries.IntegerDataType));
+                Assert.True(Edit(fields, fields.GetFocusedRow(), "field_name", "Мощность"));
+                Call(f, "bAddRow_Click");
+                Assert.True(Edit(rows, rows.GetFocusedRow(), "name", "ТП-1"));
+                using (new Dialogs(d =>
+                {
+                    var v = Field<GridView>(d, "gridView1");
+                    seen.Add(d.Text);
+                    if (v.RowCount == 0) { seen.Add("no rows"); return DialogResult.OK; }
+                    seen.Add(v.RowCount + " " + v.GetRowCellDisplayText(0, "id_entity_row.name") + " " + v.GetRowCellDisplayText(0, "id_entity_field.field_name"));
+                    Edit(v, v.GetRow(0), "ValueColumn", 630);
+                    return DialogResult.OK;
+                }))
+                    Call(f, "bValues_Click");
+            }
+            Assert.Equal(new[] { "Справочник значения параметров сущности типа Трансформатор", "1 ТП-1 Мощность" }, seen);
+            var value = Open(db).QueryInTransaction<new_entities_values>().Single();
+            Assert.Equal(new object[] { "Трансформатор", "ТП-1", "Мощность", 630 },
+                new object[] { value.id_entity_row.id_entity_type.name, value.id_entity_row.name, value.id_entity_field.field_name, value.value_int });
+        }
+
+        [Fact]
+        public void AddressTypesAreAddedRenamedAndDeleted()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            new acc_LevelType(ctx) { Name = "Город", Socr = "г." };
+            ctx.CommitChanges();
+            using (var f = Shown(new FAddressTypes(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                Call(f, "bAdd_Click");
+                var added = (acc_LevelType)v.GetFocusedRow();
+                Assert.True(Edit(v, added, "Name", "Улица"));
+                Assert.True(Edit(v, added, "Socr", "ул."));
+                Assert.Equal(new[] { "Город г.", "Улица ул." }, Open(db).QueryInTransaction<acc_LevelType>().Select(t => t.Name + " " + t.Socr).OrderBy(s => s));
+                v.FocusedRowHandle = Handle(v, added);
+                using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
+                Assert.Equal(new[] { "Город" }, Open(db).QueryInTransaction<acc_LevelType>().Select(t => t.Name));
+                Assert.Equal(1, v.RowCount);
+            }
+        }
+
+        [Fact]
+        public void ResourceTypesFormATreeOfTypesAndSubtypes()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            using (var f = Shown(new FResursTypes(ctx)))
+            {
+                var t = Field<TreeList>(f, "treeList");
+                Call(f, "bAdd_Click");
+                EditNode(t, "Name", "Электроэнергия");
+                Call(f, "bAddChild_Click");
+                EditNode(t, "Name", "Активная");
+                Call(f, "bAdd_Click");
+                EditNode(t, "Name", "Реактивная");
+                Assert.Equal("Электроэнергия", t.FocusedNode.ParentNode.GetDisplayText(0));
+                var other = Open(db);
+                Assert.Equal(new[] { "Активная<Электроэнергия", "Реактивная<Электроэнергия", "Электроэнергия<" },
+                    other.QueryInTransaction<acc_ResursType>().ToList().Select(r => r.Name + "<" + r.Parent?.Name).OrderBy(s => s));
+                using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
+                Assert.Equal(new[] { "Активная" }, t.Nodes[0].Nodes.Select(n => n.GetDisplayText(0)));
+                Assert.Equal(2, Open(db).QueryInTransaction<acc_ResursType>().Count());
+            }
+        }
+
+        [Fact]
+        public void DeviceClassesAndTypesAreEditedTogether()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            DriverRegistry.Type(ctx, "Нева");
+            ctx.CommitChanges();
+            using (var f = Shown(new EditDeviceClassAndTypesDictionary(ctx)))
+            {
+                var classes = Field<GridView>(f, "classesView");
+                var types = Field<GridView>(f, "typesView");
+                Call(f, "bAddClass_Click");
+                var meters = (device_class)classes.GetFocusedRow();
+                Assert.True(Edit(classes, meters, "device_class_name", "Счетчики"));
+                Call(f, "bAddType_Click");
+                var added = (Devices_Type)types.GetFocusedRow();
+                Assert.True(Edit(types, added, "TYPE_NAME", "Меркурий 230"));
+                var neva = types.GetRow(Enumerable.Range(0, types.RowCount).First(h => ((Devices_Type)types.GetRow(h)).TYPE_NAME == "Нева"));
+                Assert.True(Edit(types, neva, "device_class_id!", meters));
+                Assert.Equal("Счетчики", types.GetRowCellDisplayText(Handle(types, neva), "device_class_id!"));
+                types.FocusedRowHandle = Handle(types, added);
+                using (new Dialogs(DialogResult.Yes)) Call(f, "bDeleteType_Click");
+            }
+            var other = Open(db);
+            Assert.Equal(new[] { "Нева Счетчики" }, other.Devices_Type.ToList().Select(t => t.TYPE_NAME + " " + t.device_class_id?.device_class_name));
+        }
+
+        [Fact]
+        public void UserAccountsAreAddedEditedAndDeleted()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            new users(ctx) { USER_LOGIN = "admin", USER_PASSWORD = "1", USER_ROLE = (int)MSSQLDrvDotNet.UserPermission.Administrator };
+            ctx.CommitChanges();
+            using (var f = Shown(new EditUserAccountsForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                Assert.Equal("Administrator", v.GetRowCellDisplayText(0, "USER_ROLE"));
+                Call(f, "bAdd_Click");
+                var u = (users)v.GetFocusedRow();
+                Assert.True(Edit(v, u, "USER_LOGIN", "ivanov"));
+                Assert.True(Edit(v, u, "USER_PASSWORD", "secret"));
+                Assert.True(Edit(v, u, "USER_ROLE", (int)MSSQLDrvDotNet.UserPermission.Manager));
+                var saved = Open(db).QueryInTransaction<users>().Single(x => x.USER_LOGIN == "ivanov");
+                Assert.Equal(new object[] { "secret", 1 }, new object[] { saved.USER_PASSWORD, saved.USER_ROLE });
+                v.FocusedRowHandle = Handle(v, u);
+                using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
+            }
+            Assert.Equal(new[] { "admin" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN));
+        }
+    }
+}
