@@ -244,5 +244,141 @@ namespace ObleDex.Tests
             }
             Assert.Equal(new[] { "admin" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN));
         }
+        [Fact]
+        public void EntriesStillInUseAreNotDeleted()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            var house = new acc_LevelType(ctx) { Name = "Дом" };
+            new acc_PostAdress(ctx) { Name = "7", LevelType_Id = house };
+            var power = new acc_ResursType(ctx) { Name = "Электроэнергия" };
+            var active = new acc_ResursType(ctx) { Name = "Активная", Parent = power };
+            new acc_AP_Resurs(ctx) { Id_ResursType = active };
+            var meters = new device_class(ctx) { device_class_name = "Счетчики" };
+            var neva = DriverRegistry.Type(ctx, "Нева");
+            neva.device_class_id = meters;
+            new acc_RealDevice(ctx) { Name = "Счетчик", DeviceType = neva };
+            ctx.CommitChanges();
+            var shown = new List<string>();
+            using (var d = new Dialogs(DialogResult.Yes))
+            {
+                using (var f = Shown(new FAddressTypes(ctx))) Call(f, "bDelete_Click");
+                using (var f = Shown(new FResursTypes(ctx)))
+                {
+                    var t = Field<TreeList>(f, "treeList");
+                    t.FocusedNode = t.FindNodeByKeyID(power.Id_Resurs);
+                    Call(f, "bDelete_Click");
+                    t.FocusedNode = t.FindNodeByKeyID(active.Id_Resurs);
+                    Call(f, "bDelete_Click");
+                }
+                using (var f = Shown(new EditDeviceClassAndTypesDictionary(ctx)))
+                {
+                    Call(f, "bDeleteClass_Click");
+                    Call(f, "bDeleteType_Click");
+                }
+                shown.AddRange(d.Shown);
+            }
+            Assert.Equal(Enumerable.Repeat("MessageBoxForm: Удаление OK", 5), shown);
+            var other = Open(db);
+            Assert.Equal(new[] { 1, 2, 1, 1 }, new[] { other.QueryInTransaction<acc_LevelType>().Count(), other.QueryInTransaction<acc_ResursType>().Count(),
+                other.QueryInTransaction<device_class>().Count(), other.Devices_Type.Count() });
+        }
+
+        [Fact]
+        public void ValuesGoWithTheFieldOrRecordTheyBelongTo()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            var house = new acc_LevelType(ctx) { Name = "Дом" };
+            new acc_PostAdress(ctx) { Name = "7", LevelType_Id = house };
+            var floors = new address_description_definition(ctx) { field_name = "Этажей", field_type = Dictionaries.IntegerDataType, level_type = house };
+            new address_description_definition(ctx) { field_name = "Материал", field_type = Dictionaries.StringDataType, level_type = house };
+            var tp = new new_entities(ctx) { name = "ТП" };
+            var power = new new_entities_fields(ctx) { id_entity_type = tp, field_name = "Мощность", field_type = Dictionaries.IntegerDataType };
+            new new_entities_fields(ctx) { id_entity_type = tp, field_name = "Год", field_type = Dictionaries.IntegerDataType };
+            new new_entities_rows(ctx) { id_entity_type = tp, name = "ТП-1" };
+            var tp2 = new new_entities_rows(ctx) { id_entity_type = tp, name = "ТП-2" };
+            ctx.CommitChanges();
+            new AddressDescriptionValuesForm(ctx).Dispose();
+            new NewEntitiesValuesForm(ctx, tp).Dispose();
+            Assert.Equal(4, Open(db).QueryInTransaction<new_entities_values>().Count());
+            using (new Dialogs(DialogResult.Yes))
+            {
+                using (var f = Shown(new AddressDescriptionDefinitionsForm(ctx)))
+                {
+                    var v = Field<GridView>(f, "gridView");
+                    v.FocusedRowHandle = Handle(v, floors);
+                    Call(f, "bDelete_Click");
+                }
+                using (var f = Shown(new NewEntitiesForm(ctx)))
+                {
+                    var fields = Field<GridView>(f, "fieldsView");
+                    var rows = Field<GridView>(f, "rowsView");
+                    fields.FocusedRowHandle = Handle(fields, power);
+                    Call(f, "bDeleteField_Click");
+                    rows.FocusedRowHandle = Handle(rows, tp2);
+                    Call(f, "bDeleteRow_Click");
+                }
+            }
+            var other = Open(db);
+            Assert.Equal(new[] { "Материал" }, other.QueryInTransaction<address_description_values>().Select(x => x.definition.field_name));
+            Assert.Equal(new[] { "ТП-1 Год" }, other.QueryInTransaction<new_entities_values>().Select(x => x.id_entity_row.name + " " + x.id_entity_field.field_name));
+            using (var f = Shown(new AddressDescriptionValuesForm(ctx))) Assert.Equal(1, Field<GridView>(f, "gridView1").RowCount);
+        }
+
+        [Fact]
+        public void LoginsStayUniqueAndOnlyEnumFieldsNameAnEnum()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            new users(ctx) { USER_LOGIN = "user1" };
+            var colours = new user_field_enum_definition(ctx) { ENUM_NAME = "Цвет" };
+            ctx.CommitChanges();
+            using (var f = Shown(new EditUserAccountsForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                Call(f, "bAdd_Click");
+                var u = (users)v.GetFocusedRow();
+                Assert.Equal("user2", u.USER_LOGIN);
+                Assert.False(Edit(v, u, "USER_LOGIN", "user1"));
+                Assert.False(Edit(v, u, "USER_LOGIN", " "));
+            }
+            Assert.Equal(new[] { "user1", "user2" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN).OrderBy(x => x));
+            using (var f = Shown(new AddressDescriptionDefinitionsForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                Call(f, "bAdd_Click");
+                var d = (address_description_definition)v.GetFocusedRow();
+                Assert.True(Edit(v, d, "field_type", Dictionaries.UserEnumDataType));
+                Assert.True(Edit(v, d, "Enum!", colours));
+                Assert.Equal("Цвет", Open(db).QueryInTransaction<address_description_definition>().Single().Enum?.ENUM_NAME);
+                Assert.True(Edit(v, d, "field_type", Dictionaries.StringDataType));
+            }
+            Assert.Null(Open(db).QueryInTransaction<address_description_definition>().Single().Enum);
+        }
+
+        [Fact]
+        public void UnsavedTypesAreDroppedWhenAnotherDeviceTypeIsPickedWithoutSaving()
+        {
+            var db = NewDb(); var ctx = Open(db);
+            var mercury = DriverRegistry.Type(ctx, "Меркурий 230");
+            var d1 = DriverRegistry.Device(ctx, "Счетчик 1", mercury, null, 1);
+            DriverRegistry.Type(ctx, "Нева");
+            var hourly = new type_adapters(ctx) { type_adapters_name = "Часовой" };
+            ctx.CommitChanges();
+            var asked = new List<string>();
+            using (var f = Shown(new AdapterParamTypesForm(ctx)))
+            {
+                var cb = Field<ToolStripComboBox>(f, "cbTypes");
+                cb.SelectedIndex = 0;
+                var pattern = Field<TreeList>(f, "treeListPattern");
+                pattern.FocusedNode = pattern.Nodes[0].Nodes[0];
+                EditNode(pattern, "Current_Type", hourly);
+                using (new Dialogs(DialogResult.Yes)) Call(f, "bUseAllDevices_Click");
+                Assert.Equal(hourly, d1.adapters[0].ADAPTER_TYPE_ID);
+                using (var d = new Dialogs(DialogResult.No)) { cb.SelectedIndex = 1; asked.AddRange(d.Shown); }
+            }
+            Assert.Single(asked);
+            Assert.Null(d1.adapters[0].ADAPTER_TYPE_ID);
+            Assert.Null(Open(db).GetObjectByKey<devices>(d1.DEVICE_ID).adapters[0].ADAPTER_TYPE_ID);
+            Assert.Empty(Open(db).QueryInTransaction<type_template>());
+        }
     }
 }
