@@ -291,9 +291,6 @@ namespace ObleDex
 
         private void dgvJobs_CurrentCellChanged(object sender, EventArgs e)
         {
-            if (this.dgvJobs.CurrentRow != null)
-                while(this.splitContainer.Panel2.Controls.Count > 0) this.splitContainer.Panel2.Controls.RemoveAt(0);
-
             if (this.dgvJobs.CurrentRow != null && this.jobIndex != this.dgvJobs.CurrentRow.Index && this.dgvJobs.CurrentRow.Index >= 0)
             {
                 while (this.splitContainer.Panel2.Controls.Count > 0)
@@ -359,6 +356,7 @@ namespace ObleDex
                 var job = this.dgvJobs.CurrentRow.Tag as IJob;
                 // The job is dropped from storage first, and only then is its grid row removed.
                 job.Drop();
+                this.jobIndex = -1;
                 this.dgvJobs.Rows.Remove(this.dgvJobs.CurrentRow);
             }
         }

@@ -405,6 +405,8 @@ namespace ObleDex
 
         private void bCopy_Click(object sender, EventArgs e)
         {
+            if (dgvActions.CurrentRow == null)
+                return;
             var a = dgvActions.CurrentRow.Tag as IJobAction;
             // The copy takes data, action, device and enabled state from the source. Its order and
             // name come from CreateAction and the dialog.
