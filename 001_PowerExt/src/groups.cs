@@ -84,6 +84,13 @@ namespace PowerExt
             get { return fcrc; }
             set { SetPropertyValue<int>("crc", ref fcrc, value); }
         }
+        string fdata;
+        [Size(SizeAttribute.Unlimited)]
+        public string data
+        {
+            get { return fdata; }
+            set { SetPropertyValue<string>("data", ref fdata, value); }
+        }
         acc_groups fgroup;
         [Association("schedulesReferencesacc_groups")]
         public acc_groups group
