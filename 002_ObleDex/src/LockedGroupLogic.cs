@@ -82,11 +82,6 @@ namespace ObleDex
         public static void SendScheduleToAllDevicesInGroup(acc_groups group, schedules sch)
         {
             APICalling.GetSettings();
-            if (string.IsNullOrEmpty(group?.devaddr) || sch == null)
-            {
-                Fail("У группы нет адреса или расписания");
-                return;
-            }
             if (!SendFrames(group.devaddr, PortSchedule, Frames(sch), false))
             {
                 Fail("Расписание группе " + group.Name + " не передано");
@@ -124,8 +119,8 @@ namespace ObleDex
         public static void StartScheduleControlOperation(acc_groups group)
         {
             APICalling.GetSettings();
-            if (string.IsNullOrEmpty(group?.devaddr) || !Send(group.devaddr, PortControl, Control(group), false))
-                Fail("Команда контроля расписания группе " + group?.Name + " не передана");
+            if (!Send(group.devaddr, PortControl, Control(group), false))
+                Fail("Команда контроля расписания группе " + group.Name + " не передана");
         }
 
         public static void StartScheduleControlOperation(acc_RealDevice dev)
@@ -180,7 +175,7 @@ namespace ObleDex
         {
             if (string.IsNullOrEmpty(devaddr))
             {
-                APICalling.Error = "нет адреса устройства";
+                APICalling.Error = "нет адреса";
                 return false;
             }
             var frame = new JObject(new JProperty("frid", Guid.NewGuid().ToString("N")), new JProperty("devaddr", devaddr), new JProperty("port", port),
