@@ -82,7 +82,7 @@ namespace ObleDex
                             curRefAdap.Save();
                         }
                         //not already added
-                        if (rdAdapters == null || !rdAdapters.Any(e => e.ADAPTER_ID == adap.ADAPTER_ID))
+                        if (rdAdapters == null || !rdAdapters.Any(e => e.ID_ADAPTER == adap.ID_ADAPTER))
                         {
                             var treeNode = realDevicesTreeList.AppendNode(new object[] { adap.ADAPTER_NAME }, rdDataNode, curRefAdap);
                             treeNode.StateImageIndex = 14;

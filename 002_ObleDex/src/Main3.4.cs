@@ -177,7 +177,7 @@ namespace ObleDex
                 }
 
                 // The third column shows the device type name, empty when no type is set.
-                var child = realDevicesTreeList.AppendNode(new object[] { form.RealDeviceName, "", form.NewDevice.DeviceType?.Name ?? "" }, childrenNode, form.NewDevice);
+                var child = realDevicesTreeList.AppendNode(new object[] { form.RealDeviceName, "", form.NewDevice.DeviceType?.TYPE_NAME ?? "" }, childrenNode, form.NewDevice);
                 child.StateImageIndex = 18;
 
                 realDevicesTreeList.FocusedNode = child;
@@ -246,15 +246,15 @@ namespace ObleDex
                     var pRefParamList = new List<acc_ref_parameter>();
                     while (parent != null)
                     {
-                        pRefParamList.AddRange(parent.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameterss));
+                        pRefParamList.AddRange(parent.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameters));
                         parent = parent.Parent;
                     }
-                    var refParamList = rDev.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameterss);
+                    var refParamList = rDev.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameters);
                     // Ancestor parameters that the deleted device also carries lose their
                     // used_in_child mark, since this child no longer uses them.
                     foreach (var rpp in pRefParamList)
                     {
-                        if (refParamList.Any(a => a.ACC_ADAPPAR_ID == rpp.ACC_ADAPPAR_ID))
+                        if (refParamList.Any(a => a.id == rpp.id))
                             rpp.used_in_child = false;
                     }
                 }
@@ -306,7 +306,7 @@ namespace ObleDex
 
                 foreach (var ref_adap in realDev.acc_ref_adapterss.ToList())
                 {
-                    var refNode = realDevicesTreeList.FindNode(a => a.Tag is acc_ref_adapters && (a.Tag as acc_ref_adapters)?.ACC_ADAPR_ID == ref_adap.ACC_ADAPR_ID);
+                    var refNode = realDevicesTreeList.FindNode(a => a.Tag is acc_ref_adapters && (a.Tag as acc_ref_adapters)?.id_ref_adapters == ref_adap.id_ref_adapters);
                     dbContext.Remove(ref_adap, true);
 
                     if (refNode == null) continue;
@@ -323,12 +323,12 @@ namespace ObleDex
                 if (!string.IsNullOrEmpty(parent?.DeviceType?.Type_Guid) && StorageNetExt.isRegistrar(new Guid(parent.DeviceType.Type_Guid)))
                 {
                     var children = parent.acc_RealDeviceCollection.SelectMany(a => a.acc_ref_adapterss).
-                        Select(a => a.adapters).Distinct().ToList();
+                        Select(a => a.adapter).Distinct().ToList();
 
-                    var refs = parent.acc_ref_adapterss.Where(a => !children.Any(b => b.ADAP_ID == a.adapters.ADAP_ID)).ToList();
+                    var refs = parent.acc_ref_adapterss.Where(a => !children.Any(b => b.ID_ADAPTER == a.adapter.ID_ADAPTER)).ToList();
                     foreach (var ref_adap in refs.ToList())
                     {
-                        var refNode = realDevicesTreeList.FindNode(a => a.Tag is acc_ref_adapters && (a.Tag as acc_ref_adapters)?.ACC_ADAPR_ID == ref_adap.ACC_ADAPR_ID);
+                        var refNode = realDevicesTreeList.FindNode(a => a.Tag is acc_ref_adapters && (a.Tag as acc_ref_adapters)?.id_ref_adapters == ref_adap.id_ref_adapters);
                         dbContext.Remove(ref_adap, true);
 
                         if (refNode == null) continue;
@@ -462,7 +462,7 @@ namespace ObleDex
                                             else
                                             {
                                                 newParent = realDevicesTreeList.FindNode(a => 
-                                                    a.Tag != null && (a.Tag as acc_RealDevice)?.ACC_REAL_DEVICE_ID == child.ACC_REAL_DEVICE_ID);
+                                                    a.Tag != null && (a.Tag as acc_RealDevice)?.Id_RealDevice == child.Id_RealDevice);
                                             }
 
                                             // Only created grandchildren are added; existing ones

@@ -82,7 +82,7 @@ namespace ObleDex
                 {
                     // The parent node is matched by the ID of the value in the "RealDev1" column,
                     // not by Tag.
-                    TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.ID == rdParent.Parent?.ID);
+                    TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.Id_RealDevice == rdParent.Parent?.Id_RealDevice);
                     TreeListNode childRootNode = realDevicesTreeList.FindNode(node => node.ParentNode == rdNode && "childrenRootNode".Equals(node.Tag));
 
                     TreeListNode subSubOrdDevNode = realDevicesTreeList.AppendNode(new object[] {rdParent.Name, rdParent.code, rdParent.DeviceType?.TYPE_NAME ?? "" },
@@ -117,7 +117,7 @@ namespace ObleDex
         /// </summary>
         private void UpdateRealDevNodeAfterImport(acc_RealDevice rd)
         {
-            TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.ID == rd.ID);
+            TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.Id_RealDevice == rd.Id_RealDevice);
 
             if (rdNode == null)
                 return;
@@ -127,7 +127,7 @@ namespace ObleDex
             if (dev == null)
                 return;
 
-            foreach (var p in rd.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameterss))
+            foreach (var p in rd.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameters))
             {
                 // An existing link for this device is reused. Otherwise a new one is created in
                 // the device's own session.
@@ -151,7 +151,7 @@ namespace ObleDex
         private void UpdateParentRealDevNodeAfterImport(acc_RealDevice parentRealDev)
         {
             TreeListNode parentRealDevNode = realDevicesTreeList.FindNode(node =>
-                                            node.Tag is PowerExt.acc_RealDevice realdev && realdev.ID == parentRealDev.ID);
+                                            node.Tag is PowerExt.acc_RealDevice realdev && realdev.Id_RealDevice == parentRealDev.Id_RealDevice);
 
             if (parentRealDevNode != null)
             {
@@ -163,7 +163,7 @@ namespace ObleDex
                     // A child that is already shown is skipped whole, so its own children are not
                     // checked again.
                     if (!subordinateNodesParent.Nodes.Any(node => node.Tag is PowerExt.acc_RealDevice realDev &&
-                               realDev.ID == firstLevelChild.ID))
+                               realDev.Id_RealDevice == firstLevelChild.Id_RealDevice))
                     {
                         TreeListNode subOrdDevNode = realDevicesTreeList.AppendNode(new object[] { firstLevelChild.Name, firstLevelChild.code },
                             subordinateNodesParent, tag: firstLevelChild);
@@ -183,7 +183,7 @@ namespace ObleDex
                 foreach (var refAd in parentRealDev.acc_ref_adapterss)
                 {
                     if (!parameterNodesParent.Nodes.Any(node => node.Tag is PowerExt.acc_ref_adapters refAdapter &&
-                               refAdapter.ID == refAd.ID))
+                               refAdapter.id_ref_adapters == refAd.id_ref_adapters))
                     {
                         TreeListNode parameterNode = realDevicesTreeList.AppendNode(new object[] { refAd.Name },
                             parameterNodesParent, tag: refAd);
@@ -214,7 +214,7 @@ namespace ObleDex
         {
             foreach (var rd in realDevs)
             {
-                TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.ID == rd.ID);
+                TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.Id_RealDevice == rd.Id_RealDevice);
 
                 if (rdNode != null)
                 {
@@ -717,7 +717,7 @@ namespace ObleDex
         private void bRunAction_Click(object sender, EventArgs e)
         {
             var f = new FProgressAction(dbContext.Storage);
-            f.DeviceNode = realDevicesTreeList.FindNode(node => node.Tag is PowerExt.acc_RealDevice realDev && realDev.ID == CurrentRealDevRoot.ID);
+            f.DeviceNode = realDevicesTreeList.FindNode(node => node.Tag is PowerExt.acc_RealDevice realDev && realDev.Id_RealDevice == CurrentRealDevRoot.Id_RealDevice);
             f.OnDone += f_OnDone;
 
             var device = CurrentRealDevRoot.OriginalDev;

@@ -494,10 +494,10 @@ namespace ObleDex
                 var currentDevs = CurrentRealDev.acc_Devicess;
                 var currentDevsToRemove = currentDevs.Where(
                     dd =>
-                        dd.acc_AP_Resurs.acc_Point.acc_PostAdress == oldAdress);
+                        dd.Id_AP_Resurs.Id_acc_Point.Id_Adress == oldAdress);
                 var currentResToRemove = oldAdress.acc_Points.SelectMany(pp => pp.acc_AP_Resurss).Where(
                     rr =>
-                        rr.contract.customers.CustomersType == "1");
+                        rr.contract.customer.CustomersType == "1");
                 var currentPointsToRemove = oldAdress.acc_Points.Where(
                     pp =>
                         pp.Id_cusromer.CustomersType == "1");
@@ -530,34 +530,34 @@ namespace ObleDex
                 // other addresses keep their resources.
                 var currentDevsToMove = currentDevs.Where(
                     dd =>
-                        dd.acc_AP_Resurs.acc_Point.acc_PostAdress == oldAdress);
+                        dd.Id_AP_Resurs.Id_acc_Point.Id_Adress == oldAdress);
                 // сбор ресурсов, которые были на старом адресе в прикрепленных устройствах
                 var resources = currentRealDev.acc_Devicess.Where(
                     dd =>
-                        dd.acc_AP_Resurs.acc_Point.acc_PostAdress == oldAdress).Select(dd=>dd.acc_AP_Resurs).Distinct();
+                        dd.Id_AP_Resurs.Id_acc_Point.Id_Adress == oldAdress).Select(dd=>dd.Id_AP_Resurs).Distinct();
                 // сбор клиента
                 var cust = currentRealDev.acc_Devicess.Where(
                     dd =>
-                        dd.acc_AP_Resurs.acc_Point.acc_PostAdress == oldAdress).Select(dd=>dd.acc_AP_Resurs.acc_Point.Id_cusromer).Distinct().FirstOrDefault();
+                        dd.Id_AP_Resurs.Id_acc_Point.Id_Adress == oldAdress).Select(dd=>dd.Id_AP_Resurs.Id_acc_Point.Id_cusromer).Distinct().FirstOrDefault();
                 // сбор договора
                 var contr = currentRealDev.acc_Devicess.Where(
                     dd =>
-                        dd.acc_AP_Resurs.acc_Point.acc_PostAdress == oldAdress).Select(dd=>dd.acc_AP_Resurs.contract).Distinct().FirstOrDefault();
+                        dd.Id_AP_Resurs.Id_acc_Point.Id_Adress == oldAdress).Select(dd=>dd.Id_AP_Resurs.contract).Distinct().FirstOrDefault();
                 // выстраивание новой иерархии на новом адресе
                 CurrentRealDev.Post_Address = newAdress;
                 // One new point is made for the new address. Its customer is the first customer
                 // found among the moved resources, or null if none were found.
                 acc_Point p = new acc_Point(dbContext) { Id_Adress = newAdress, Id_cusromer = cust, Name = newAdress.FullStringAddress };
-                foreach (var res in resources)
+                foreach (var re in resources)
                 {
                     // Each moved resource is copied onto the new point with its own contract and
                     // resource type.
-                    var newRes = new acc_AP_Resurs(dbContext) { Id_acc_Point = p, contract = res.contract, Id_ResursType = res.Id_ResursType };
+                    var newRes = new acc_AP_Resurs(dbContext) { Id_acc_Point = p, contract = re.contract, Id_ResursType = re.Id_ResursType };
                     newRes.Save();
                     // Intersect limits the move to this device's linked devices. Other devices on
                     // the same old resource stay where they are.
-                    var movingDevs = res.acc_Devicess.Intersect(currentDevsToMove).ToList();
-                    movingDevs.ForEach(dd => dd.acc_AP_Resurs = newRes);
+                    var movingDevs = re.acc_Devicess.Intersect(currentDevsToMove).ToList();
+                    movingDevs.ForEach(dd => dd.Id_AP_Resurs = newRes);
                 }
                 // Devices are reassigned before the cleanup below, so old resources emptied by the
                 // move count as empty there.

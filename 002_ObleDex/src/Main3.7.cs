@@ -94,7 +94,7 @@ namespace ObleDex
                 var prevRD = CurrentRealDev;
                 // The tree node is located by OID, so the tree can be updated without rebuilding
                 // it.
-                var tn= realDevicesTreeList.FindNode(n=>(n.Tag as acc_RealDevice)?.OID == prevRD.OID);
+                var tn= realDevicesTreeList.FindNode(n=>(n.Tag as acc_RealDevice)?.Id_RealDevice == prevRD.Id_RealDevice);
                 if(prevRD.Name != realDeviceNameTextEdit.Text || prevRD.Post_Address != realDeviceAddressTreeListLookUpEdit.EditValue as acc_PostAdress ||
                     prevRD.PRODUCER != tlProducer.EditValue as customers || prevRD.SERIAL_NUM != realDeviceSerialNumberTextEdit.Text || prevRD.code != realDeviceCodeTextEdit.Text
                     || prevRD.PRODUCT_DATE != (DateTime?)(produceDateEdit.EditValue) || prevRD.CHECK_DATE !=(DateTime?)(checkDateEdit.EditValue) || prevRD.CHECK_PERIOD != (short)checkPeriodSpinEdit.Value)

@@ -14,14 +14,6 @@ namespace ObleDex
     public partial class Main3 : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>
-        /// Static, so every form instance shares this one map from Guid to name.
-        /// </summary>
-        internal static Dictionary<Guid, string> usedDBs = new Dictionary<Guid, string>();
-        /// <summary>
-        /// Starts null, so readers must handle the unset case.
-        /// </summary>
-        public static string SerialNumber = null;
-        /// <summary>
         /// The object cast forces reference equality, so only the exact CurrentRealDevRoot instance
         /// matches, not an equal copy.
         /// </summary>

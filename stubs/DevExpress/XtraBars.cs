@@ -282,7 +282,7 @@ namespace DevExpress.XtraBars
         public object EditValue { get => editValue; set { if (Equals(editValue, value)) return; editValue = value; EditValueChanged?.Invoke(this, EventArgs.Empty); } }
         public event EventHandler EditValueChanged;
         public event EventHandler ShownEditor;
-        public event EventHandler HiddenEditor;
+        public event ItemClickEventHandler HiddenEditor;
         internal override ToolStripItem CreateToolStripItem()
         {
             if (Edit == null) return base.CreateToolStripItem();

@@ -67,6 +67,7 @@ namespace DevExpress.XtraTreeList
             view.MouseMove += (s, e) => OnMouseMove(Translate(e));
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(Translate(e));
             view.KeyDown += (s, e) => OnKeyDown(e);
+            view.Click += (s, e) => OnClick(e);
         }
 
         MouseEventArgs Translate(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
@@ -399,7 +400,9 @@ namespace DevExpress.XtraTreeList
             var c = new CancelEventArgs();
             ShowingEditor?.Invoke(this, c);
             if (c.Cancel) return;
-            var item = CellEdit(node, column) ?? new RepositoryItemTextEdit();
+            var item = CellEdit(node, column);
+            if (CustomNodeCellEditForEditing != null) { var a = new GetCustomNodeCellEditEventArgs(column, node, item); CustomNodeCellEditForEditing(this, a); item = a.RepositoryItem ?? item; }
+            item = item ?? new RepositoryItemTextEdit();
             var editor = item.CreateEditor();
             editor.EditValue = GetNodeValue(node, column);
             editor.IsModified = false;
