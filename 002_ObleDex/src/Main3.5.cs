@@ -529,7 +529,7 @@ namespace ObleDex
             if(h != null && h.Tag != null)
             {
                 PowerExt.acc_RealDevice rd = h.Tag as acc_RealDevice;
-                LockedGroupLogic.CancelMove(rd);
+                LockedGroupLogic.CancelMove(rd); dbContext.CommitChanges();
             }
         }
 

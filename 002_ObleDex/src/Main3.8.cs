@@ -161,7 +161,7 @@ namespace ObleDex
 
 		private void dgvParameters_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (dgvParameters.Columns[e.ColumnIndex] == colKoef && e.RowIndex >= 0)
+			if (dgvParameters.Columns[e.ColumnIndex] == colKoef && e.RowIndex >= 0 && dgvParameters.Rows[e.RowIndex].Tag != null)
 			{
 				adapter_parameters par = dgvParameters.Rows[e.RowIndex].Tag as adapter_parameters;
 				float tmp;

@@ -396,6 +396,6 @@ namespace DevExpress.Xpo
         public Expression Expression => query.Expression;
         public IQueryProvider Provider => new NullSafeProvider(query.Provider);
         public IEnumerator<T> GetEnumerator() => query.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => query.ToList().GetEnumerator();
     }
 }
