@@ -432,8 +432,10 @@ namespace ObleDex
             this.tabInfo.Controls.Add(this.tableLayoutPanel1);
             this.tabInfo.Controls.Add(this.flowLayoutPanel1);
             this.tabMain.Text = "Настройки";
+            this.tabMain.Leave += new System.EventHandler(this.xtraTabPage2_Leave);
             // Driver actions: the list and the settings of the selected action.
             this.tabAction.Text = "Операции";
+            this.tabAction.Leave += new System.EventHandler(this.xtraTabPage3_Leave);
             this.devOpsListView.Dock = DockStyle.Fill;
             this.devOpsListView.View = View.List;
             this.devOpsListView.MultiSelect = false;
