@@ -38,16 +38,14 @@ namespace ObleDex
         }
 
         /// <summary>
-        /// Передаёт устройству команду войти в группу. Пока команда не передана, устройство остаётся в перемещении
-        /// (old_group); после передачи перемещение закончено.
+        /// Передаёт устройству команду войти в группу. Устройство остаётся в перемещении (old_group), пока оно
+        /// не подтвердит вход или перемещение не отменят (CancelMove).
         /// </summary>
         public static void MoveDeviceToGroup(acc_RealDevice rd, acc_groups group)
         {
             APICalling.GetSettings();
-            if (Join(rd, group))
-                rd.old_group = null;
-            else
-                Fail("Команда перемещения устройства " + rd.Name + " не передана, устройство осталось в перемещении");
+            if (!Join(rd, group))
+                Fail("Команда перемещения устройства " + rd.Name + " не передана");
             rd.Save();
         }
 

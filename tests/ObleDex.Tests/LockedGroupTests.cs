@@ -56,13 +56,12 @@ namespace ObleDex.Tests
                 Assert.Equal("FF000002", group.devaddr);
                 var join = "01FF000002" + channel["nwkskey"] + channel["appskey"];
 
-                // Moved by the menu: the device is told its group; the move is over.
+                // Moved by the menu from no group: the device is told its group.
                 var lamp1 = Lamp(ctx, "0A000001");
                 lamp1.old_group = lamp1.group; lamp1.group = group;
                 int n = server.Requests.Length;
                 LockedGroupLogic.MoveDeviceToGroup(lamp1, group);
                 Assert.Equal(new[] { ("0A000001", LockedGroupLogic.PortJoin, true, join) }, Frames(server, n));
-                Assert.False(lamp1.IsMoving);
 
                 // A move into a group the server does not know stays pending; cancelling it returns the device.
                 var other = new acc_groups(ctx) { Name = "Чужая", locked = true, devaddr = "FF0000AA" };
