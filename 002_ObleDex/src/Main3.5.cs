@@ -727,9 +727,9 @@ namespace ObleDex
             PowerCommon.IDeviceAction action = devOpsListView.SelectedItems[0].Tag as PowerCommon.IDeviceAction;
             if (device != null && action != null)
             {
-                // The settings come from the first control in Panel2, which must be an AxSettings.
+                // The settings come from the AxSettings in Panel2; without one they are empty.
                 // The form is shown before Run so progress is visible.
-                f.AddActionInfo(device.DEVICE_ID, action.ID, ((AxSettings)splitContainerControl4.Panel2.Controls[0]).Settings);
+                f.AddActionInfo(device.DEVICE_ID, action.ID, (splitContainerControl4.Panel2.Controls.OfType<AxSettings>().FirstOrDefault()?.Settings??""));
                 f.Show();
                 f.Run();
             }

@@ -18,15 +18,15 @@ namespace ObleDex
     {
 
         /// <summary>
-        /// Reloads the device and rebuilds its CHANNELS subtree after an action finishes. Nothing
-        /// happens for an event without a device node or for a device with no CHANNELS node.
+        /// Reloads the device and rebuilds its data subtree after an action finishes. Nothing
+        /// happens for an event without a device node or for a device with no data node.
         /// </summary>
         private void f_OnDone(object sender, ActionArgs e) {
             if (e.DeviceNode == null) return;
             acc_RealDevice row;
             row = e.DeviceNode.Tag as acc_RealDevice;
             dbContext.Reload(row, true);
-            var currentNode = e.DeviceNode.Nodes.FirstOrDefault(nn => (nn.Tag as TreeViewData).ObjectType == "CHANNELS");
+            var currentNode = e.DeviceNode.Nodes.FirstOrDefault(nn => nn.Tag as string == "dataRootNode");
             if (currentNode == null) return;
             // The old channel nodes are cleared before the rebuild so the refreshed adapters and
             // parameters are not appended next to stale ones.
@@ -42,14 +42,14 @@ namespace ObleDex
         {
             if (devOpsListView.SelectedItems.Count == 0)
                 return;
-            // The panel is cleared before the checks, so a selection with no device or action
-            // leaves it empty.
+            // The panel is cleared before the checks, so a selection with no device, action or
+            // settings control leaves it empty.
             splitContainerControl4.Panel2.Controls.Clear();
             PowerCommon.IDeviceAction action = devOpsListView.SelectedItems[0].Tag as PowerCommon.IDeviceAction;
             if (CurrentRealDev == null)
                 return;
             devices dev=CurrentRealDev.OriginalDev;
-            if (dev != null && action!=null)
+            if (dev != null && action?.ConfigActiveX!=null)
             {
                 PowerCommon.IDevice device = dbContext.Storage.Devices.ByID(dev.DEVICE_ID);
                 AxSettings axSettings = new AxSettings(action.ConfigActiveX, action, dbContext.Storage, device)

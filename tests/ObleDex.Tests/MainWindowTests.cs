@@ -29,7 +29,7 @@ namespace ObleDex.Tests
         /// A connection list with one database seeded by <paramref name="seed"/>, and Main3 opened on it as after its Load:
         /// the licence handler is detached (it always refuses) and the database is chosen through ConnectToDBForm.
         /// </summary>
-        sealed class Window : IDisposable
+        internal sealed class Window : IDisposable
         {
             public readonly Main3 F = new Main3();
             readonly TDatabase db;
@@ -64,13 +64,13 @@ namespace ObleDex.Tests
             public void Dispose() => F.Dispose();
         }
 
-        static void Click(Control c) => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty });
+        internal static void Click(Control c) => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty });
 
         /// <summary>A device; with a serial number a root device is manageable (it goes to locked groups only).</summary>
-        static acc_RealDevice Device(dbPowerExtDataContext c, string name, acc_RealDevice parent = null, acc_groups group = null, string serial = null) =>
+        internal static acc_RealDevice Device(dbPowerExtDataContext c, string name, acc_RealDevice parent = null, acc_groups group = null, string serial = null) =>
             new acc_RealDevice(c) { Name = name, Parent = parent, group = group, code = name.Length.ToString(), SERIAL_NUM = serial };
 
-        static string[] Children(TreeListNode n) => n.Nodes.Select(c => c.GetValue("Name") as string).ToArray();
+        internal static string[] Children(TreeListNode n) => n.Nodes.Select(c => c.GetValue("Name") as string).ToArray();
 
         [Fact]
         public void TheStartedWindowClosesAtOnceBecauseTheLicenceRefuses()
@@ -315,7 +315,7 @@ namespace ObleDex.Tests
         }
 
         /// <summary>Holds modifier keys down in Mono's X11 keyboard state, which Control.ModifierKeys reads.</summary>
-        sealed class Modifiers : IDisposable
+        internal sealed class Modifiers : IDisposable
         {
             readonly byte[] state;
             readonly int[] keys;
@@ -391,7 +391,7 @@ namespace ObleDex.Tests
         }
 
         /// <summary>A driver device with one adapter, its parameter "A+" (factor 1) and one stored value, behind a real device of type "Меркурий 230".</summary>
-        static void Metered(dbPowerExtDataContext c)
+        internal static void Metered(dbPowerExtDataContext c)
         {
             var dev = new devices(c) { DEVICE_NAME = "Меркурий", DEVICE_CLSID = "{5CF3B7C8-93A6-40FE-B6B7-257EA35E603B}" };
             var ad = new adapters(c) { ADAPTER_NAME = "Энергия", devices = dev };
