@@ -54,9 +54,9 @@ namespace ObleDex
                 gi.par.MUL_KOEFF = 0.001;
                 gi.par.Save();
                 a++;
-                // Only data rows whose measured and raw values differ by more than 0.0001 are
-                // recomputed. Rows where the two already match are left unchanged.
-                foreach(var d in ad.records.SelectMany(s=>s.data).Where(w=>Math.Abs(w.MEASURE_VALUE - w.PARAM_VALUE) > 0.0001))
+                // Only data rows whose measured value still equals the raw one (within 0.0001) are
+                // recomputed. Rows already scaled are left unchanged.
+                foreach(var d in ad.records.SelectMany(s=>s.data).Where(w=>Math.Abs(w.MEASURE_VALUE - w.PARAM_VALUE) < 0.0001))
                 {
                     d.MEASURE_VALUE = d.PARAM_VALUE * gi.par.MUL_KOEFF;
                     d.Save();

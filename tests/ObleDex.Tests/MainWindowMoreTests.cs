@@ -40,5 +40,59 @@ namespace ObleDex.Tests
                 Assert.Equal(new[] { "Энергия" }, Children(data));
             }
         }
+
+        [Fact]
+        public void TheDataTabShowsTheStoredDataOfTheDeviceAndItsDriverFormatted()
+        {
+            using (var w = new Window(c =>
+            {
+                var dev = new devices(c) { DEVICE_NAME = "Меркурий", DEVICE_CLSID = "{5CF3B7C8-93A6-40FE-B6B7-257EA35E603B}", DEVICE_DATA = " {\"port\":\"COM1\",\"speed\":9600}" };
+                new adapters(c) { ADAPTER_NAME = "Энергия", devices = dev };
+                var rd = Device(c, "Счётчик А");
+                rd.Data = "<cfg><a>1</a></cfg>";
+                rd.AssignWithDevice(dev);
+            }))
+            {
+                using (new Modifiers(Keys.Control | Keys.Shift | Keys.Alt))
+                    w.Call("realDevicesTreeList_Click", EventArgs.Empty);
+                w.Focus("Устройства");
+                w.Focus("Счётчик А");
+                Assert.Equal("{\n  \"port\": \"COM1\",\n  \"speed\": 9600\n}", w.Get<RichTextBox>("textDeviceData").Text.Replace("\r", ""));
+                Assert.Equal("<cfg>\n  <a>1</a>\n</cfg>", w.Get<RichTextBox>("textRealData").Text.Replace("\r", ""));
+                object Prop(string grid, string name) { var o = w.Get<PropertyGrid>(grid).SelectedObject; return o.GetType().GetProperty(name).GetValue(o); }
+                Assert.Equal(("Счётчик А", -1, "Меркурий"), (Prop("propertyReal", "Name"), Prop("propertyReal", "Parent_Id"), Prop("propertyDevice", "Device_Name")));
+            }
+        }
+
+        const string Itelma = "{B74E2AA4-3237-49A3-949F-FB99C9155A55}";
+
+        [Fact]
+        public void TheItelmaCorrectionIsOfferedForItelmaMetersAndScalesTheirFirstParameter()
+        {
+            using (var w = new Window(c =>
+            {
+                var dev = new devices(c) { DEVICE_NAME = "Итэлма", DEVICE_CLSID = Itelma.ToLower() };
+                var ad = new adapters(c) { ADAPTER_NAME = "Вода", ADAPTER_LOGICAL_ID = 0, devices = dev };
+                var par = new adapter_parameters(c) { PARAMETER_NAME = "V", LOGICAL_ID = 0, MUL_KOEFF = 1, ADAPTER = ad };
+                new data(c) { KeyIDs = new data.KeyIDsStruct { records = new records(c) { ID_ADAPTER = ad }, adapter_parameters = par }, PARAM_VALUE = 1500, MEASURE_VALUE = 1500 };
+                Device(c, "Счётчик А").AssignWithDevice(dev);
+                new Devices_Type(c) { TYPE_NAME = "Итэлма", Type_Guid = Itelma.ToLower() };
+            }))
+            {
+                var item = w.Get<DevExpress.XtraBars.BarItem>("mItelmaCorrection");
+                w.Item("mPlugins");
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, item.Visibility);
+                w.F.dbContext.qit_acc_RealDevice.Single().DeviceType = w.F.dbContext.Devices_Type.Single();
+                w.F.dbContext.CommitChanges();
+                w.Item("mPlugins");
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, item.Visibility);
+
+                w.Item("mItelmaCorrection");
+                var other = w.Other();
+                Assert.Equal(0.001, other.Query<adapter_parameters>().Single().MUL_KOEFF);
+                Assert.Equal(1.5, other.Query<data>().Single().MEASURE_VALUE, 9);
+                Assert.Equal("Скорректированио 1 параметров ПУ, исправлено 1 записей данных.", w.Get<ToolStripStatusLabel>("status").Text);
+            }
+        }
     }
 }
