@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
@@ -92,6 +93,87 @@ namespace ObleDex.Tests
                 Assert.Equal(0.001, other.Query<adapter_parameters>().Single().MUL_KOEFF);
                 Assert.Equal(1.5, other.Query<data>().Single().MEASURE_VALUE, 9);
                 Assert.Equal("Скорректированио 1 параметров ПУ, исправлено 1 записей данных.", w.Get<ToolStripStatusLabel>("status").Text);
+            }
+        }
+
+        /// <summary>Compiles a small library (the file name may end in .exe) as a user's plug-in or updater would be built.</summary>
+        static void Compile(string source, string output)
+        {
+            var r = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters { OutputAssembly = output }, source);
+            Assert.False(r.Errors.HasErrors, string.Join("\n", r.Output.Cast<string>()));
+        }
+
+        [Fact]
+        public void APluginFromThePluginsFolderGetsAMenuItemThatStartsItOnTheWindow()
+        {
+            var dir = Path.Combine(Application.StartupPath, "Plugins");
+            var made = !Directory.Exists(dir);
+            var dll = Path.Combine(Directory.CreateDirectory(dir).FullName, "report-" + Guid.NewGuid().ToString("N") + ".dll");
+            Compile("public class Report { public string Caption { get { return \"Отчёт\"; } } public void Start(object main) { System.AppDomain.CurrentDomain.SetData(\"report\", main); } }", dll);
+            try
+            {
+                using (var w = new Window())
+                {
+                    typeof(Main3).GetMethod("InitPlugins", Any).Invoke(w.F, null);
+                    var plugins = w.F.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Дополнения");
+                    plugins.ShowDropDown();
+                    var item = plugins.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Отчёт");
+                    plugins.HideDropDown();
+                    item.PerformClick();
+                    Assert.Same(w.F, AppDomain.CurrentDomain.GetData("report"));
+                }
+            }
+            finally { if (made) Directory.Delete(dir, true); else File.Delete(dll); }
+        }
+
+        [Fact]
+        public void ErrorsGoThroughUpdaterExeOnlyAfterTheUserAgreedAndTheAnswerIsKept()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "obledex-" + Guid.NewGuid().ToString("N"))).FullName;
+            Compile("namespace Updater { public static class Updater { public static void SendFeedback(string app, string msg) { System.IO.File.AppendAllText(\"sent.txt\", app + \": \" + msg + \"\\u0001\"); } } }", Path.Combine(dir, "updater.exe"));
+            var cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                using (var w = new Window(c =>
+                {
+                    var dev = new devices(c) { DEVICE_NAME = "Сломанный", DEVICE_CLSID = "не GUID" };
+                    new adapters(c) { ADAPTER_NAME = "Энергия", devices = dev };
+                    Device(c, "Счётчик А").AssignWithDevice(dev);
+                    Device(c, "Счётчик Б").AssignWithDevice(dev);
+                }))
+                {
+                    string[] Sent() => File.Exists("sent.txt") ? File.ReadAllText("sent.txt").Split(new[] { '\u0001' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                    var init = typeof(Main3).GetMethod("InitUpdater", Any);
+                    using (var d = new Dialogs(DialogResult.Yes)) { init.Invoke(w.F, null); Assert.Single(d.Shown); }
+                    using (var d = new Dialogs(DialogResult.No)) { init.Invoke(w.F, null); Assert.Empty(d.Shown); }
+                    Assert.True(File.Exists("feedback"));
+                    w.Focus("Счётчик Б");
+                    var sent = Sent();
+                    Assert.NotEmpty(sent);
+                    Assert.All(sent, m => Assert.StartsWith("ObleDex: ", m));
+                    Assert.Contains(sent, m => m.Contains("в ObleDex.Main3.ShowOperations(acc_RealDevice realDev)"));
+
+                    File.Delete("feedback");
+                    using (var d = new Dialogs(DialogResult.No)) { init.Invoke(w.F, null); Assert.Single(d.Shown); }
+                    using (var d = new Dialogs(DialogResult.Yes)) { init.Invoke(w.F, null); Assert.Empty(d.Shown); }
+                    Assert.True(File.Exists("nofeedback"));
+                    w.Focus("Счётчик А");
+                    Assert.Equal(sent.Length, Sent().Length);
+                }
+            }
+            finally { Environment.CurrentDirectory = cwd; Main3.Updater = null; Directory.Delete(dir, true); }
+        }
+
+        [Fact]
+        public void TheSerialNumbersMenuUpdatesTheOpenDatabaseAndReportsTheEnd()
+        {
+            using (var w = new Window(c => DriverRegistry.Import(c, DriverRegistry.Device(c, "Нева", DriverRegistry.Type(c, "Нева", DriverRegistry.Neva), "[Common]\nSerialNumber=N-1", 1))))
+            using (var d = new Dialogs(DialogResult.OK))
+            {
+                w.Item("updateSerialNumberForAllButtonItem");
+                Assert.Single(d.Shown);
+                Assert.Equal("N-1", w.Other().qit_acc_RealDevice.Single().SERIAL_NUM);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace ObleDex.Tests
     /// <summary>The main window: the licence at start, then (behind it) the database choice and Main3's own jobs on the device tree and panel.</summary>
     public class MainWindowTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
         /// <summary>
         /// A connection list with one database seeded by <paramref name="seed"/>, and Main3 opened on it as after its Load:
