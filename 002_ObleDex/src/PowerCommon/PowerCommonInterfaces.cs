@@ -90,38 +90,11 @@ namespace PowerCommon
 		void SetStorageIntf([In, MarshalAs(UnmanagedType.Interface)] IPowerDataStorage aStorage, [In, MarshalAs(UnmanagedType.IUnknown)] object aObject);
 	}
 
-	/// <summary>
-	/// The indexed properties of the type library cannot be declared in C#; they stand as their
-	/// accessor methods, which is also how MeasuresEnumerator implements them.
-	/// </summary>
+	/// <summary>MeasuresEnumerator implements it; nothing calls through it, so it declares no members.</summary>
 	[ComImport]
 	[Guid("C5E780E2-B031-44AD-B29A-1364FB3C4F0D")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ICreateMeasuresEnumerator
 	{
-		[DispId(1)]
-		int Count { [MethodImpl(MethodImplOptions.InternalCall)][DispId(1)] get; }
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		int get_Identifier([In] int aIndex);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		bool get_IsDefault([In] int aIndex);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		bool get_IsMultiplier([In] int aIndex);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		double get_Koeff([In] int aIndex);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		int get_MeasureID([In] int aIndex);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[return: MarshalAs(UnmanagedType.BStr)]
-		string get_Name([In] int aIndex);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		int get_ParamID([In] int aIndex);
 	}
 }
