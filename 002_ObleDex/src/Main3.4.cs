@@ -70,8 +70,8 @@ namespace ObleDex
 
             try
             {
-                // DEVICE_CLSID must be a Guid string naming a registered COM class; a bad string,
-                // a missing class or a failing Init all end in the catch below.
+                // DEVICE_CLSID must be a Guid string; a bad string
+                // or a failing Init end in the catch below.
                 obj = StorageNetExt.CreateInstance(Type.GetTypeFromCLSID(new Guid(dev.DEVICE_CLSID)), true) as PowerCommon.IDeviceObject;
                 obj.Init(_tdb.DBStorage.Devices.ByID(dev.DEVICE_ID));
                 var actions = obj.Actions;

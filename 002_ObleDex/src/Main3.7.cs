@@ -92,7 +92,7 @@ namespace ObleDex
             if (CurrentRealDev != null && !CurrentRealDev.IsDeleted)
             {
                 var prevRD = CurrentRealDev;
-                // The tree node is located by OID, so the tree can be updated without rebuilding
+                // The tree node is located by Id_RealDevice, so the tree can be updated without rebuilding
                 // it.
                 var tn= realDevicesTreeList.FindNode(n=>(n.Tag as acc_RealDevice)?.Id_RealDevice == prevRD.Id_RealDevice);
                 if(prevRD.Name != realDeviceNameTextEdit.Text || prevRD.Post_Address != realDeviceAddressTreeListLookUpEdit.EditValue as acc_PostAdress ||
