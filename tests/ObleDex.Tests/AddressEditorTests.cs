@@ -5,21 +5,19 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
 using PowerExt;
 using Xunit;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
     /// <summary>The address editor (FStreetsNew, as the main window's address menu opens it) and its tree filters.</summary>
     public class AddressEditorTests
     {
-        static dbPowerExtDataContext Open(string db) => new dbPowerExtDataContext(XpoDefault.GetDataLayer(db, AutoCreateOption.DatabaseAndSchema));
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         static acc_PostAdress Adr(dbPowerExtDataContext ctx, string name, acc_PostAdress parent = null, acc_LevelType level = null) =>
             new acc_PostAdress(ctx) { Name = name, Parent_Id = parent, LevelType_Id = level, isPrint = true };
         static acc_PostAdress Find(dbPowerExtDataContext ctx, string name) => ctx.QueryInTransaction<acc_PostAdress>().Single(a => a.Name == name);
@@ -27,7 +25,7 @@ namespace ObleDex.Tests
         // A city with two streets and houses; the editor opened over it, shown, with its tree.
         sealed class Editor : IDisposable
         {
-            public readonly string Db = "test-" + Guid.NewGuid();
+            public readonly string Db = NewDb();
             public readonly dbPowerExtDataContext Ctx;
             public readonly FStreetsNew Form;
             public readonly TreeList Tree;
@@ -46,10 +44,10 @@ namespace ObleDex.Tests
                 Form = new FStreetsNew(Ctx);
                 Form.Show();
                 Application.DoEvents();
-                Tree = Get<TreeList>(Form, "treeAddresses");
+                Tree = Field<TreeList>(Form, "treeAddresses");
             }
             public TreeListNode Node(string name) => Tree.AllNodes().Single(n => (string)n.GetValue("Name") == name);
-            public void Click(string button) { Get<SimpleButton>(Form, button).PerformClick(); Application.DoEvents(); }
+            public void Click(string button) { Field<SimpleButton>(Form, button).PerformClick(); Application.DoEvents(); }
             public void Menu(string name, string caption)
             {
                 var menu = new TreeListNodeMenu(Tree) { Node = Node(name) };
@@ -143,12 +141,12 @@ namespace ObleDex.Tests
             {
                 Func<AddAddressRange, string, int, DialogResult> fill = (f, text, mode) =>
                 {
-                    Get<RadioGroup>(f, "modeRadioGroup").SelectedIndex = mode;
-                    Get<TextEdit>(f, "prefixTextEdit").EditValue = mode == 0 ? "д." : "";
-                    Get<SpinEdit>(f, "minSpinEdit").Value = 2;
-                    Get<SpinEdit>(f, "maxSpinEdit").Value = 4;
-                    Get<MemoEdit>(f, "listMemoEdit").EditValue = text;
-                    Get<LookUpEdit>(f, "levelTypeLookUpEdit").EditValue = ed.House;
+                    Field<RadioGroup>(f, "modeRadioGroup").SelectedIndex = mode;
+                    Field<TextEdit>(f, "prefixTextEdit").EditValue = mode == 0 ? "д." : "";
+                    Field<SpinEdit>(f, "minSpinEdit").Value = 2;
+                    Field<SpinEdit>(f, "maxSpinEdit").Value = 4;
+                    Field<MemoEdit>(f, "listMemoEdit").EditValue = text;
+                    Field<LookUpEdit>(f, "levelTypeLookUpEdit").EditValue = ed.House;
                     return DialogResult.OK;
                 };
                 using (new Dialogs(f => fill((AddAddressRange)f, "", 0))) ed.Menu("Мира", "Добавить подмножество адресов");
@@ -237,7 +235,7 @@ namespace ObleDex.Tests
         [Fact]
         public void DeviceFilterKeepsGroupsAndMatchesNameOrCodeWithAncestorsAndSubtrees()
         {
-            var ctx = Open("test-" + Guid.NewGuid());
+            var ctx = Open(NewDb());
             var tree = new TreeList();
             tree.Columns.AddField("Name");
             tree.Columns.AddField("Code");

@@ -1,27 +1,19 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using PowerExt;
 using PowerExt.References.Forms;
 using Xunit;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
     /// <summary>The customers dictionary (FCustomers), its customer dialog and the responsibility zones form, driven through their handlers.</summary>
     public class CustomerFormsTests
     {
-        internal static string NewDb() => "test-" + Guid.NewGuid();
-        internal static dbPowerExtDataContext Open(string db) => new dbPowerExtDataContext(XpoDefault.GetDataLayer(db, AutoCreateOption.DatabaseAndSchema));
-        internal static T Field<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        internal static void Call(object form, string handler, EventArgs e = null) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e ?? EventArgs.Empty });
-
         internal static customers Customer(dbPowerExtDataContext ctx, string name, customers parent = null, bool group = false) =>
             new customers(ctx) { FullName = name, IsPerson = group ? (bool?)null : true, Is_Group = group, parent = parent };
 
@@ -187,41 +179,38 @@ namespace ObleDex.Tests
             Assert.Null(other.GetObjectByKey<acc_Point>(old.Id_acc_point));
             Assert.Equal(c.CustomerID, other.GetObjectByKey<acc_Point>(free.Id_acc_point).Id_cusromer.CustomerID);
         }
-    }
 
-    /// <summary>Faults of the customer jobs that the forms once had: each drop and each edit gesture must be saved.</summary>
-    public class CustomerFormFaultTests
-    {
+        // Faults the forms once had: each drop and each edit gesture must be saved.
         [Fact]
         public void DropAtTheTopLevelClearsTheParent()
         {
-            var db = CustomerFormsTests.NewDb(); var ctx = CustomerFormsTests.Open(db);
-            var g = CustomerFormsTests.Customer(ctx, "Группа", group: true);
-            var a = CustomerFormsTests.Customer(ctx, "А", g);
+            var db = NewDb(); var ctx = Open(db);
+            var g = Customer(ctx, "Группа", group: true);
+            var a = Customer(ctx, "А", g);
             ctx.SubmitChanges();
-            using (var f = CustomerFormsTests.Show(ctx))
+            using (var f = Show(ctx))
             {
-                CustomerFormsTests.Drag(f, CustomerFormsTests.Node(f, a), null);
-                Assert.Null(CustomerFormsTests.Open(db).GetObjectByKey<customers>(a.CustomerID).parent);
+                Drag(f, Node(f, a), null);
+                Assert.Null(Open(db).GetObjectByKey<customers>(a.CustomerID).parent);
             }
         }
 
         [Fact]
         public void SingleDragAfterAGroupDragMovesOnlyTheDraggedNode()
         {
-            var db = CustomerFormsTests.NewDb(); var ctx = CustomerFormsTests.Open(db);
-            var g1 = CustomerFormsTests.Customer(ctx, "Группа 1", group: true); var g2 = CustomerFormsTests.Customer(ctx, "Группа 2", group: true);
-            var a = CustomerFormsTests.Customer(ctx, "А"); var b = CustomerFormsTests.Customer(ctx, "Б"); var c = CustomerFormsTests.Customer(ctx, "В");
+            var db = NewDb(); var ctx = Open(db);
+            var g1 = Customer(ctx, "Группа 1", group: true); var g2 = Customer(ctx, "Группа 2", group: true);
+            var a = Customer(ctx, "А"); var b = Customer(ctx, "Б"); var c = Customer(ctx, "В");
             ctx.SubmitChanges();
-            using (var f = CustomerFormsTests.Show(ctx))
+            using (var f = Show(ctx))
             {
-                var tree = CustomerFormsTests.Field<TreeList>(f, "treeCustomers");
-                tree.FocusedNode = CustomerFormsTests.Node(f, a);
-                tree.Selection.Add(CustomerFormsTests.Node(f, b));
-                CustomerFormsTests.Drag(f, CustomerFormsTests.Node(f, a), CustomerFormsTests.Node(f, g1));
-                tree.FocusedNode = CustomerFormsTests.Node(f, g2);
-                CustomerFormsTests.Drag(f, CustomerFormsTests.Node(f, c), CustomerFormsTests.Node(f, g2));
-                var other = CustomerFormsTests.Open(db);
+                var tree = Field<TreeList>(f, "treeCustomers");
+                tree.FocusedNode = Node(f, a);
+                tree.Selection.Add(Node(f, b));
+                Drag(f, Node(f, a), Node(f, g1));
+                tree.FocusedNode = Node(f, g2);
+                Drag(f, Node(f, c), Node(f, g2));
+                var other = Open(db);
                 Assert.Equal(new int?[] { g1.CustomerID, g1.CustomerID, g2.CustomerID }, new[] { a, b, c }.Select(x => other.GetObjectByKey<customers>(x.CustomerID).parent?.CustomerID));
             }
         }
@@ -229,15 +218,15 @@ namespace ObleDex.Tests
         [Fact]
         public void DoubleClickEditIsSaved()
         {
-            var db = CustomerFormsTests.NewDb(); var ctx = CustomerFormsTests.Open(db);
-            var a = CustomerFormsTests.Customer(ctx, "А");
+            var db = NewDb(); var ctx = Open(db);
+            var a = Customer(ctx, "А");
             ctx.SubmitChanges();
-            using (var f = CustomerFormsTests.Show(ctx))
+            using (var f = Show(ctx))
             {
-                CustomerFormsTests.Field<TreeList>(f, "treeCustomers").FocusedNode = CustomerFormsTests.Node(f, a);
-                using (new Dialogs(d => { CustomerFormsTests.Field<TextEdit>(d, "textName").EditValue = "Б"; return DialogResult.OK; }))
-                    CustomerFormsTests.Call(f, "treeCustomers_MouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
-                Assert.Equal("Б", CustomerFormsTests.Open(db).GetObjectByKey<customers>(a.CustomerID).FullName);
+                Field<TreeList>(f, "treeCustomers").FocusedNode = Node(f, a);
+                using (new Dialogs(d => { Field<TextEdit>(d, "textName").EditValue = "Б"; return DialogResult.OK; }))
+                    Call(f, "treeCustomers_MouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                Assert.Equal("Б", Open(db).GetObjectByKey<customers>(a.CustomerID).FullName);
             }
         }
     }

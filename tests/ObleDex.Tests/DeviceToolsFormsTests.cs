@@ -9,6 +9,7 @@ using DevExpress.XtraTreeList.Nodes;
 using PowerExt;
 using Xunit;
 using static ObleDex.Tests.DriverRegistry;
+using static ObleDex.Tests.Helpers;
 using static ObleDex.Tests.ImportDevicesFormTests;
 
 namespace ObleDex.Tests
@@ -32,7 +33,7 @@ namespace ObleDex.Tests
         [Fact]
         public void UpdateNamesListsRenamedDevicesAndRestoresTheDriverNames()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик");
             var devs = Import(ctx, Device(ctx, "Счётчик 1", meter, null, 1), Device(ctx, "Счётчик 2", meter, null, 1), Device(ctx, "Счётчик 3", meter, null, 1));
             devs[0].Name = "Подъезд 1"; devs[1].Name = "Подъезд 2";
@@ -49,20 +50,20 @@ namespace ObleDex.Tests
                     Enumerable.Range(0, view.RowCount).Select(i => view.GetRowCellValue(i, "Name") + ":" + view.GetRowCellValue(i, Field<GridColumn>(f, "originalNameGridColumn"))));
                 view.FocusedRowHandle = 1;
                 Call(f, "refreshButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
-                Assert.Equal("Подъезд 2", DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(devs[1].Id_RealDevice).Name);
+                Assert.Equal("Подъезд 2", Open(db).GetObjectByKey<acc_RealDevice>(devs[1].Id_RealDevice).Name);
                 Call(f, "applyButton_Click");
                 Assert.Equal(1, view.RowCount);
                 Call(f, "refreshAllButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
                 Call(f, "okButton_Click");
                 Assert.Equal(new[] { devs[1], devs[0] }, f.SavedRealDevices);
             }
-            Assert.Equal(new[] { "Счётчик 1", "Счётчик 2", "Счётчик 3" }, DriverRegistry.Open(db).qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "Счётчик 1", "Счётчик 2", "Счётчик 3" }, Open(db).qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
         }
 
         [Fact]
         public void ATemplateChosenForAllListedDevicesIsAppliedToEachOnSave()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             var devs = Import(ctx, Device(ctx, "Образец", meter, null, 2), Device(ctx, "Счётчик 2", meter, null, 2), Device(ctx, "Счётчик 3", meter, null, 2));
             var child = ChildOn(ctx, devs[0], channel, 1, 2);
@@ -83,7 +84,7 @@ namespace ObleDex.Tests
                 Call(f, "simpleButton2_Click");
             }
             Assert.Equal(1, offered);
-            var check = DriverRegistry.Open(db);
+            var check = Open(db);
             foreach (var rd in devs.Skip(1).Select(d => check.GetObjectByKey<acc_RealDevice>(d.Id_RealDevice)))
             {
                 Assert.Equal(("Канал №1", "Канал"), (rd.acc_RealDeviceCollection.Single().Name, rd.acc_RealDeviceCollection.Single().DeviceType.TYPE_NAME));
@@ -94,7 +95,7 @@ namespace ObleDex.Tests
         [Fact]
         public void CheckedParentParametersAreHandedToTheFocusedChildAndSaved()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             var parent = Import(ctx, Device(ctx, "Счётчик", meter, null, 2, 1)).Single();
             var child = new acc_RealDevice(ctx) { Name = "Ввод", DeviceType = channel, Parent = parent };
@@ -113,7 +114,7 @@ namespace ObleDex.Tests
                 Assert.Equal("Ввод\n Новый архив\n  P1\n  P2\n", Texts(children.Nodes[0]));
                 Call(f, "saveChangesButton_Click");
             }
-            var check = DriverRegistry.Open(db);
+            var check = Open(db);
             var arch = check.GetObjectByKey<acc_RealDevice>(child.Id_RealDevice).acc_ref_adapterss.Single();
             Assert.Equal(new[] { 1, 2 }, arch.acc_ref_parameters.Select(p => p.logical_id).OrderBy(i => i));
             var same = check.GetObjectByKey<acc_RealDevice>(parent.Id_RealDevice);
@@ -123,7 +124,7 @@ namespace ObleDex.Tests
         [Fact]
         public void ATemplateNamedInItsDialogIsOfferedForItsTypeAndLevel()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             var devs = Import(ctx, Device(ctx, "Образец", meter, null, 1), Device(ctx, "Другой", meter, null, 1));
             ChildOn(ctx, devs[0], channel, 1, 1);
@@ -165,7 +166,7 @@ namespace ObleDex.Tests
         [Fact]
         public void TheTemplatesDictionaryRenamesAndDeletesWithTheRecords()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             var rd = Import(ctx, Device(ctx, "Образец", meter, null, 2)).Single();
             ChildOn(ctx, rd, channel, 1, 1);
@@ -188,7 +189,7 @@ namespace ObleDex.Tests
                     Call(f, "deleteButton_Click");
                 Assert.Equal(1, view.RowCount);
             }
-            var check = DriverRegistry.Open(db);
+            var check = Open(db);
             Assert.Equal("Первый и единственный", check.Query<template>().Single().template_name);
             Assert.Equal(2, check.Query<template_configuration>().Count());
         }
@@ -196,7 +197,7 @@ namespace ObleDex.Tests
         [Fact]
         public void TheStructureViewerShowsArchivesParametersAndChildrenAtEveryDepth()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             var rd = Import(ctx, Device(ctx, "Счётчик", meter, null, 2)).Single();
             var child = ChildOn(ctx, rd, channel, 1, 2);
@@ -214,7 +215,7 @@ namespace ObleDex.Tests
         [Fact]
         public void ADeviceAndAChildDeviceAreAddedAndSaved()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             ctx.CommitChanges();
 
@@ -239,7 +240,7 @@ namespace ObleDex.Tests
             Assert.Equal("Щит 1", top.RealDeviceName);
             var sub = Add(top.NewDevice, "Ввод 1", channel, "", "SN-5");
 
-            var check = DriverRegistry.Open(db);
+            var check = Open(db);
             var saved = check.GetObjectByKey<acc_RealDevice>(top.NewDevice.Id_RealDevice);
             Assert.Equal(("Щит 1", "Счётчик", "17", null, null), (saved.Name, saved.DeviceType.TYPE_NAME, saved.code, saved.SERIAL_NUM, saved.Parent));
             var savedChild = saved.acc_RealDeviceCollection.Single();

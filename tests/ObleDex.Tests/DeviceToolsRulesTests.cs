@@ -6,6 +6,7 @@ using DevExpress.XtraTreeList;
 using PowerExt;
 using Xunit;
 using static ObleDex.Tests.DriverRegistry;
+using static ObleDex.Tests.Helpers;
 using static ObleDex.Tests.ImportDevicesFormTests;
 
 namespace ObleDex.Tests
@@ -27,7 +28,7 @@ namespace ObleDex.Tests
         [Fact]
         public void ImportRefusesMissingTypesOrParentAndNeverChecksLoadedArchives()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var hub = Type(ctx, "Концентратор");
             var rd = Import(ctx, Device(ctx, "А", hub, null, 1)).Single();
             var partly = Device(ctx, "Б", hub, null, 1, 1);
@@ -49,13 +50,13 @@ namespace ObleDex.Tests
                 Assert.True(Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").Enabled);
                 Assert.Equal("MessageBoxForm: Ошибка! OK", StartImport(f, DialogResult.OK).Single());
             }
-            Assert.Equal(2, DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_ref_adapterss.Count);
+            Assert.Equal(2, Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_ref_adapterss.Count);
         }
 
         [Fact]
         public void DialogsRefuseAnEmptyNameOrATemplateNameTakenForTheSameTypeAndLevel()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик");
             var rd = Import(ctx, Device(ctx, "А", meter, null, 1)).Single();
             new template(ctx) { template_name = "Базовый", parent_device_type = meter };
@@ -69,7 +70,7 @@ namespace ObleDex.Tests
                 Assert.Equal(DialogResult.None, PressOk(f).Item1);
                 Assert.Null(f.NewDevice);
             }
-            Assert.Empty(DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_RealDeviceCollection);
+            Assert.Empty(Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_RealDeviceCollection);
 
             using (var f = new EnterTemplateNameForm(rd, false))
             {
@@ -93,7 +94,7 @@ namespace ObleDex.Tests
         [Fact]
         public void ParameterDistributionFreesAStaleFlagOnOpenAndCancelUndoesItsCopies()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик");
             var parent = Import(ctx, Device(ctx, "Счётчик", meter, null, 2)).Single();
             var child = new acc_RealDevice(ctx) { Name = "Ввод", Parent = parent };
@@ -113,13 +114,13 @@ namespace ObleDex.Tests
             }
             Assert.False(Param(parent, 1, 1).used_in_child);
             Assert.Empty(child.acc_ref_adapterss);
-            Assert.Empty(DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(child.Id_RealDevice).acc_ref_adapterss);
+            Assert.Empty(Open(db).GetObjectByKey<acc_RealDevice>(child.Id_RealDevice).acc_ref_adapterss);
         }
 
         [Fact]
         public void NameUpdateCancelRestoresNamesAndStrictStructureLeavesOutDevicesWithChildren()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var meter = Type(ctx, "Счётчик");
             var devs = Import(ctx, Device(ctx, "Счётчик 1", meter, null, 1), Device(ctx, "Счётчик 2", meter, null, 1));
             devs[0].Name = "Щит"; devs[1].Name = "Подвал";
@@ -138,13 +139,13 @@ namespace ObleDex.Tests
                 Assert.Empty(f.SavedRealDevices);
             }
             Assert.Equal("Щит", devs[0].Name);
-            Assert.Equal("Щит", DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(devs[0].Id_RealDevice).Name);
+            Assert.Equal("Щит", Open(db).GetObjectByKey<acc_RealDevice>(devs[0].Id_RealDevice).Name);
         }
 
         [Fact]
         public void ATemplateForAllIsRefusedWhenListedDevicesDifferInTypeOrLevel()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             Import(ctx, Device(ctx, "Счётчик", Type(ctx, "Счётчик"), null, 1), Device(ctx, "УСПД", Type(ctx, "Концентратор"), null, 1));
             using (var f = new ApplyTemplatesToRealDevicesForm(ctx))
             using (var d = new Dialogs(DialogResult.OK))

@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using PowerExt;
 using Xunit;
-using static ObleDex.Tests.CustomerFormsTests;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
@@ -14,8 +14,6 @@ namespace ObleDex.Tests
     /// new entities) and the archive and parameter types form, as the menu opens them.</summary>
     public class DictionaryFormsTests
     {
-        static int Handle(GridView v, object row) => Enumerable.Range(0, v.RowCount).First(h => v.GetRow(h) == row);
-
         /// <summary>Types a value into a grid cell and leaves the row, as the user does.</summary>
         static bool Edit(GridView v, object row, string field, object value)
         {
@@ -36,8 +34,6 @@ namespace ObleDex.Tests
             t.PostEditor();
             t.CloseEditor();
         }
-
-        static T Shown<T>(T f) where T : Form { f.Show(); Application.DoEvents(); return f; }
 
         [Fact]
         public void ArchiveAndParameterTypesOfAVariantGoToEveryDeviceOfTheType()

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 using PowerExt;
 
 namespace ObleDex.Tests
@@ -13,8 +11,6 @@ namespace ObleDex.Tests
         public const string Neva = "{A5F9CF14-035A-457E-9C4D-2EC0D5D16C33}", Mercury = "{5CF3B7C8-93A6-40FE-B6B7-257EA35E603B}",
             Smarton = "{77B09D69-DF63-4BED-933B-06BCA43B6D43}";
 
-        public static string NewDb() => "test-" + Guid.NewGuid();
-        public static dbPowerExtDataContext Open(string db) => new dbPowerExtDataContext(XpoDefault.GetDataLayer(db, AutoCreateOption.DatabaseAndSchema));
 
         public static Devices_Type Type(dbPowerExtDataContext ctx, string name, string guid = null) =>
             new Devices_Type(ctx) { TYPE_NAME = name, Type_Guid = guid ?? Guid.NewGuid().ToString("B").ToUpperInvariant() };

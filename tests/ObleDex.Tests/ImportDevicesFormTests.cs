@@ -11,6 +11,7 @@ using DevExpress.XtraTreeList.Nodes;
 using PowerExt;
 using Xunit;
 using static ObleDex.Tests.DriverRegistry;
+using static ObleDex.Tests.Helpers;
 using Form = System.Windows.Forms.Form;
 
 namespace ObleDex.Tests
@@ -18,13 +19,6 @@ namespace ObleDex.Tests
     /// <summary>ImportDevicesForm as Main3.5.cs opens it: the tree of driver devices, checking, the types and templates dialogs, the import.</summary>
     public class ImportDevicesFormTests
     {
-        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        internal static void Call(object o, string handler, EventArgs e = null)
-        {
-            try { o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, e ?? EventArgs.Empty }); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
-        }
-
         /// <summary>A click on a node's check box: BeforeCheckNode may refuse it, AfterCheckNode follows.</summary>
         internal static bool UserCheck(TreeList tree, TreeListNode node, bool check = true)
         {
@@ -73,7 +67,7 @@ namespace ObleDex.Tests
         [Fact]
         public void FullCopyShowsUnloadedDevicesImportsTheCheckedOneAndAppliesItsTemplate()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Helpers.Open(db);
             var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
             var src = Import(ctx, Device(ctx, "Б", meter, null, 1)).Single();
             var child = new acc_RealDevice(ctx) { Name = "Ввод", DeviceType = channel, Parent = src };
@@ -97,7 +91,7 @@ namespace ObleDex.Tests
                 Assert.Single(asked);
                 Assert.Equal(DialogResult.None, f.DialogResult);
                 Assert.Equal("А+: Канал 1+,Канал 2+; Б+: Канал 1+", Shown(f));
-                var rd = DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(f.AddedRealDevs.Single().Id_RealDevice);
+                var rd = Helpers.Open(db).GetObjectByKey<acc_RealDevice>(f.AddedRealDevs.Single().Id_RealDevice);
                 Assert.Equal(("А", 2, "Канал №1"), (rd.Name, rd.acc_ref_adapterss.Count, rd.acc_RealDeviceCollection.Single().Name));
             }
         }
@@ -105,7 +99,7 @@ namespace ObleDex.Tests
         [Fact]
         public void ImportWithArchivesAsChildrenTakesTheTypesSetInItsDialog()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Helpers.Open(db);
             var hub = Type(ctx, "Концентратор"); var channel = Type(ctx, "Канал");
             Device(ctx, "УСПД", hub, null, 2, 1);
             ctx.CommitChanges();
@@ -118,14 +112,14 @@ namespace ObleDex.Tests
                 StartImport(f, DialogResult.No);
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
-            var parent = DriverRegistry.Open(db).qit_acc_RealDevice.Single(r => r.Parent == null);
+            var parent = Helpers.Open(db).qit_acc_RealDevice.Single(r => r.Parent == null);
             Assert.Equal(new[] { "Канал 1:Канал", "Канал 2:Канал" }, parent.acc_RealDeviceCollection.Select(c => c.Name + ":" + c.DeviceType.TYPE_NAME).OrderBy(n => n));
         }
 
         [Fact]
         public void CheckedArchivesAreAddedToThePickedDevice()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Helpers.Open(db);
             var meter = Type(ctx, "Счётчик");
             var rd = Import(ctx, Device(ctx, "А", meter, null, 1)).Single();
             Device(ctx, "Б", meter, null, 1, 2);
@@ -139,14 +133,14 @@ namespace ObleDex.Tests
                 Assert.Equal("Б: Канал 1,Канал 2+", Shown(f));
                 Assert.Equal(new[] { rd.Id_RealDevice }, f.UpdatedRealDevs.Select(r => r.Id_RealDevice));
             }
-            var same = DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice);
+            var same = Helpers.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice);
             Assert.Equal(new[] { "Канал 1:1", "Канал 2:2" }, same.acc_ref_adapterss.OrderBy(a => a.logical_id).Select(a => a.Name + ":" + a.acc_ref_parameters.Count));
         }
 
         [Fact]
         public void CheckedArchivesBecomeTypedChildrenOfThePickedDevice()
         {
-            var db = NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Helpers.Open(db);
             var hub = Type(ctx, "Концентратор"); var channel = Type(ctx, "Канал");
             var rd = Import(ctx, Device(ctx, "А", hub, null, 1)).Single();
             Device(ctx, "Б", hub, null, 3);
@@ -160,7 +154,7 @@ namespace ObleDex.Tests
                 StartImport(f, DialogResult.No);
                 Assert.Single(f.AddedRealDevs);
             }
-            var child = DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_RealDeviceCollection.Single();
+            var child = Helpers.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_RealDeviceCollection.Single();
             Assert.Equal(("Канал 1", "Канал", 3), (child.Name, child.DeviceType.TYPE_NAME, child.acc_ref_adapterss.Single().acc_ref_parameters.Count));
         }
     }

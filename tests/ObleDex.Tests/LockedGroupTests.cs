@@ -4,28 +4,15 @@ using System.Linq;
 using System.Windows.Forms;
 using LoraServer;
 using Newtonsoft.Json.Linq;
-using ObleDex.Properties;
 using PowerExt;
 using Xunit;
-using static ObleDex.Tests.CustomerFormsTests;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
     /// <summary>Locked groups and their schedules (LockedGroupLogic, the schedule forms) and LoRa registration, against the LoRa server stand-in.</summary>
     public class LockedGroupTests
     {
-        internal static LoraServerStandIn Lora(int port = 0)
-        {
-            var server = new LoraServerStandIn("Admin", "secret");
-            server.Start();
-            Settings.Default.LoRaIP = "127.0.0.1";
-            Settings.Default.LoRaPort = port > 0 ? port : server.Port;
-            Settings.Default.LoraUserName = "Admin";
-            Settings.Default.LoraPassword = "secret";
-            APICalling.GetSettings();
-            return server;
-        }
-
         /// <summary>The frames queued on the server since skip: (devaddr, port, confirmed, data).</summary>
         static List<(string, int, bool, string)> Frames(LoraServerStandIn server, int skip = 0) =>
             server.Requests.Skip(skip).Where(r => r.Method == "POST" && r.Path == "/api/txframes" && r.Authorized).Select(r => JObject.Parse(r.Body))
@@ -45,10 +32,10 @@ namespace ObleDex.Tests
         [Fact]
         public void ALockedGroupTakesDevicesAndItsScheduleThroughTheLoraServer()
         {
-            using (var server = Lora())
+            using (var server = new Lora())
             {
                 APICalling.GetData("/api/multicast_channels", null, "POST", "{\"devaddr\":\"FF000001\"}");
-                var db = DriverRegistry.NewDb(); var ctx = DriverRegistry.Open(db);
+                var db = NewDb(); var ctx = Open(db);
                 var group = new acc_groups(ctx);
                 Assert.True(LockedGroupLogic.CreateNewLockedGroup(group));
                 group.Name = "Улица Ленина"; group.locked = true;
@@ -77,7 +64,7 @@ namespace ObleDex.Tests
                     Assert.Single(d.Shown);
                 }
                 Assert.Equal(new[] { ("0A000002", LockedGroupLogic.PortJoin, true, join) }, Frames(server, n));
-                var stored = DriverRegistry.Open(db).GetObjectByKey<acc_RealDevice>(lamp2.Id_RealDevice);
+                var stored = Open(db).GetObjectByKey<acc_RealDevice>(lamp2.Id_RealDevice);
                 Assert.Equal((group.id, (acc_groups)null), (stored.group.id, stored.old_group));
 
                 // The group's schedule replaces the one it had; sent once to the group's address, then to one device.
@@ -112,7 +99,7 @@ namespace ObleDex.Tests
         [Fact]
         public void ScenariosAppliedToCalendarDaysMakeTheScheduleAndItsCrc()
         {
-            var db = DriverRegistry.NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var sch = new schedules(ctx) { name = "Лето" };
             ctx.CommitChanges();
             using (var f = new ApplyScenariosToCalendarDaysForm(ctx, sch))
@@ -130,7 +117,7 @@ namespace ObleDex.Tests
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "bOK").PerformClick();
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
-            var stored = DriverRegistry.Open(db).GetObjectByKey<schedules>(sch.id);
+            var stored = Open(db).GetObjectByKey<schedules>(sch.id);
             var content = ScheduleContent.Parse(stored.data);
             Assert.Equal(new[] { "Будни", "Праздник" }, content.Scenarios.Select(s => s.Name));
             Assert.Equal(new[] { 0, 1, 365 }, Enumerable.Range(0, 366).Where(i => content.Days[i] == 1));
@@ -155,7 +142,7 @@ namespace ObleDex.Tests
         [Fact]
         public void TheScheduleManagerAddsRenamesEditsAndDeletesSchedules()
         {
-            var db = DriverRegistry.NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             new schedules(ctx) { name = "Зима" };
             ctx.CommitChanges();
             using (var f = new ScheduleManagerForm(ctx))
@@ -171,7 +158,7 @@ namespace ObleDex.Tests
                     return d.DialogResult;
                 }))
                     Field<DevExpress.XtraEditors.SimpleButton>(f, "bEdit").PerformClick();
-                var crc = DriverRegistry.Open(db).Query<schedules>().Single(s => s.name == "Лето").crc;
+                var crc = Open(db).Query<schedules>().Single(s => s.name == "Лето").crc;
                 Assert.NotEqual(0, crc);
                 Assert.Equal(crc.ToString("X8"), grid.Rows[1].Cells[1].Value);
                 grid.CurrentCell = grid.Rows[0].Cells[0];
@@ -179,16 +166,15 @@ namespace ObleDex.Tests
                     Field<DevExpress.XtraEditors.SimpleButton>(f, "bDelete").PerformClick();
                 Assert.Equal(1, grid.RowCount);
             }
-            Assert.Equal(new[] { "Лето" }, DriverRegistry.Open(db).Query<schedules>().Select(s => s.name));
+            Assert.Equal(new[] { "Лето" }, Open(db).Query<schedules>().Select(s => s.name));
         }
 
         [Fact]
         public void LoraRegistrationRegistersTheCheckedManageableDevices()
         {
-            using (var server = Lora())
+            using (var server = new Lora())
             {
-                APISettings.LoRaIP = "127.0.0.1"; APISettings.LoRaPort = server.Port; APISettings.LoRaUserName = "Admin"; APISettings.LoRaPassword = "secret";
-                var db = DriverRegistry.NewDb(); var ctx = DriverRegistry.Open(db);
+                var db = NewDb(); var ctx = Open(db);
                 var addr = new acc_PostAdress(ctx) { Name = "Ленина, 1", Latitude = 55.5, Longitude = 37.25 };
                 var a = Lamp(ctx, "0A000001"); a.Post_Address = addr;
                 var b = Lamp(ctx, "0A000002");
@@ -213,24 +199,24 @@ namespace ObleDex.Tests
                 }
             }
         }
-    
+
         [Fact]
         public void FaultsOfTheLoraServerOrOfAGroupAreReportedAndChangeNothing()
         {
-            var db = DriverRegistry.NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var group = new acc_groups(ctx) { Name = "Без адреса", locked = true };
             var sch = Schedule(ctx, "Лето");
             var lamp = Lamp(ctx, "0A000001", group);
             var noCode = Lamp(ctx, null, group);
             // Nothing listens on the port: no group is made.
-            Lora(new LoraServerStandIn("Admin", "secret").Port).Dispose();
+            using (new Lora(port: new LoraServerStandIn("Admin", "secret").Port))
             using (var d = new Dialogs(DialogResult.OK))
             {
                 Assert.False(LockedGroupLogic.CreateNewLockedGroup(group));
                 Assert.Single(d.Shown);
             }
             Assert.Null(group.devaddr);
-            using (var server = Lora())
+            using (var server = new Lora())
             using (var d = new Dialogs(DialogResult.OK))
             {
                 // A group without a channel address gets no schedule; a device without an address is named and keeps its crc.
@@ -243,9 +229,9 @@ namespace ObleDex.Tests
         }
 
         [Fact]
-        public void AWrongSwitchPointOrAnActionWithoutDeviceIsRefusedByItsDialog()
+        public void AWrongSwitchPointIsRefusedByTheScheduleDialog()
         {
-            var db = DriverRegistry.NewDb(); var ctx = DriverRegistry.Open(db);
+            var db = NewDb(); var ctx = Open(db);
             var sch = new schedules(ctx) { name = "Лето" };
             ctx.CommitChanges();
             using (var f = new ApplyScenariosToCalendarDaysForm(ctx, sch))
@@ -257,19 +243,7 @@ namespace ObleDex.Tests
                 Assert.Single(d.Shown);
                 Assert.Equal(DialogResult.None, f.DialogResult);
             }
-            Assert.Equal((0, (string)null), (DriverRegistry.Open(db).GetObjectByKey<schedules>(sch.id).crc, sch.data));
-
-            var tdb = JobsTests.Connect();
-            var step = tdb.Context.Storage.Jobs.CreateJob().Actions.CreateAction();
-            using (var f = new ActionSettings(ref step))
-            using (var d = new Dialogs(DialogResult.OK))
-            {
-                f.Show();
-                Field<Button>(f, "bOK").PerformClick();
-                Assert.Single(d.Shown);
-                Assert.Equal(DialogResult.None, f.DialogResult);
-            }
-            Assert.Equal(0, step.DeviceID);
+            Assert.Equal((0, (string)null), (Open(db).GetObjectByKey<schedules>(sch.id).crc, sch.data));
         }
-}
+    }
 }

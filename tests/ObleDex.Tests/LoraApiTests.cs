@@ -1,6 +1,5 @@
 using System.Linq;
 using LoraServer;
-using ObleDex.Properties;
 using Xunit;
 
 namespace ObleDex.Tests
@@ -8,25 +7,13 @@ namespace ObleDex.Tests
     /// <summary>APICalling and DigestAuthFixer against the LoRa server stand-in on 127.0.0.1, through the program's LoRa settings.</summary>
     public class LoraApiTests
     {
-        static LoraServerStandIn Start(string password)
-        {
-            var server = new LoraServerStandIn("Admin", "secret");
-            server.Start();
-            Settings.Default.LoRaIP = "127.0.0.1";
-            Settings.Default.LoRaPort = server.Port;
-            Settings.Default.LoraUserName = "Admin";
-            Settings.Default.LoraPassword = password;
-            APICalling.GetSettings();
-            return server;
-        }
-
         static string Log(LoraServerStandIn server) =>
             string.Join(" ", server.Requests.Select(r => r.Method + " " + r.Path + (r.Authorized ? "" : " 401")));
 
         [Fact]
         public void AnUnauthorisedCallLogsInTakesATokenAndRepeatsOnceThenTheTokenServes()
         {
-            using (var server = Start("secret"))
+            using (var server = new Lora())
             {
                 Assert.Equal("", APICalling.GetData("/api/nodes", null, "POST", "{\"devaddr\":\"0A0B0C0D\",\"profile\":\"A\"}"));
                 Assert.Equal("[{\"devaddr\":\"0A0B0C0D\",\"profile\":\"A\"}]", APICalling.GetData("/api/nodes"));
@@ -41,12 +28,12 @@ namespace ObleDex.Tests
         [Fact]
         public void AWrongPasswordOrAMissingEntityGivesNullWithTheError()
         {
-            using (var server = Start("wrong"))
+            using (var server = new Lora("wrong"))
             {
                 Assert.Null(APICalling.GetData("/api/nodes"));
                 Assert.Equal("Ошибка при авторизации на API-сервере", APICalling.Error);
             }
-            using (var server = Start("secret"))
+            using (var server = new Lora())
             {
                 Assert.Null(APICalling.GetData("/api/nodes", "FFFF"));
                 Assert.Equal("Not found", APICalling.Error);
@@ -56,7 +43,7 @@ namespace ObleDex.Tests
         [Fact]
         public void DigestLoginRegistersANodeAndItsDevice()
         {
-            using (var server = Start("secret"))
+            using (var server = new Lora())
             {
                 var fixer = new DigestAuthFixer();
                 Assert.True(fixer.Init(server.Host, "Admin", "secret"));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,9 +11,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
-using LoraServer;
-using MSSQLDrvDotNet;
-using ObleDex.Properties;
 using PowerExt;
 using Xunit;
 
@@ -32,15 +28,12 @@ namespace ObleDex.Tests
         internal sealed class Window : IDisposable
         {
             public readonly Main3 F = new Main3();
+            readonly ConnectionList list = new ConnectionList();
             readonly TDatabase db;
 
             public Window(Action<dbPowerExtDataContext> seed = null)
             {
-                var ini = Path.Combine(Path.GetTempPath(), "obledex-" + Guid.NewGuid() + ".ini");
-                File.WriteAllText(ini, "[{" + Guid.NewGuid() + "}]\nName=Учёт\nCLSID={332883DE-EFB1-4E04-BBD9-CAE0C3C3484E}\nSettings=Server=127.0.0.1;Database=db" + Guid.NewGuid().ToString("N") + "\nLastLogin=admin\n");
-                Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", ini);
-                db = new TDatabase(DBInfo.enumAvalDBs()[0]);
-                Assert.True(db.Connect(false), db.Error);
+                db = list.Connect();
                 seed?.Invoke(db.Context);
                 db.Context.CommitChanges();
                 F.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), F, typeof(Main3).GetMethod("Main3_Load", Any));
@@ -61,7 +54,7 @@ namespace ObleDex.Tests
             public dbPowerExtDataContext Other() => new dbPowerExtDataContext(db.ExtStorage);
             public acc_RealDevice Stored(string name) => Other().qit_acc_RealDevice.SingleOrDefault(r => r.Name == name);
             public void Focus(string name) { Tree.FocusedNode = Node(name); Application.DoEvents(); }
-            public void Dispose() => F.Dispose();
+            public void Dispose() { F.Dispose(); list.Dispose(); }
         }
 
         internal static void Click(Control c) => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty });
@@ -367,17 +360,13 @@ namespace ObleDex.Tests
         [Fact]
         public void ALockedGroupIsAddedAndAMoveIntoItCanBeCancelled()
         {
-            using (var server = new LoraServerStandIn("Admin", "secret"))
+            using (new Lora())
             {
-                server.Start();
-                Settings.Default.LoRaIP = "127.0.0.1"; Settings.Default.LoRaPort = server.Port;
-                Settings.Default.LoraUserName = "Admin"; Settings.Default.LoraPassword = "secret";
-                APICalling.GetSettings();
                 using (var w = new Window(c => Device(c, "Счётчик А", group: new acc_groups(c) { Name = "Котельная" }, serial: "S-А")))
                 {
                     w.Item("addLockedGroupBarButtonItem");
                     var locked = w.Other().qit_acc_groups.Single(g => g.locked);
-                                        Assert.Null(w.Node(locked.Name).ParentNode);
+                    Assert.Null(w.Node(locked.Name).ParentNode);
 
                     Menu(w, "Счётчик А").Items.OfType<DXSubMenuItem>().Single().Items.Single(i => i.Caption == locked.Name).PerformClick();
                     Assert.Equal(locked.id, w.Stored("Счётчик А").group.id);
@@ -469,35 +458,40 @@ namespace ObleDex.Tests
         [Fact]
         public void AboutAsksTheUpdateAddressOnlyWhenOneIsSet()
         {
+            var old = Environment.GetEnvironmentVariable("OBLEDEX_UPDATE_URL");
             Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", null);
-            Assert.False(AboutBox.GetUpdateVersion(out _, out _, out _));
-            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            port.Start(); var p = ((System.Net.IPEndPoint)port.LocalEndpoint).Port; port.Stop();
-            using (var http = new System.Net.HttpListener())
+            try
             {
-                http.Prefixes.Add("http://127.0.0.1:" + p + "/");
-                http.Start();
-                http.BeginGetContext(r =>
+                Assert.False(AboutBox.GetUpdateVersion(out _, out _, out _));
+                var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                port.Start(); var p = ((System.Net.IPEndPoint)port.LocalEndpoint).Port; port.Stop();
+                using (var http = new System.Net.HttpListener())
                 {
-                    var ctx = http.EndGetContext(r);
-                    var body = System.Text.Encoding.UTF8.GetBytes("{\"version\":\"99.1\",\"date\":\"2030-01-02\",\"note\":\"Исправления\"}");
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                }, null);
-                Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", "http://127.0.0.1:" + p + "/version");
-                try
-                {
-                    Assert.True(AboutBox.GetUpdateVersion(out var date, out var ver, out var note));
-                    Assert.Equal(("99.1", new DateTime(2030, 1, 2), "Исправления"), (ver, date, note));
+                    http.Prefixes.Add("http://127.0.0.1:" + p + "/");
+                    http.Start();
+                    http.BeginGetContext(r =>
+                    {
+                        var ctx = http.EndGetContext(r);
+                        var body = System.Text.Encoding.UTF8.GetBytes("{\"version\":\"99.1\",\"date\":\"2030-01-02\",\"note\":\"Исправления\"}");
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                        ctx.Response.Close();
+                    }, null);
+                    Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", "http://127.0.0.1:" + p + "/version");
+                    try
+                    {
+                        Assert.True(AboutBox.GetUpdateVersion(out var date, out var ver, out var note));
+                        Assert.Equal(("99.1", new DateTime(2030, 1, 2), "Исправления"), (ver, date, note));
+                    }
+                    finally { Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", null); }
                 }
-                finally { Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", null); }
+                using (var w = new Window())
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    w.Item("barButtonItem4");
+                    Assert.Contains("Обновлений не найдено.", d.Shown.Single());
+                }
             }
-            using (var w = new Window())
-            using (var d = new Dialogs(DialogResult.OK))
-            {
-                w.Item("barButtonItem4");
-                Assert.Contains("Обновлений не найдено.", d.Shown.Single());
-            }
+            finally { Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", old); }
         }
 
         static TreeListNodeMenu Menu(Window w, string node)

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using PowerExt;
 using Xunit;
 using static ObleDex.Tests.CustomerFormsTests;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {

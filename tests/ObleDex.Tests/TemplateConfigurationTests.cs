@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using PowerExt;
 using Xunit;
 using static ObleDex.Tests.DriverRegistry;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {

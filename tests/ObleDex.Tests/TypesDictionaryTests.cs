@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using PowerExt;
 using Xunit;
-using static ObleDex.Tests.CustomerFormsTests;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {

@@ -1,33 +1,19 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Xpo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using PowerExt;
 using Xunit;
+using static ObleDex.Tests.Helpers;
+using static ObleDex.Tests.CustomerFormsTests;
 
 namespace ObleDex.Tests
 {
     /// <summary>The dictionaries of user fields (devices, customers, modifications), their values forms and the device's user field grid.</summary>
     public class UserFieldFormsTests
     {
-        static string NewDb() => CustomerFormsTests.NewDb();
-        static dbPowerExtDataContext Open(string db) => CustomerFormsTests.Open(db);
-        static customers Customer(dbPowerExtDataContext ctx, string name, customers parent = null, bool group = false) => CustomerFormsTests.Customer(ctx, name, parent, group);
-        static T Field<T>(object form, string name)
-        {
-            for (var t = form.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) is FieldInfo f) return (T)f.GetValue(form);
-        }
-        static void Call(object form, string handler)
-        {
-            for (var t = form.GetType(); ; t = t.BaseType)
-                if (t.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance) is MethodInfo m) { m.Invoke(form, new object[] { form, EventArgs.Empty }); return; }
-        }
-        static T Shown<T>(T f) where T : Form { f.Show(); Application.DoEvents(); return f; }
-        static int Handle(GridView view, object row) => Enumerable.Range(0, view.RowCount).First(h => view.GetRow(h) == row);
         static void SetValue(Form f, object row, object value)
         {
             var view = Field<GridView>(f, "gridView1");

@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
+using DevExpress.XtraGrid.Views.Grid;
+using LoraServer;
+using MSSQLDrvDotNet;
+using ObleDex.Properties;
+using PowerExt;
+using Xunit;
+
+namespace ObleDex.Tests
+{
+    /// <summary>What the tests share: a fresh database, a form's private fields and handlers, a shown form.</summary>
+    static class Helpers
+    {
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static string NewDb() => "test-" + Guid.NewGuid();
+        public static dbPowerExtDataContext Open(string db) => new dbPowerExtDataContext(XpoDefault.GetDataLayer(db, AutoCreateOption.DatabaseAndSchema));
+
+        /// <summary>A field of o, declared in its class or a base class.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, Members) is FieldInfo f) return (T)f.GetValue(o);
+        }
+
+        /// <summary>Runs an event handler of o (declared in its class or a base class) with o as sender; its exception is thrown as it is.</summary>
+        public static void Call(object o, string handler, EventArgs e = null)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+                if (t.GetMethod(handler, Members) is MethodInfo m)
+                {
+                    try { m.Invoke(o, new object[] { o, e ?? EventArgs.Empty }); }
+                    catch (TargetInvocationException ex) { ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); }
+                    return;
+                }
+        }
+
+        public static T Shown<T>(T f) where T : Form { f.Show(); Application.DoEvents(); return f; }
+        public static int Handle(GridView v, object row) => Enumerable.Range(0, v.RowCount).First(h => v.GetRow(h) == row);
+    }
+
+    /// <summary>A connection list with one MSSQL entry over a new database, named by OBLEDEX_DB_INI until disposed.</summary>
+    sealed class ConnectionList : IDisposable
+    {
+        readonly string ini = Path.Combine(Path.GetTempPath(), "obledex-" + Guid.NewGuid() + ".ini"), old = Environment.GetEnvironmentVariable("OBLEDEX_DB_INI");
+
+        public ConnectionList(string text = null)
+        {
+            File.WriteAllText(ini, text ?? "[{" + Guid.NewGuid() + "}]\nName=Учёт\nCLSID={332883DE-EFB1-4E04-BBD9-CAE0C3C3484E}\nSettings=Server=127.0.0.1;Database=db" + Guid.NewGuid().ToString("N") + "\nLastLogin=admin\n");
+            Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", ini);
+        }
+
+        /// <summary>A new connection to the listed database.</summary>
+        public TDatabase Connect()
+        {
+            var db = new TDatabase(DBInfo.enumAvalDBs()[0]);
+            Assert.True(db.Connect(false), db.Error);
+            return db;
+        }
+
+        public void Dispose() { Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", old); File.Delete(ini); }
+    }
+
+    /// <summary>The LoRa server stand-in, started, with the program's LoRa settings pointed at it (or at port) until disposed.</summary>
+    sealed class Lora : LoraServerStandIn, IDisposable
+    {
+        readonly object[] old = { APISettings.LoRaIP, APISettings.LoRaPort, APISettings.LoRaUserName, APISettings.LoRaPassword,
+            Settings.Default.LoRaIP, Settings.Default.LoRaPort, Settings.Default.LoraUserName, Settings.Default.LoraPassword };
+
+        public Lora(string password = "secret", int port = 0) : base("Admin", "secret")
+        {
+            Start();
+            Set("127.0.0.1", port > 0 ? port : Port, "Admin", password);
+        }
+
+        static void Set(string ip, int port, string user, string password)
+        {
+            var s = Settings.Default;
+            s.LoRaIP = APISettings.LoRaIP = ip; s.LoRaPort = APISettings.LoRaPort = port; s.LoraUserName = APISettings.LoRaUserName = user; s.LoraPassword = APISettings.LoRaPassword = password;
+            APICalling.GetSettings();
+        }
+
+        public new void Dispose()
+        {
+            base.Dispose();
+            Set((string)old[4], (int)old[5], (string)old[6], (string)old[7]);
+            APISettings.LoRaIP = (string)old[0]; APISettings.LoRaPort = (int)old[1]; APISettings.LoRaUserName = (string)old[2]; APISettings.LoRaPassword = (string)old[3];
+        }
+    }
+}
