@@ -30,6 +30,8 @@ namespace ObleDex.Tests
                 var log = (TreeView)f.Controls.Find("treeLog", true)[0];
                 for (var until = DateTime.Now.AddSeconds(10); DateTime.Now < until && !(bClose.Text == "Закрыть" && log.Nodes.Count > 0);)
                     Application.DoEvents();
+                Assert.Equal("Закрыть", bClose.Text);
+                Assert.Equal(("Связь с устройством установлена", 1), (log.Nodes[0].Nodes[0].Text, log.Nodes[0].ImageIndex));
                 Assert.StartsWith("Синхронизация времени: Меркурий", log.Nodes[0].Text);
                 Assert.Contains("Время установлено", log.Nodes[0].Text);
 
