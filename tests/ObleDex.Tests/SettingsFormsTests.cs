@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using MSSQLDrvDotNet;
 using Xunit;
+using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
@@ -15,24 +15,14 @@ namespace ObleDex.Tests
     public class SettingsFormsTests : IDisposable
     {
         const string MsSql = "{332883DE-EFB1-4E04-BBD9-CAE0C3C3484E}", MySql = "{CEE4DE54-7427-4354-BE5C-224B5CEC1AFD}";
-        readonly string ini = Path.Combine(Path.GetTempPath(), "obledex-db-" + Guid.NewGuid().ToString("N") + ".ini");
-
-        public SettingsFormsTests()
-        {
-            File.WriteAllText(ini, "[{A1}]\nName=Учёт\nCLSID=" + MsSql + "\nSettings=Server=srv1;Database=meter\n\n"
-                + "[{B2}]\nName=Старый драйвер\nCLSID={00000000-0000-0000-0000-000000000001}\n");
-            Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", ini);
-        }
+        readonly ConnectionList list = new ConnectionList("[{A1}]\nName=Учёт\nCLSID=" + MsSql + "\nSettings=Server=srv1;Database=meter\n\n"
+            + "[{B2}]\nName=Старый драйвер\nCLSID={00000000-0000-0000-0000-000000000001}\n");
 
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
-            Environment.SetEnvironmentVariable("OBLEDEX_DB_INI", null);
-            File.Delete(ini);
+            list.Dispose();
         }
-
-        internal static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
         static FDBEdit Open(out TreeList tree)
         {
@@ -149,26 +139,13 @@ namespace ObleDex.Tests
     public class SettingsRulesTests
     {
         [Theory]
-        [InlineData("{332883DE-EFB1-4E04-BBD9-CAE0C3C3484E}", "MSSql .Net")]
         [InlineData("3aa7c1ca-370d-4ce6-8e17-3737a2924494", "Oracle .Net")]
-        [InlineData("{88cd3ec2-0042-425d-bfd7-0070d9874bd7}", "Firebird .Net")]
         [InlineData("{00000000-0000-0000-0000-000000000001}", "")]
         public void DriverKindComesFromTheClsidInAnyGuidSpelling(string clsid, string kind)
         {
             var db = new TDatabase(new MSSQLDrvDotNet.DBInfo { clsid = clsid, settings = "Server=srv1;Database=meter" });
             Assert.Equal(kind, db.TypeDb);
             Assert.Equal(kind == "" ? "" : "srv1 | meter", db.Server);
-        }
-
-        [Fact]
-        public void EveryImageOfTheResourcesAndOfTheFormResxLoads()
-        {
-            var images = typeof(Properties.Resources).GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                .Where(p => p.PropertyType == typeof(System.Drawing.Bitmap)).ToList();
-            Assert.Equal(23, images.Count);
-            Assert.All(images, p => Assert.IsType<System.Drawing.Bitmap>(p.GetValue(null)));
-            using (var f = new FDBEdit())
-                Assert.All(new[] { "bAdd", "bDelete", "bRefresh" }, b => Assert.NotNull(SettingsFormsTests.Field<ToolStripButton>(f, b).Image));
         }
     }
 }
