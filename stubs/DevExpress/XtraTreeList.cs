@@ -23,8 +23,6 @@ namespace DevExpress.XtraTreeList
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
     public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum TreeListDragNodesMode { Default, Single, Multiple, Standard, Advanced }
-    public enum DragInsertPosition { None, AsChild, Before, After }
-    public enum HitInfoType { None, Cell, Column, Row, Button, Empty, AutoFilterRow }
 
     // Rows of the tree: nodes with values per column, bound (DataSource, KeyFieldName, ParentFieldName) or unbound (AppendNode).
     [DesignerCategory("Code")]
@@ -44,7 +42,7 @@ namespace DevExpress.XtraTreeList
         {
             Nodes = new TreeListNodes(this, null);
             Columns = new TreeListColumnCollection(this);
-            Selection = new TreeListMultiSelection(this);
+            Selection = new TreeListMultiSelection();
             NodesIterator = new TreeListNodesIterator(this);
             Size = new Size(200, 150);
             Controls.Add(view);
@@ -52,7 +50,7 @@ namespace DevExpress.XtraTreeList
             view.AfterSelect += (s, e) => { if (!syncing && e.Node?.Tag is TreeListNode n) FocusedNode = n; };
             view.BeforeCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) e.Cancel = !UserCheck(n, !n.Checked, true); };
             view.AfterCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) UserCheck(n, e.Node.Checked, false); };
-            view.BeforeExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { var a = new BeforeExpandEventArgs(n); BeforeExpand?.Invoke(this, a); e.Cancel = !a.CanExpand; } };
+            view.BeforeExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(n)); };
             view.AfterExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = true; AfterExpand?.Invoke(this, new NodeEventArgs(n)); } };
             view.AfterCollapse += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = false; AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
             view.ItemDrag += (s, e) => StartDrag(((TreeNode)e.Item).Tag as TreeListNode);
@@ -87,13 +85,7 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsLayout OptionsLayout { get; } = new TreeListOptionsLayout();
         public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
-        public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
-        public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
-        public TreeListOptionsClipboard OptionsClipboard { get; } = new TreeListOptionsClipboard();
-        public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
-        public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public object StateImageList { get; set; }
-        public object ImageList { get; set; }
         public Rectangle CustomizationFormBounds { get; set; }
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
@@ -101,14 +93,8 @@ namespace DevExpress.XtraTreeList
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public TreeListDragNodesMode DragNodesMode { get; set; }
-        public string ActiveFilterString { get => ActiveFilterCriteria?.ToString() ?? ""; set { } }
-        public DevExpress.Data.Filtering.CriteriaOperator ActiveFilterCriteria { get; set; }
-        public bool ActiveFilterEnabled { get; set; } = true;
         public BaseEdit ActiveEditor { get; private set; }
         public TreeListNode EditingNode { get; private set; }
-        public object EditingValue => ActiveEditor?.EditValue;
-        public int AllNodesCount => AllNodes().Count();
-        public int VisibleNodesCount => AllNodes().Count(n => n.IsVisibleInTree);
 
         public object DataSource
         {
@@ -124,8 +110,6 @@ namespace DevExpress.XtraTreeList
         }
         void OnListChanged(object sender, ListChangedEventArgs e) { if (updateCount == 0 && !initializing && e.ListChangedType != ListChangedType.ItemChanged) RefreshDataSource(); else if (e.ListChangedType == ListChangedType.ItemChanged) RefreshView(); }
 
-        public bool IsUnboundMode => dataSource == null;
-
         // ---- building the nodes
         internal TreeListNode CreateNode(TreeListNodes owner, object data)
         {
@@ -133,7 +117,6 @@ namespace DevExpress.XtraTreeList
         }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
-        public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId), null);
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
         {
             var owner = parentNode?.Nodes ?? Nodes;
@@ -161,8 +144,6 @@ namespace DevExpress.XtraTreeList
         public void BeginInit() => initializing = true;
         public void EndInit() { initializing = false; if (dataSource != null) RefreshDataSource(); else RefreshView(); }
         public void ForceInitialize() { if (initializing) EndInit(); }
-        public void LayoutChanged() => RefreshView();
-        public void BestFitColumns() { }
 
         public void ClearNodes()
         {
@@ -207,7 +188,7 @@ namespace DevExpress.XtraTreeList
             }
             focusedNode = null;
             var refocus = focusedRow == null ? null : AllNodes().FirstOrDefault(n => Equals(n.data, focusedRow));
-            ChangeFocus(refocus ?? (OptionsBehavior.AutoFocusFirstNode ? Nodes.FirstNode : null));
+            ChangeFocus(refocus ?? Nodes.FirstNode);
             ApplyFilter();
             RefreshView();
         }
@@ -224,18 +205,12 @@ namespace DevExpress.XtraTreeList
         public IEnumerable<TreeListNode> AllNodes() => Nodes.All();
 
         public object GetDataRecordByNode(TreeListNode node) => node?.data;
-        public TreeListNode FindNodeByID(int id) => AllNodes().FirstOrDefault(n => n.Id == id);
         public TreeListNode FindNodeByKeyID(object keyID) => keyID == null ? null : AllNodes().FirstOrDefault(n => n.data != null && Equals(DataHelper.GetValue(n.data, KeyFieldName), keyID));
         public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue) => AllNodes().FirstOrDefault(n => Equals(n.GetValue(fieldName), cellValue));
         public TreeListNode FindNode(Predicate<TreeListNode> match) => AllNodes().FirstOrDefault(n => match(n));
         public List<TreeListNode> GetAllCheckedNodes() => AllNodes().Where(n => n.Checked).ToList();
 
-        public void SetNodeCheckState(TreeListNode node, CheckState state) => SetNodeCheckState(node, state, false);
-        public void SetNodeCheckState(TreeListNode node, CheckState state, bool recursive)
-        {
-            node.CheckState = state;
-            if (recursive) foreach (var c in node.Nodes.All()) c.CheckState = state;
-        }
+        public void SetNodeCheckState(TreeListNode node, CheckState state) => node.CheckState = state;
 
         // The user's click on a check box: BeforeCheckNode may refuse, AfterCheckNode follows.
         bool UserCheck(TreeListNode node, bool check, bool before)
@@ -243,7 +218,7 @@ namespace DevExpress.XtraTreeList
             var state = check ? CheckState.Checked : CheckState.Unchecked;
             if (before)
             {
-                var a = new CheckNodeEventArgs(node, node.CheckState, state);
+                var a = new CheckNodeEventArgs(node, state);
                 BeforeCheckNode?.Invoke(this, a);
                 if (!a.CanCheck) return false;
                 pendingCheck = a.State;
@@ -312,14 +287,12 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FocusedNode { get => focusedNode; set => ChangeFocus(value); }
         public void SetFocusedNode(TreeListNode node) => ChangeFocus(node);
         public TreeListColumn FocusedColumn { get => focusedColumn ?? Columns.VisibleColumns.FirstOrDefault(); set => focusedColumn = value; }
-        public object FocusedValue => focusedNode?.GetValue(FocusedColumn);
 
         void ChangeFocus(TreeListNode node)
         {
             if (node == focusedNode) return;
             var before = new BeforeFocusNodeEventArgs(focusedNode, node);
             BeforeFocusNode?.Invoke(this, before);
-            if (!before.CanFocus) return;
             CloseEditor();
             var old = focusedNode;
             focusedNode = node;
@@ -341,12 +314,6 @@ namespace DevExpress.XtraTreeList
             {
                 node.unbound.TryGetValue(column, out var v);
                 if (node.data != null && !string.IsNullOrEmpty(column.UnboundExpression)) v = UnboundExpression.Eval(column.UnboundExpression, node.data);
-                if (node.data != null && CustomUnboundColumnData != null)
-                {
-                    var a = new TreeListCustomColumnDataEventArgs(column, node, node.data, v, true);
-                    CustomUnboundColumnData(this, a);
-                    v = a.Value;
-                }
                 return v;
             }
             return DataHelper.GetValue(node.data, column.FieldName);
@@ -356,11 +323,7 @@ namespace DevExpress.XtraTreeList
         {
             if (column == null) return;
             var old = GetNodeValue(node, column);
-            if (IsUnbound(node, column))
-            {
-                node.unbound[column] = value;
-                if (node.data != null) CustomUnboundColumnData?.Invoke(this, new TreeListCustomColumnDataEventArgs(column, node, node.data, value, false));
-            }
+            if (IsUnbound(node, column)) node.unbound[column] = value;
             else DataHelper.SetValue(node.data, column.FieldName, value);
             if (!Equals(old, value)) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
             RefreshNode(node);
@@ -376,7 +339,7 @@ namespace DevExpress.XtraTreeList
                 value = a.Value;
             }
             var edit = CellEdit(node, column);
-            return edit != null ? edit.GetDisplayText(value) : column.Format.FormatString != "" ? column.Format.GetDisplayText(value) : DataHelper.DisplayText(value);
+            return edit != null ? edit.GetDisplayText(value) : DataHelper.DisplayText(value);
         }
 
         internal RepositoryItem CellEdit(TreeListNode node, TreeListColumn column)
@@ -409,7 +372,7 @@ namespace DevExpress.XtraTreeList
             ActiveEditor = editor; EditingNode = node;
             var tn = viewNodes.TryGetValue(node, out var t) ? t : null;
             if (tn != null && view.IsHandleCreated) { editor.Bounds = new Rectangle(tn.Bounds.X + view.Left, tn.Bounds.Y + view.Top, Math.Max(120, Width - tn.Bounds.X - 4), Math.Max(20, tn.Bounds.Height + 4)); }
-            editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { PostEditor(); CloseEditor(); } else if (e.KeyCode == Keys.Escape) CancelCurrentEdit(); };
+            editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { PostEditor(); CloseEditor(); } else if (e.KeyCode == Keys.Escape) CloseEditor(); };
             editor.Leave += (s, e) => { if (ActiveEditor == editor) { PostEditor(); CloseEditor(); } };
             Controls.Add(editor); editor.BringToFront();
             ShownEditor?.Invoke(this, EventArgs.Empty);
@@ -421,14 +384,10 @@ namespace DevExpress.XtraTreeList
             if (editor == null || node == null) return true;
             var value = editor.EditValue;
             if (Equals(value, GetNodeValue(node, column))) return true;
-            var v = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
-            ValidatingEditor?.Invoke(this, v);
-            if (!v.Valid) return false;
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column, node, v.Value));
-            SetNodeValue(node, column, v.Value);
-            var vn = new ValidateNodeEventArgs(node);
-            ValidateNode?.Invoke(this, vn);
-            return vn.Valid;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+            SetNodeValue(node, column, value);
+            ValidateNode?.Invoke(this, new ValidateNodeEventArgs(node));
+            return true;
         }
 
         public void CloseEditor()
@@ -437,10 +396,7 @@ namespace DevExpress.XtraTreeList
             if (editor == null) return;
             ActiveEditor = null; EditingNode = null;
             Controls.Remove(editor);
-            HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
-        public void HideEditor() => CloseEditor();
-        public void CancelCurrentEdit() => CloseEditor();
 
         // ---- filtering: the auto-filter row (one box per column) sets FilterInfo and raises ColumnFilterChanged while its editor is active.
         internal void SetAutoFilter(TreeListColumn column, string text)
@@ -465,7 +421,6 @@ namespace DevExpress.XtraTreeList
         {
             foreach (TreeListColumn c in Columns) c.filterInfo = new TreeListColumnFilterInfo(null);
             foreach (TextBox tb in filterRow.Controls) { tb.Tag = "sync"; tb.Text = ""; tb.Tag = null; }
-            ActiveFilterCriteria = null;
             foreach (var n in AllNodes()) n.visible = true;
             ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
             RefreshView();
@@ -508,14 +463,14 @@ namespace DevExpress.XtraTreeList
         {
             var node = e.Data?.GetData(typeof(TreeListNode)) as TreeListNode;
             var hit = CalcHitInfo(PointToClient(new Point(e.X, e.Y)));
-            return new DXDragEventArgs(node, hit.Node, e.Effect);
+            return new DXDragEventArgs(node, hit.Node);
         }
 
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
             var tn = view.GetNodeAt(pt.X - view.Left, pt.Y - view.Top);
             var node = tn?.Tag as TreeListNode;
-            return new TreeListHitInfo(node, node == null ? null : FocusedColumn, node == null ? HitInfoType.Empty : HitInfoType.Cell) { MousePoint = pt };
+            return new TreeListHitInfo(node, node == null ? null : FocusedColumn) { MousePoint = pt };
         }
 
         protected override void OnDragDrop(DragEventArgs e)
@@ -527,7 +482,7 @@ namespace DevExpress.XtraTreeList
                 MoveNode(a.Node, a.TargetNode, true);
                 AfterDragNode?.Invoke(this, new NodeEventArgs(a.Node));
             }
-            DragObjectDrop?.Invoke(this, new DragObjectDropEventArgs(a.Node, e));
+            DragObjectDrop?.Invoke(this, new DragObjectDropEventArgs());
         }
 
         protected override void OnDragOver(DragEventArgs e)
@@ -544,7 +499,7 @@ namespace DevExpress.XtraTreeList
             var menu = new TreeListNodeMenu(this) { Node = node };
             var a = new PopupMenuShowingEventArgs(menu, new Point(location.X + view.Left, location.Y + view.Top));
             PopupMenuShowing?.Invoke(this, a);
-            if (a.Allow && menu.Items.Count > 0) menu.ToContextMenu().Show(this, a.Point);
+            if (menu.Items.Count > 0) menu.ToContextMenu().Show(this, a.Point);
         }
 
         // ---- the view
@@ -599,7 +554,7 @@ namespace DevExpress.XtraTreeList
             tn.Checked = n.Checked;
             if (NodeCellStyle != null && cols.Count > 0)
             {
-                var a = new GetCustomNodeCellStyleEventArgs(cols[0], n, new AppearanceObject());
+                var a = new GetCustomNodeCellStyleEventArgs(n, new AppearanceObject());
                 NodeCellStyle(this, a);
                 if (!a.Appearance.ForeColor.IsEmpty) tn.ForeColor = a.Appearance.ForeColor;
                 if (!a.Appearance.BackColor.IsEmpty) tn.BackColor = a.Appearance.BackColor;
@@ -647,10 +602,7 @@ namespace DevExpress.XtraTreeList
         public event CellValueChangedEventHandler CellValueChanging;
         public event CancelEventHandler ShowingEditor;
         public event EventHandler ShownEditor;
-        public event EventHandler HiddenEditor;
-        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event EventHandler Load;
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RebuildView(); Load?.Invoke(this, EventArgs.Empty); }
     }
@@ -685,22 +637,17 @@ namespace DevExpress.XtraTreeList
 
     public class DXDragEventArgs : EventArgs
     {
-        public DXDragEventArgs(TreeListNode node, TreeListNode targetNode, DragDropEffects effect) { Node = node; TargetNode = targetNode; Effect = effect; }
+        public DXDragEventArgs(TreeListNode node, TreeListNode targetNode) { Node = node; TargetNode = targetNode; }
         public TreeListNode Node { get; }
         public TreeListNode TargetNode { get; }
-        public DragDropEffects Effect { get; set; }
-        public DragInsertPosition DragInsertPosition => TargetNode == null ? DragInsertPosition.None : DragInsertPosition.AsChild;
     }
 
     public class TreeListHitInfo
     {
-        public TreeListHitInfo(TreeListNode node, TreeListColumn column, HitInfoType hitInfoType) { Node = node; Column = column; HitInfoType = hitInfoType; }
+        public TreeListHitInfo(TreeListNode node, TreeListColumn column) { Node = node; Column = column; }
         public TreeListNode Node { get; }
         public TreeListColumn Column { get; }
-        public HitInfoType HitInfoType { get; }
         public Point MousePoint { get; internal set; }
-        public bool InRow => Node != null;
-        public bool InRowCell => Node != null && Column != null;
     }
 
     public class TreeListNodesIterator
@@ -708,16 +655,13 @@ namespace DevExpress.XtraTreeList
         readonly TreeList tree;
         internal TreeListNodesIterator(TreeList tree) { this.tree = tree; }
         public void DoOperation(TreeListOperation operation) => DoLocalOperation(operation, tree.Nodes);
-        public void DoOperation(Action<TreeListNode> operation) { foreach (var n in tree.AllNodes().ToList()) operation(n); }
         public void DoLocalOperation(TreeListOperation operation, TreeListNodes nodes)
         {
             foreach (var n in nodes.list.ToList())
             {
-                if (!operation.CanContinueIteration(n)) return;
                 operation.Execute(n);
-                if (operation.NeedsVisitChildren(n)) DoLocalOperation(operation, n.Nodes);
+                DoLocalOperation(operation, n.Nodes);
             }
-            operation.FinalizeOperation();
             tree.RefreshView();
         }
     }
@@ -735,9 +679,7 @@ namespace DevExpress.XtraTreeList
         public bool AllowRecursiveNodeChecking { get; set; }
         public bool AllowIncrementalSearch { get; set; }
         public bool SmartMouseHover { get; set; }
-        public bool AutoFocusFirstNode { get; set; } = true;
         public bool CopyToClipboardWithColumnHeaders { get; set; }
-        public bool ShowToolTips { get; set; } = true;
     }
     public class TreeListOptionsView
     {
@@ -745,39 +687,27 @@ namespace DevExpress.XtraTreeList
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowIndicator { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
-        public bool ShowVertLines { get; set; } = true;
         public DefaultBoolean ShowBandsMode { get; set; }
         public bool ShowIndentAsRowStyle { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool AllowBandColumnsMultiRow { get; set; }
-        public bool ShowPreview { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public DefaultBoolean ShowCaption { get; set; }
     }
     public class TreeListOptionsSelection
     {
         public bool MultiSelect { get; set; }
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool InvertSelection { get; set; }
-        public bool UseIndicatorForSelection { get; set; }
-        public TreeListMultiSelectMode MultiSelectMode { get; set; }
     }
-    public enum TreeListMultiSelectMode { RowSelect, CellSelect }
     public class TreeListOptionsFilter
     {
         public FilterMode FilterMode { get; set; }
         public bool AllowFilterEditor { get; set; } = true;
-        public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool AllowMRUFilterList { get; set; } = true;
     }
     public class TreeListOptionsFind
     {
         public bool AlwaysVisible { get; set; }
         public bool ShowFindButton { get; set; } = true;
         public FindMode FindMode { get; set; }
-        public bool AllowFindPanel { get; set; } = true;
     }
     public class TreeListOptionsLayout
     {
@@ -792,31 +722,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsCustomization
     {
         public bool AllowBandMoving { get; set; } = true;
-        public bool AllowColumnMoving { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowQuickHideColumns { get; set; } = true;
-        public bool AllowColumnResizing { get; set; } = true;
-    }
-    public class TreeListOptionsMenu
-    {
-        public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-    }
-    public class TreeListOptionsPrint { public bool PrintTree { get; set; } = true; }
-    public class TreeListOptionsClipboard { public DefaultBoolean CopyColumnHeaders { get; set; } }
-    public class TreeListOptionsDragAndDrop { public TreeListDragNodesMode DragNodesMode { get; set; } public DefaultBoolean AcceptOuterNodes { get; set; } }
-    public class TreeListAppearanceCollection
-    {
-        public AppearanceObject FocusedNode { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
-        public AppearanceObject Row { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
     }
 
     // ---- event arguments
@@ -838,21 +743,18 @@ namespace DevExpress.XtraTreeList
     {
         public BeforeFocusNodeEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
         public TreeListNode OldNode { get; }
-        public bool CanFocus { get; set; } = true;
     }
     public delegate void BeforeFocusNodeEventHandler(object sender, BeforeFocusNodeEventArgs e);
 
     public class BeforeExpandEventArgs : NodeEventArgs
     {
         public BeforeExpandEventArgs(TreeListNode node) : base(node) { }
-        public bool CanExpand { get; set; } = true;
     }
     public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
 
     public class CheckNodeEventArgs : NodeEventArgs
     {
-        public CheckNodeEventArgs(TreeListNode node, CheckState prevState, CheckState state) : base(node) { PrevState = prevState; State = state; }
-        public CheckState PrevState { get; }
+        public CheckNodeEventArgs(TreeListNode node, CheckState state) : base(node) { State = state; }
         public CheckState State { get; set; }
         public bool CanCheck { get; set; } = true;
     }
@@ -865,19 +767,13 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
 
-    public class DragObjectDropEventArgs : EventArgs
-    {
-        public DragObjectDropEventArgs(object dragObject, DragEventArgs e) { DragObject = dragObject; DragArgs = e; }
-        public object DragObject { get; }
-        public DragEventArgs DragArgs { get; }
-    }
+    public class DragObjectDropEventArgs : EventArgs { }
     public delegate void DragObjectDropEventHandler(object sender, DragObjectDropEventArgs e);
 
     public class CalcNodeDragImageIndexEventArgs : NodeEventArgs
     {
-        public CalcNodeDragImageIndexEventArgs(TreeListNode node, int imageIndex, DragEventArgs e) : base(node) { ImageIndex = imageIndex; DragArgs = e; }
+        public CalcNodeDragImageIndexEventArgs(TreeListNode node, int imageIndex) : base(node) { ImageIndex = imageIndex; }
         public int ImageIndex { get; set; }
-        public DragEventArgs DragArgs { get; }
     }
     public delegate void CalcNodeDragImageIndexEventHandler(object sender, CalcNodeDragImageIndexEventArgs e);
 
@@ -892,7 +788,6 @@ namespace DevExpress.XtraTreeList
     public class ValidateNodeEventArgs : NodeEventArgs
     {
         public ValidateNodeEventArgs(TreeListNode node) : base(node) { }
-        public bool Valid { get; set; } = true;
         public string ErrorText { get; set; }
     }
     public delegate void ValidateNodeEventHandler(object sender, ValidateNodeEventArgs e);
@@ -914,8 +809,7 @@ namespace DevExpress.XtraTreeList
 
     public class GetCustomNodeCellStyleEventArgs : NodeEventArgs
     {
-        public GetCustomNodeCellStyleEventArgs(TreeListColumn column, TreeListNode node, AppearanceObject appearance) : base(node) { Column = column; Appearance = appearance; }
-        public TreeListColumn Column { get; }
+        public GetCustomNodeCellStyleEventArgs(TreeListNode node, AppearanceObject appearance) : base(node) { Appearance = appearance; }
         public AppearanceObject Appearance { get; }
     }
     public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
@@ -931,13 +825,10 @@ namespace DevExpress.XtraTreeList
     public class CustomDrawNodeCellEventArgs : NodeEventArgs
     {
         public CustomDrawNodeCellEventArgs(GraphicsCache cache, TreeListNode node, TreeListColumn column, string text, Rectangle bounds) : base(node)
-        { Cache = cache; Column = column; CellText = text; Bounds = bounds; EditViewInfo = new DevExpress.XtraEditors.ViewInfo.TextEditViewInfo { Bounds = bounds }; }
+        { Cache = cache; Column = column; CellText = text; EditViewInfo = new DevExpress.XtraEditors.ViewInfo.TextEditViewInfo { Bounds = bounds }; }
         public GraphicsCache Cache { get; }
-        public Graphics Graphics => Cache.Graphics;
         public TreeListColumn Column { get; }
         public string CellText { get; set; }
-        public object CellValue => Node.GetValue(Column);
-        public Rectangle Bounds { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo EditViewInfo { get; }
         public bool Handled { get; set; }
@@ -949,38 +840,18 @@ namespace DevExpress.XtraTreeList
         public PopupMenuShowingEventArgs(TreeListMenu menu, Point point) { Menu = menu; Point = point; }
         public TreeListMenu Menu { get; }
         public Point Point { get; }
-        public bool Allow { get; set; } = true;
-        public TreeListHitInfo HitInfo => new TreeListHitInfo((Menu as TreeListNodeMenu)?.Node, null, HitInfoType.Cell);
     }
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-    public class TreeListCustomColumnDataEventArgs : EventArgs
-    {
-        public TreeListCustomColumnDataEventArgs(TreeListColumn column, TreeListNode node, object row, object value, bool isGetData) { Column = column; Node = node; Row = row; Value = value; IsGetData = isGetData; }
-        public TreeListColumn Column { get; }
-        public TreeListNode Node { get; }
-        public object Row { get; }
-        public object Value { get; set; }
-        public bool IsGetData { get; }
-        public bool IsSetData => !IsGetData;
-    }
-    public delegate void CustomColumnDataEventHandler(object sender, TreeListCustomColumnDataEventArgs e);
+    public class TreeListCustomColumnDataEventArgs : EventArgs { }
 
     public class TreeListMultiSelection : IEnumerable<TreeListNode>
     {
-        readonly TreeList tree;
         internal readonly List<TreeListNode> list = new List<TreeListNode>();
-        internal TreeListMultiSelection(TreeList tree) { this.tree = tree; }
         public int Count => list.Count;
         public TreeListNode this[int index] => list[index];
         public bool Contains(TreeListNode node) => list.Contains(node);
         public void Add(TreeListNode node) { if (node != null && !list.Contains(node)) list.Add(node); }
-        public void Add(IEnumerable<TreeListNode> nodes) { foreach (var n in nodes) Add(n); }
-        public void Remove(TreeListNode node) => list.Remove(node);
-        public void Clear() => list.Clear();
-        public void Set(TreeListNode node) { list.Clear(); Add(node); }
-        public void Set(IEnumerable<TreeListNode> nodes) { list.Clear(); Add(nodes); }
-        public void SelectAll() => Set(tree.AllNodes());
         public IEnumerator<TreeListNode> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -1000,35 +871,21 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Id { get; }
         public TreeListNodes Nodes { get; }
         public TreeList TreeList => Nodes.TreeList;
-        public TreeListNodes Owner => owner;
         public TreeListNode ParentNode => owner?.ParentNode;
-        public TreeListNode RootNode { get { var n = this; while (n.ParentNode != null) n = n.ParentNode; return n; } }
         public object Tag { get; set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
         bool hasChildren;
         public bool HasChildren { get => hasChildren || Nodes.Count > 0; set { hasChildren = value; TreeList?.RefreshNode(this); } }
         public int StateImageIndex { get; set; } = -1;
-        public int ImageIndex { get; set; } = -1;
-        public bool Selected
-        {
-            get => TreeList?.Selection.Contains(this) == true;
-            set { if (value) TreeList?.Selection.Add(this); else TreeList?.Selection.Remove(this); }
-        }
         public bool Focused { get => TreeList?.FocusedNode == this; set { if (value && TreeList != null) TreeList.FocusedNode = this; } }
         public bool Expanded { get => expanded; set { if (expanded == value) return; expanded = value; TreeList?.RefreshView(); } }
-        public void Expand() => Expanded = true;
-        public void Collapse() => Expanded = false;
         public void ExpandAll() { expanded = HasChildren; foreach (var n in Nodes.All()) n.expanded = n.HasChildren; TreeList?.RefreshView(); }
         public bool Visible { get => visible; set { if (visible == value) return; visible = value; TreeList?.RefreshView(); } }
-        internal bool IsVisibleInTree { get { for (var n = this; n != null; n = n.ParentNode) if (!n.visible) return false; return true; } }
         public bool Checked { get => checkState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
         public CheckState CheckState { get => checkState; set { if (checkState == value) return; checkState = value; TreeList?.RefreshNode(this); } }
         public TreeListNode FirstNode => Nodes.FirstNode;
         public TreeListNode LastNode => Nodes.LastNode;
         public TreeListNode PrevNode { get { if (owner == null) return null; int i = owner.IndexOf(this); return i > 0 ? owner[i - 1] : null; } }
-        public TreeListNode NextNode { get { if (owner == null) return null; int i = owner.IndexOf(this); return i >= 0 && i < owner.Count - 1 ? owner[i + 1] : null; } }
-        public TreeListNode PrevVisibleNode => PrevNode;
-        public TreeListNode NextVisibleNode => NextNode;
 
         TreeListColumn Column(object columnOrField)
         {
@@ -1069,10 +926,8 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode FirstNode => list.FirstOrDefault();
         public TreeListNode LastNode => list.LastOrDefault();
         public int IndexOf(TreeListNode node) => list.IndexOf(node);
-        public TreeListNode Add(object nodeData) => TreeList.AppendNode(nodeData, ParentNode);
         public void Remove(TreeListNode node) { if (list.Remove(node)) { TreeList?.NodeRemoved(node); node.owner = null; } }
         public void Clear() { foreach (var n in list.ToList()) Remove(n); }
-        public void AddRange(IEnumerable<TreeListNode> nodes) { }
         internal IEnumerable<TreeListNode> All()
         {
             foreach (var n in list)
@@ -1091,10 +946,6 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
     public abstract class TreeListOperation
     {
         public abstract void Execute(TreeListNode node);
-        public virtual bool NeedsVisitChildren(TreeListNode node) => true;
-        public virtual bool CanContinueIteration(TreeListNode node) => true;
-        public virtual bool NeedsFullIteration => true;
-        public virtual void FinalizeOperation() { }
     }
 }
 
@@ -1111,7 +962,6 @@ namespace DevExpress.XtraTreeList.Columns
         public string Name { get; set; } = "";
         public string FieldName { get; set; } = "";
         public string Caption { get; set; } = "";
-        public string CustomizationCaption { get; set; }
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }
         public int AbsoluteIndex => TreeList?.Columns.IndexOf(this) ?? -1;
@@ -1121,16 +971,11 @@ namespace DevExpress.XtraTreeList.Columns
         public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
         public string UnboundExpression { get; set; }
         public SortOrder SortOrder { get; set; }
-        public int SortIndex { get; set; } = -1;
         public int RowIndex { get; set; }
-        public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public FormatInfo Format { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
         public TreeListColumnFilterInfo FilterInfo { get => filterInfo; set { filterInfo = value ?? new TreeListColumnFilterInfo(null); TreeList?.FilterInfoChanged(); } }
-        public void BestFit() { }
         public override string ToString() => Caption != "" ? Caption : FieldName;
     }
 
@@ -1138,7 +983,6 @@ namespace DevExpress.XtraTreeList.Columns
     {
         public TreeListColumnFilterInfo(object autoFilterRowValue) { AutoFilterRowValue = autoFilterRowValue; }
         public object AutoFilterRowValue { get; }
-        public string FilterString => AutoFilterRowValue?.ToString() ?? "";
     }
 
     public class TreeListOptionsColumn
@@ -1146,19 +990,12 @@ namespace DevExpress.XtraTreeList.Columns
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSort { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool AllowFocus { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
-        public bool FixedWidth { get; set; }
     }
 
     public class TreeListOptionsColumnFilter
     {
         public bool AllowAutoFilter { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
         public AutoFilterCondition AutoFilterCondition { get; set; }
-        public bool ImmediateUpdateAutoFilter { get; set; } = true;
     }
 
     public class TreeListColumnCollection : System.Collections.ObjectModel.Collection<TreeListColumn>
@@ -1169,9 +1006,7 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
         public TreeListColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         public void AddRange(TreeListColumn[] columns) { foreach (var c in columns) Add(c); }
-        public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
         public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName, Caption = fieldName, Name = "col" + fieldName }; Add(c); return c; }
-        public TreeListColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
         internal IEnumerable<TreeListColumn> VisibleColumns => this.Where(c => c.Visible).OrderBy(c => c.VisibleIndex);
         protected override void InsertItem(int index, TreeListColumn item) { item.TreeList = tree; base.InsertItem(index, item); }
     }
@@ -1180,11 +1015,8 @@ namespace DevExpress.XtraTreeList.Columns
     {
         public string Caption { get; set; } = "";
         public string Name { get; set; } = "";
-        public int Width { get; set; }
-        public bool Visible { get; set; } = true;
         public TreeListBandColumnCollection Columns { get; } = new TreeListBandColumnCollection();
         public TreeListOptionsBand OptionsBand { get; } = new TreeListOptionsBand();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
     }
     public class TreeListOptionsBand { public bool AllowMove { get; set; } = true; public bool AllowSize { get; set; } = true; public bool ShowCaption { get; set; } = true; }
     public class TreeListBandColumnCollection : System.Collections.ObjectModel.Collection<TreeListColumn> { }
@@ -1200,9 +1032,7 @@ namespace DevExpress.XtraTreeList.StyleFormatConditions
     {
         public string Name { get; set; }
         public TreeListColumn Column { get; set; }
-        public TreeListColumn ColumnApplyTo { get; set; }
         public bool ApplyToRow { get; set; }
-        public bool Enabled { get; set; } = true;
         public DevExpress.XtraEditors.FormatConditionRuleBase Rule { get; set; }
     }
 }
