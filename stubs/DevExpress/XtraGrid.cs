@@ -40,7 +40,7 @@ namespace DevExpress.XtraGrid
             grid.CellEndEdit += (s, e) => { if (!syncing && mainView is ColumnView cv && grid.Columns[e.ColumnIndex].Tag is GridColumn c) cv.SetRowCellValue(e.RowIndex, c, grid[e.ColumnIndex, e.RowIndex].Value); };
             grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) OnDoubleClick(EventArgs.Empty); };
             grid.SelectionChanged += (s, e) => { if (!syncing && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
-            grid.MouseUp += (s, e) => { OnMouseUp(e); if (e.Button == MouseButtons.Right && mainView is GridView gv) gv.ShowMenu(e.Location); };
+            grid.MouseUp += (s, e) => OnMouseUp(e);
             grid.KeyDown += (s, e) => OnKeyDown(e);
         }
 
@@ -55,7 +55,6 @@ namespace DevExpress.XtraGrid
                 if (!initializing) RefreshDataSource();
             }
         }
-        public string DataMember { get; set; }
         void OnListChanged(object s, ListChangedEventArgs e) { if (!syncing) mainView?.RefreshData(); }
 
         public BaseView MainView
@@ -64,20 +63,15 @@ namespace DevExpress.XtraGrid
             set { mainView = value; if (value != null) { value.GridControl = this; if (!ViewCollection.Contains(value)) ViewCollection.Add(value); } if (!initializing) RefreshDataSource(); }
         }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
-        public BaseView DefaultView => mainView;
-        public BaseView FocusedView => mainView;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public bool UseEmbeddedNavigator { get; set; }
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public GridLevelNode LevelTree { get; } = new GridLevelNode();
         public event EventHandler Load;
 
         public void BeginInit() => initializing = true;
         public void EndInit() { initializing = false; foreach (var v in ViewCollection) v.GridControl = this; RefreshDataSource(); }
         public void ForceInitialize() { if (initializing) EndInit(); }
         public void RefreshDataSource() => mainView?.RefreshData();
-        public void BeginUpdate() => mainView?.BeginUpdate();
-        public void EndUpdate() => mainView?.EndUpdate();
         // The grid reads its data when it is first shown; an XPO collection loaded before that (by setting its Session) is read again.
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Load?.Invoke(this, EventArgs.Empty); if (dataSource is DevExpress.Xpo.XPBaseCollection xp) xp.Reload(); else mainView?.RefreshData(); }
 
@@ -124,20 +118,10 @@ namespace DevExpress.XtraGrid
         public void AddRange(BaseView[] views) { foreach (var v in views) Add(v); }
     }
 
-    public class GridLevelNode
-    {
-        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
-    }
-    public class GridLevelNodeCollection : System.Collections.ObjectModel.Collection<GridLevelNode>
-    {
-        public void AddRange(GridLevelNode[] nodes) { foreach (var n in nodes) Add(n); }
-    }
-
     public class NavigatorButton
     {
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
-        public string Hint { get; set; }
     }
     public class NavigatorButtons
     {
@@ -147,11 +131,7 @@ namespace DevExpress.XtraGrid
         public NavigatorButton Prev { get; } = new NavigatorButton();
         public NavigatorButton NextPage { get; } = new NavigatorButton();
         public NavigatorButton PrevPage { get; } = new NavigatorButton();
-        public NavigatorButton Append { get; } = new NavigatorButton();
-        public NavigatorButton Remove { get; } = new NavigatorButton();
         public NavigatorButton Edit { get; } = new NavigatorButton();
-        public NavigatorButton EndEdit { get; } = new NavigatorButton();
-        public NavigatorButton CancelEdit { get; } = new NavigatorButton();
     }
     public class ControlNavigator
     {
@@ -160,16 +140,13 @@ namespace DevExpress.XtraGrid
         public BorderStyles ButtonStyle { get; set; }
         public Padding Margin { get; set; }
         public NavigatorButtonsTextLocation TextLocation { get; set; }
-        public bool ShowToolTips { get; set; }
     }
 
     public class GridFormatRule
     {
         public string Name { get; set; }
         public GridColumn Column { get; set; }
-        public GridColumn ColumnApplyTo { get; set; }
         public bool ApplyToRow { get; set; }
-        public bool Enabled { get; set; } = true;
         public FormatConditionRuleBase Rule { get; set; }
     }
     public class GridFormatRuleCollection : System.Collections.ObjectModel.Collection<GridFormatRule> { }
@@ -188,28 +165,15 @@ namespace DevExpress.XtraGrid.Columns
         public string FieldName { get; set; } = "";
         public string FieldNameSortGroup { get; set; } = "";
         public string Caption { get; set; } = "";
-        public string CustomizationCaption { get; set; }
         public int Width { get; set; } = 75;
-        public int MinWidth { get; set; }
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public bool Visible { get => visible; set { visible = value; if (value && visibleIndex < 0) visibleIndex = View?.Columns.Cast<GridColumn>().Count(c => c.Visible && c != this) ?? 0; if (!value) visibleIndex = -1; View?.LayoutChanged(); } }
         public int VisibleIndex { get => visible ? visibleIndex : -1; set { visibleIndex = value; visible = value >= 0; View?.LayoutChanged(); } }
         public RepositoryItem ColumnEdit { get; set; }
-        public RepositoryItem RealColumnEdit => ColumnEdit ?? new RepositoryItemTextEdit();
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
-        public int SortIndex { get; set; } = -1;
-        public string ToolTip { get; set; }
-        public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
-        public GridColumnFilterInfo FilterInfo { get; set; } = new GridColumnFilterInfo();
-        public Type ColumnType => UnboundType != UnboundColumnType.Bound ? typeof(object) : typeof(object);
-        public void BestFit() { }
         internal string GetCaption() => Caption != "" ? Caption : FieldName;
         public override string ToString() => GetCaption();
     }
@@ -217,38 +181,17 @@ namespace DevExpress.XtraGrid.Columns
     public class LayoutViewColumn : GridColumn
     {
         public Views.Layout.LayoutViewField LayoutViewField { get; set; }
-        public OptionsLayoutField OptionsField { get; } = new OptionsLayoutField();
-    }
-    public class OptionsLayoutField { public bool SortFilterButtonShowMode { get; set; } }
-
-    public class GridColumnFilterInfo
-    {
-        public object Value { get; set; }
-        public string FilterString => Value?.ToString() ?? "";
     }
 
     public class OptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowFocus { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool FixedWidth { get; set; }
-        public bool ShowCaption { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
-        public DefaultBoolean AllowIncrementalSearch { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; }
-        public bool TabStop { get; set; } = true;
     }
     public class OptionsColumnFilter
     {
         public bool AllowAutoFilter { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
         public AutoFilterCondition AutoFilterCondition { get; set; }
-        public bool ImmediateUpdateAutoFilter { get; set; } = true;
     }
     public class OptionsColumnEditForm
     {
@@ -256,7 +199,6 @@ namespace DevExpress.XtraGrid.Columns
         public int VisibleIndex { get; set; }
         public bool StartNewRow { get; set; }
         public int ColumnSpan { get; set; } = 1;
-        public string Caption { get; set; }
     }
 
     public class GridColumnCollection : System.Collections.ObjectModel.Collection<GridColumn>
@@ -269,7 +211,6 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
         public GridColumn AddField(string fieldName) { var c = view.CreateColumn(); c.FieldName = fieldName; c.Name = "col" + fieldName; Add(c); return c; }
         public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
-        public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }
         protected override void InsertItem(int index, GridColumn item) { item.View = view; base.InsertItem(index, item); view.LayoutChanged(); }
     }
 
@@ -297,8 +238,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal GridControl grid;
         public GridControl GridControl { get => grid; set => grid = value; }
         public string Name { get; set; }
-        public string ViewCaption { get; set; }
-        public object Tag { get; set; }
         public BaseViewAppearanceCollection Appearance { get; } = new BaseViewAppearanceCollection();
         public abstract int RowCount { get; }
         public abstract int FocusedRowHandle { get; set; }
@@ -306,29 +245,21 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void LayoutChanged() { }
         public void BeginInit() { }
         public void EndInit() { }
-        internal int updateCount;
-        public void BeginUpdate() => updateCount++;
-        public void EndUpdate() { if (updateCount > 0) updateCount--; if (updateCount == 0) RefreshData(); }
         public virtual bool PostEditor() => true;
         public virtual void CloseEditor() { }
         public virtual void HideEditor() { }
         public virtual void ShowEditor() { }
         public virtual bool UpdateCurrentRow() => PostEditor();
-        public void Focus() => grid?.Focus();
-        public bool IsFocusedView => grid?.MainView == this;
-        public virtual void Invalidate() => grid?.Invalidate();
     }
 
-    // Rows come from GridControl.DataSource (or DataSource when the view stands in a look-up editor); a row handle is the row's index.
+    // Rows come from GridControl.DataSource; a row handle is the row's index.
     public abstract class ColumnView : BaseView
     {
         int focusedRow = GridControl.InvalidRowHandle;
         GridColumn focusedColumn;
-        object ownSource;
         internal readonly List<int> selected = new List<int>();
         readonly Dictionary<object, Dictionary<GridColumn, object>> unbound = new Dictionary<object, Dictionary<GridColumn, object>>();
         List<object> rows = new List<object>();
-        int selectionLock;
 
         protected ColumnView() { Columns = new GridColumnCollection(this); DataController = new DataController(this); }
         public GridColumnCollection Columns { get; }
@@ -338,12 +269,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
         public object Images { get; set; }
         public BaseEdit ActiveEditor { get; private set; }
-        public object EditingValue => ActiveEditor?.EditValue;
-        public string ActiveFilterString { get; set; } = "";
-        public DevExpress.Data.Filtering.CriteriaOperator ActiveFilterCriteria { get; set; }
-        public bool ActiveFilterEnabled { get; set; } = true;
-        public object DataSource => grid?.DataSource ?? ownSource;
-        internal void SetOwnSource(object source) { ownSource = source; RefreshData(); }
+        public object DataSource => grid?.DataSource;
         internal virtual GridColumn CreateColumn() => new GridColumn();
         internal virtual bool IsMultiSelect => false;
         internal IList SourceList => DataHelper.GetList(DataSource);
@@ -364,10 +290,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (value == focusedRow) return;
                 if (!IsValidRowHandle(value) && value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle) return;
                 CloseEditor();
-                var old = focusedRow;
                 focusedRow = value;
                 if (!IsMultiSelect) { selected.Clear(); if (IsValidRowHandle(value)) selected.Add(value); }
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, value));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value));
                 grid?.ShowFocus(this);
             }
         }
@@ -379,7 +304,6 @@ set => focusedColumn = value;
 
         public override void RefreshData()
         {
-            if (updateCount > 0) return;
             var focusedObj = GetFocusedRow();
             rows = SourceList.Cast<object>().ToList();
             foreach (var s in SortInfo.Reverse())
@@ -395,7 +319,7 @@ set => focusedColumn = value;
             RowCountChanged?.Invoke(this, EventArgs.Empty);
             grid?.ShowRows(this);
         }
-        public override void LayoutChanged() { if (updateCount == 0) grid?.ShowRows(this); }
+        public override void LayoutChanged() => grid?.ShowRows(this);
         public void PopulateColumns()
         {
             var l = SourceList;
@@ -411,7 +335,6 @@ set => focusedColumn = value;
             return c != null ? GetRowCellValue(rowHandle, c) : DataHelper.GetValue(GetRow(rowHandle), fieldName);
         }
         public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(focusedRow, column);
-        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(focusedRow, fieldName);
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) ? GetRowCellDisplayText(rows[rowHandle], column, rowHandle) : "";
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
         string GetRowCellDisplayText(object row, GridColumn column, int rowHandle = -1)
@@ -419,8 +342,7 @@ set => focusedColumn = value;
             if (column == null) return "";
             var value = GetCellValue(row, rowHandle, column);
             var edit = CellEdit(rowHandle, column);
-            var text = edit != null ? edit.GetDisplayText(value) : column.DisplayFormat.FormatString != "" ? column.DisplayFormat.GetDisplayText(value) : DataHelper.DisplayText(value);
-            return text;
+            return edit != null ? edit.GetDisplayText(value) : DataHelper.DisplayText(value);
         }
 
         object GetCellValue(object row, int rowHandle, GridColumn column)
@@ -439,8 +361,6 @@ set => focusedColumn = value;
         }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
-        public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(focusedRow, column, value);
-        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focusedRow, fieldName, value);
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             var row = GetRow(rowHandle);
@@ -473,7 +393,7 @@ set => focusedColumn = value;
             }
             return edit;
         }
-        internal bool CanEdit(GridColumn c) => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
+        internal bool CanEdit(GridColumn c) => OptionsBehavior.Editable && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
 
         // ---- in-place editor of the focused cell
         public override void ShowEditor()
@@ -513,7 +433,7 @@ set => focusedColumn = value;
             if (!PostEditor()) return false;
             var row = GetFocusedRow();
             if (row == null) return true;
-            var a = new ValidateRowEventArgs(focusedRow, row);
+            var a = new ValidateRowEventArgs(row);
             ValidateRow?.Invoke(this, a);
             return a.Valid;
         }
@@ -552,15 +472,12 @@ set => focusedColumn = value;
 
         // ---- selection
         public int[] GetSelectedRows() => IsMultiSelect ? selected.OrderBy(h => h).ToArray() : IsValidRowHandle(focusedRow) ? new[] { focusedRow } : new int[0];
-        public int SelectedRowsCount => GetSelectedRows().Length;
         public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
-        public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && !selected.Contains(rowHandle)) { selected.Add(rowHandle); SelectionChangedRaise(); } }
-        public void ClearSelection() { selected.Clear(); SelectionChangedRaise(); }
-        public void SelectAll() { selected.Clear(); selected.AddRange(Enumerable.Range(0, rows.Count)); SelectionChangedRaise(); }
-        public void BeginSelection() => selectionLock++;
-        public void EndSelection() { if (selectionLock > 0) selectionLock--; SelectionChangedRaise(); }
-        void SelectionChangedRaise() { if (selectionLock == 0) SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs()); }
-        internal void SyncSelectionFromGrid(IEnumerable<int> handles) { if (!IsMultiSelect) return; selected.Clear(); selected.AddRange(handles); SelectionChangedRaise(); }
+        public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && !selected.Contains(rowHandle)) selected.Add(rowHandle); }
+        public void ClearSelection() => selected.Clear();
+        public void BeginSelection() { }
+        public void EndSelection() { }
+        internal void SyncSelectionFromGrid(IEnumerable<int> handles) { if (!IsMultiSelect) return; selected.Clear(); selected.AddRange(handles); }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CellValueChangedEventHandler CellValueChanged;
@@ -575,7 +492,6 @@ set => focusedColumn = value;
         public event RowDeletingEventHandler RowDeleting;
         public event RowDeletedEventHandler RowDeleted;
         public event EventHandler RowCountChanged;
-        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
     }
 
@@ -590,13 +506,11 @@ set => focusedColumn = value;
             if (maxCount > 0) values = values.Take(maxCount);
             return values.ToArray();
         }
-        public object GetRow(int rowHandle) => view.GetRow(rowHandle);
     }
 
     public class ColumnViewOptionsBehavior
     {
         public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoFocusNewCard { get; set; }
@@ -606,45 +520,24 @@ set => focusedColumn = value;
         public bool AllowRuntimeCustomization { get; set; } = true;
         public bool AllowExpandCollapse { get; set; } = true;
         public bool AutoFocusCardOnScrolling { get; set; }
-        public bool EnableFiltering { get; set; } = true;
         public ScrollVisibility ScrollVisibility { get; set; }
         public GridEditingMode EditingMode { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
-        public bool AutoPopulateColumns { get; set; } = true;
-        public bool AllowIncrementalSearch { get; set; }
-        public bool CopyToClipboardWithColumnHeaders { get; set; }
     }
 
     public class BaseViewAppearanceCollection : Dictionary<string, AppearanceObject>
     {
         AppearanceObject Get(string n) { if (!TryGetValue(n, out var a)) this[n] = a = new AppearanceObject(); return a; }
-        public AppearanceObject Row => Get("Row");
-        public AppearanceObject FocusedRow => Get("FocusedRow");
-        public AppearanceObject FocusedCell => Get("FocusedCell");
-        public AppearanceObject SelectedRow => Get("SelectedRow");
-        public AppearanceObject HideSelectionRow => Get("HideSelectionRow");
-        public AppearanceObject HeaderPanel => Get("HeaderPanel");
-        public AppearanceObject EvenRow => Get("EvenRow");
-        public AppearanceObject OddRow => Get("OddRow");
-        public AppearanceObject GroupRow => Get("GroupRow");
         public AppearanceObject CardCaption => Get("CardCaption");
         public AppearanceObject FocusedCardCaption => Get("FocusedCardCaption");
         public AppearanceObject SelectedCardCaption => Get("SelectedCardCaption");
-        public AppearanceObject HideSelectionCardCaption => Get("HideSelectionCardCaption");
         public AppearanceObject FieldCaption => Get("FieldCaption");
         public AppearanceObject FieldValue => Get("FieldValue");
-        public AppearanceObject FieldEditingValue => Get("FieldEditingValue");
-        public AppearanceObject Card => Get("Card");
-        public AppearanceObject ViewBackColor => Get("ViewBackColor");
-        public AppearanceObject ViewCaption => Get("ViewCaption");
-        public AppearanceObject Empty => Get("Empty");
     }
 
     // ---- event arguments
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -666,26 +559,18 @@ set => focusedColumn = value;
         public object Row { get; }
         public object Value { get; set; }
         public bool IsGetData { get; }
-        public bool IsSetData => !IsGetData;
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
     public class ValidateRowEventArgs : EventArgs
     {
-        public ValidateRowEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
-        public int RowHandle { get; }
+        public ValidateRowEventArgs(object row) { Row = row; }
         public object Row { get; }
         public bool Valid { get; set; } = true;
         public string ErrorText { get; set; }
     }
     public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
 
-}
-
-namespace DevExpress.Data
-{
-    public class SelectionChangedEventArgs : EventArgs { }
-    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 }
 
 namespace DevExpress.XtraGrid.Views.Grid
@@ -698,31 +583,13 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
-        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
-        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
-        public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
-        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int GroupCount { get; set; }
-        public ScrollVisibility VertScrollVisibility { get; set; }
         internal override bool IsMultiSelect => OptionsSelection.MultiSelect;
-        public void BestFitColumns() { }
-        public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event EditFormPreparedEventHandler EditFormPrepared;
-        public event EditFormShowingEventHandler EditFormShowing;
-        internal void ShowMenu(Point location)
-        {
-            var menu = new Menu.GridViewMenu(this);
-            var a = new PopupMenuShowingEventArgs(menu, location);
-            PopupMenuShowing?.Invoke(this, a);
-            if (a.Allow && menu.Items.Count > 0) menu.ToContextMenu().Show(GridControl, location);
-        }
     }
 
     public class GridOptionsView
@@ -731,17 +598,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowIndicator { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
-        public DefaultBoolean ShowHorzLines { get; set; }
-        public DefaultBoolean ShowVertLines { get; set; }
-        public bool ShowFooter { get; set; }
-        public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public GridAnimationType AnimationType { get; set; }
-        public bool ShowIndentAsRowStyle { get; set; }
-        public bool ShowPreview { get; set; }
-        public bool ShowButtonMode { get; set; }
     }
     public class GridOptionsSelection
     {
@@ -749,45 +608,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridMultiSelectMode MultiSelectMode { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public bool UseIndicatorForSelection { get; set; } = true;
-        public bool InvertSelection { get; set; }
     }
     public class GridOptionsCustomization
     {
         public bool AllowGroup { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowColumnMoving { get; set; } = true;
-        public bool AllowColumnResizing { get; set; } = true;
-        public bool AllowQuickHideColumns { get; set; } = true;
     }
     public class GridOptionsDetail
     {
         public bool ShowDetailTabs { get; set; } = true;
     }
-    public class GridOptionsFind { public bool AlwaysVisible { get; set; } public bool AllowFindPanel { get; set; } = true; public bool ShowFindButton { get; set; } = true; }
-    public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } public bool AutoMoveRowFocus { get; set; } = true; }
-    public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableGroupPanelMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; public bool ShowAutoFilterRowItem { get; set; } = true; }
-    public class GridOptionsEditForm { public int FormCaptionFormat { get; set; } public DefaultBoolean ShowUpdateCancelPanel { get; set; } public int EditFormColumnCount { get; set; } = 3; }
-    public class GridOptionsFilter { public bool AllowFilterEditor { get; set; } = true; public bool AllowMRUFilterList { get; set; } = true; public bool AllowColumnMRUFilterList { get; set; } = true; }
 
-    public class EditFormPreparedEventArgs : EventArgs
-    {
-        public EditFormPreparedEventArgs(int rowHandle, Form panel) { RowHandle = rowHandle; Panel = panel; }
-        public int RowHandle { get; }
-        public Form Panel { get; }
-    }
-    public delegate void EditFormPreparedEventHandler(object sender, EditFormPreparedEventArgs e);
-
-    public class EditFormShowingEventArgs : EventArgs
-    {
-        public EditFormShowingEventArgs(int rowHandle) { RowHandle = rowHandle; }
-        public int RowHandle { get; }
-        public bool Allow { get; set; } = true;
-    }
-    public delegate void EditFormShowingEventHandler(object sender, EditFormShowingEventArgs e);
+    public class EditFormPreparedEventArgs : EventArgs { }
+    public class EditFormShowingEventArgs : EventArgs { }
 
     public class InitNewRowEventArgs : EventArgs
     {
@@ -804,27 +638,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RepositoryItem RepositoryItem { get; set; }
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
-
-    public class PopupMenuShowingEventArgs : EventArgs
-    {
-        public PopupMenuShowingEventArgs(Menu.GridViewMenu menu, Point point) { Menu = menu; Point = point; }
-        public Menu.GridViewMenu Menu { get; }
-        public Point Point { get; }
-        public bool Allow { get; set; } = true;
-        public int HitInfoRowHandle => Menu.View.FocusedRowHandle;
-    }
-    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 }
 
-namespace DevExpress.XtraGrid.Menu
-{
-    public class GridViewMenu : DevExpress.Utils.Menu.DXPopupMenu
-    {
-        public GridViewMenu(GridView view) { View = view; }
-        public GridView View { get; }
-    }
-}
-
+namespace DevExpress.XtraGrid.Menu { public class GridViewMenu : DevExpress.Utils.Menu.DXPopupMenu { } }
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { public class GridHitInfo { public int RowHandle { get; set; } = GridControl.InvalidRowHandle; public GridColumn Column { get; set; } public bool InRow => RowHandle >= 0; } }
 namespace DevExpress.XtraGrid.Views.Base.ViewInfo { public class BaseHitInfo { } }
 namespace DevExpress.XtraGrid.Views.Card.ViewInfo { public class CardHitInfo { } }
