@@ -5,16 +5,12 @@ using System.Drawing;
 
 namespace DevExpress.XtraSplashScreen
 {
-    // The wait form shows nothing; it only remembers whether it is open and its texts.
+    // The wait form shows nothing.
     public static class SplashScreenManager
     {
-        public static bool IsWaitFormShown { get; private set; }
-        public static string Caption { get; private set; }
-        public static string Description { get; private set; }
-        public static void ShowDefaultWaitForm() => ShowDefaultWaitForm("", "");
-        public static void ShowDefaultWaitForm(string caption, string description) { IsWaitFormShown = true; Caption = caption; Description = description; }
-        public static void ShowDefaultWaitForm(System.Windows.Forms.Form parentForm, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened, int pendingTime, string caption, string description) => ShowDefaultWaitForm(caption, description);
-        public static void CloseDefaultWaitForm() => IsWaitFormShown = false;
+        public static void ShowDefaultWaitForm(string caption, string description) { }
+        public static void ShowDefaultWaitForm(System.Windows.Forms.Form parentForm, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened, int pendingTime, string caption, string description) { }
+        public static void CloseDefaultWaitForm() { }
     }
 }
 

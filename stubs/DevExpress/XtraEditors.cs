@@ -57,7 +57,6 @@ namespace DevExpress.XtraEditors
 
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -105,7 +104,6 @@ namespace DevExpress.XtraEditors
         }
         internal virtual RepositoryItem CreateProperties() => new RepositoryItem();
         public RepositoryItem Properties { get; }
-        public object OldEditValue { get; private set; }
         public virtual object EditValue { get => editValue; set => SetEditValue(value); }
         public bool IsModified { get; set; }
         internal bool SetEditValue(object value)
@@ -114,7 +112,6 @@ namespace DevExpress.XtraEditors
             var e = new ChangingEventArgs(editValue, value);
             Properties.RaiseEditValueChanging(this, e);
             if (e.Cancel) { ShowValue(); return false; }
-            OldEditValue = editValue;
             editValue = e.NewValue;
             IsModified = true;
             ShowValue();
@@ -126,8 +123,6 @@ namespace DevExpress.XtraEditors
         public override string Text { get => Properties.GetDisplayText(EditValue); set => EditValue = value; }
         public event EventHandler EditValueChanged { add => Properties.EditValueChanged += value; remove => Properties.EditValueChanged -= value; }
         public event ChangingEventHandler EditValueChanging { add => Properties.EditValueChanging += value; remove => Properties.EditValueChanging -= value; }
-        public event CustomDisplayTextEventHandler CustomDisplayText { add => Properties.CustomDisplayText += value; remove => Properties.CustomDisplayText -= value; }
-        public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
         public string ToolTip { get; set; }
         public virtual void SelectAll() { }
         public void BeginInit() { }
@@ -244,7 +239,6 @@ namespace DevExpress.XtraEditors
             Combo.SelectedIndex = sel;
             Combo.EndUpdate();
         }
-        public object GetSelectedDataRow() => LookUp.Rows.Cast<object>().FirstOrDefault(r => Equals(LookUp.ValueOf(r), EditValue));
     }
 
     public class LookUpEdit : LookUpEditBase
@@ -285,8 +279,6 @@ namespace DevExpress.XtraEditors
             foreach (var i in Properties.Items) c.Items.Add(i);
             base.UpdateDisplay();
         }
-        public int SelectedIndex { get => Properties.Items.IndexOf(EditValue); set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
-        public object SelectedItem { get => EditValue; set => EditValue = value; }
     }
 
     public class CheckedComboBoxEdit : PopupBaseEdit
@@ -438,11 +430,9 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Numeric, DateTime, DateTimeAdvancingCaret, RegEx, Simple, Regular, Custom }
     public class MaskProperties
     {
         public string EditMask { get; set; } = "";
-        public MaskType MaskType { get; set; }
     }
 }
 
@@ -451,7 +441,6 @@ namespace DevExpress.XtraEditors.ViewInfo
     public class BaseEditViewInfo
     {
         public Rectangle Bounds { get; set; }
-        public object EditValue { get; set; }
     }
     public class TextEditViewInfo : BaseEditViewInfo
     {

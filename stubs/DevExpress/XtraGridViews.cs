@@ -17,22 +17,10 @@ namespace DevExpress.XtraGrid.Views.Card
         public CardOptionsView OptionsView { get; } = new CardOptionsView();
         public event CardCaptionImageEventHandler CustomCardCaptionImage;
         public event CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
-        public string GetCardCaption(int rowHandle)
-        {
-            var a = new CardCaptionImageEventArgs(rowHandle);
-            CustomCardCaptionImage?.Invoke(this, a);
-            return string.Format(CardCaptionFormat.Replace("{0}", (rowHandle + 1).ToString()), GetRow(rowHandle));
-        }
     }
     public class CardOptionsView
     {
-        public bool ShowCardCaption { get; set; } = true;
         public bool ShowQuickCustomizeButton { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
-        public bool ShowFieldCaptions { get; set; } = true;
-        public bool ShowEmptyFields { get; set; } = true;
-        public bool ShowCardExpandButton { get; set; } = true;
-        public bool ShowFieldHints { get; set; } = true;
         public GridAnimationType AnimationType { get; set; }
     }
 
@@ -41,22 +29,10 @@ namespace DevExpress.XtraGrid.Views.Card
         public CardCaptionImageEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
         public int ImageIndex { get; set; } = -1;
-        public Image Image { get; set; }
-        public object ImageList { get; set; }
     }
     public delegate void CardCaptionImageEventHandler(object sender, CardCaptionImageEventArgs e);
 
-    public class CardCaptionCustomDrawEventArgs : EventArgs
-    {
-        public CardCaptionCustomDrawEventArgs(int rowHandle, DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds) { RowHandle = rowHandle; Cache = cache; Bounds = bounds; }
-        public int RowHandle { get; }
-        public DevExpress.Utils.Drawing.GraphicsCache Cache { get; }
-        public Graphics Graphics => Cache.Graphics;
-        public Rectangle Bounds { get; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public string CardCaption { get; set; }
-        public bool Handled { get; set; }
-    }
+    public class CardCaptionCustomDrawEventArgs : EventArgs { }
     public delegate void CardCaptionCustomDrawEventHandler(object sender, CardCaptionCustomDrawEventArgs e);
 }
 
@@ -68,12 +44,10 @@ namespace DevExpress.XtraGrid.Views.Layout
     public class LayoutView : ColumnView
     {
         public LayoutView() { }
-        public LayoutView(GridControl grid) { GridControl = grid; }
         internal override GridColumn CreateColumn() => new LayoutViewColumn();
         public string CardCaptionFormat { get; set; } = "";
         public Size CardMinSize { get; set; }
         public int CardHorzInterval { get; set; }
-        public int FocusedCardTopFieldIndex { get; set; }
         public LayoutViewCard TemplateCard { get; set; }
         public DevExpress.XtraLayout.HiddenItemsCollection HiddenItems { get; } = new DevExpress.XtraLayout.HiddenItemsCollection();
         public LayoutViewOptionsView OptionsView { get; } = new LayoutViewOptionsView();
@@ -81,24 +55,15 @@ namespace DevExpress.XtraGrid.Views.Layout
         public LayoutViewOptionsSingleRecordMode OptionsSingleRecordMode { get; } = new LayoutViewOptionsSingleRecordMode();
         public LayoutViewOptionsItemText OptionsItemText { get; } = new LayoutViewOptionsItemText();
         public LayoutViewOptionsCustomization OptionsCustomization { get; } = new LayoutViewOptionsCustomization();
-        public LayoutViewOptionsHeaderPanel OptionsHeaderPanel { get; } = new LayoutViewOptionsHeaderPanel();
-        public LayoutViewOptionsFind OptionsFind { get; } = new LayoutViewOptionsFind();
         public event Events.LayoutViewCardCaptionImageEventHandler CustomCardCaptionImage;
-        public event DevExpress.XtraGrid.Views.Card.CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
     }
     public class LayoutViewOptionsView
     {
         public LayoutViewMode ViewMode { get; set; }
         public LayoutCardArrangeRule CardArrangeRule { get; set; }
         public bool ShowHeaderPanel { get; set; } = true;
-        public bool ShowCardCaption { get; set; } = true;
-        public bool ShowCardExpandButton { get; set; } = true;
-        public bool ShowFieldHints { get; set; } = true;
         public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public GridAnimationType AnimationType { get; set; }
-        public DefaultBoolean ShowEmptyFields { get; set; }
-        public bool FocusRectStyle { get; set; }
-        public bool ShowFieldCaptions { get; set; } = true;
     }
     public class LayoutViewOptionsCarouselMode
     {
@@ -111,14 +76,10 @@ namespace DevExpress.XtraGrid.Views.Layout
     }
     public class LayoutViewOptionsItemText { public int TextToControlDistance { get; set; } = 5; public bool AlignMode { get; set; } }
     public class LayoutViewOptionsCustomization { public bool AllowSort { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool ShowGroupCardCaptions { get; set; } = true; public bool ShowGroupCards { get; set; } = true; }
-    public class LayoutViewOptionsHeaderPanel { public bool ShowCustomizeButton { get; set; } = true; public bool ShowCarouselModeButton { get; set; } = true; }
-    public class LayoutViewOptionsFind { public bool AlwaysVisible { get; set; } }
 
     public class LayoutViewField : DevExpress.XtraLayout.LayoutControlItem
     {
         public int EditorPreferredWidth { get; set; }
-        public string FieldName { get; set; }
-        public LayoutViewColumn Column { get; set; }
     }
 
     public class LayoutViewCard : DevExpress.XtraLayout.LayoutControlGroup
@@ -135,8 +96,6 @@ namespace DevExpress.XtraGrid.Views.Layout.Events
         public LayoutViewCardCaptionImageEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
         public int ImageIndex { get; set; } = -1;
-        public Image Image { get; set; }
-        public object ImageList { get; set; }
     }
     public delegate void LayoutViewCardCaptionImageEventHandler(object sender, LayoutViewCardCaptionImageEventArgs e);
 }

@@ -22,8 +22,6 @@ namespace DevExpress.XtraLayout
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Utils.Padding Padding { get; set; }
         public Utils.Padding Spacing { get; set; }
-        public DevExpress.Utils.AppearanceObject AppearanceItemCaption { get; } = new DevExpress.Utils.AppearanceObject();
-        public bool Visible { get; set; } = true;
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -36,7 +34,6 @@ namespace DevExpress.XtraLayout
     public class LayoutControlGroup : BaseLayoutItem
     {
         public LayoutGroupItemCollection Items { get; } = new LayoutGroupItemCollection();
-        public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }
     }
 
     public class LayoutGroupItemCollection : Collection<BaseLayoutItem>
@@ -54,7 +51,6 @@ namespace DevExpress.XtraLayout.Utils
 {
     public struct Padding
     {
-        public Padding(int all) : this(all, all, all, all) { }
         public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
         public int Left { get; set; }
         public int Right { get; set; }

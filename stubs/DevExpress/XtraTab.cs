@@ -17,7 +17,6 @@ namespace DevExpress.XtraTab
             get => SelectedTab as XtraTabPage;
             set { if (value != null && value.PageVisible) SelectedTab = value; }
         }
-        public DevExpress.Utils.AppearanceObject AppearancePage { get; } = new DevExpress.Utils.AppearanceObject();
         internal void ShowPage(XtraTabPage page, bool visible)
         {
             if (visible && !base.TabPages.Contains(page))
@@ -35,14 +34,8 @@ namespace DevExpress.XtraTab
     {
         readonly XtraTabControl owner;
         internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
-        public int Count => owner.all.Count;
-        public XtraTabPage this[int index] => owner.all[index];
         public void Add(XtraTabPage page) { page.owner = owner; owner.all.Add(page); owner.ShowPage(page, page.PageVisible); }
-        public XtraTabPage Add(string text) { var p = new XtraTabPage { Text = text }; Add(p); return p; }
         public void AddRange(XtraTabPage[] pages) { foreach (var p in pages) Add(p); }
-        public void Remove(XtraTabPage page) { owner.ShowPage(page, false); owner.all.Remove(page); }
-        public bool Contains(XtraTabPage page) => owner.all.Contains(page);
-        public int IndexOf(XtraTabPage page) => owner.all.IndexOf(page);
         public IEnumerator<XtraTabPage> GetEnumerator() => owner.all.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -52,8 +45,6 @@ namespace DevExpress.XtraTab
         bool pageVisible = true;
         internal XtraTabControl owner;
         public bool PageVisible { get => pageVisible; set { pageVisible = value; owner?.ShowPage(this, value); } }
-        public System.Drawing.Image Image { get; set; }
-        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 
 }
