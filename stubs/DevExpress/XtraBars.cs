@@ -36,7 +36,7 @@ namespace DevExpress.XtraBars
             if (strip == null) { strip = new MenuStrip { Dock = DockStyle.Top }; form.Controls.Add(strip); if (form is Form f && f.MainMenuStrip == null) f.MainMenuStrip = strip; }
             strip.Items.Clear();
             foreach (var bar in Bars)
-                foreach (var link in bar.ItemLinks) { if (link.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator()); strip.Items.Add(link.Item.CreateToolStripItem()); }
+                bar.ItemLinks.AddTo(strip.Items);
         }
     }
 
@@ -82,6 +82,8 @@ namespace DevExpress.XtraBars
     {
         public BarItemLink Add(BarItem item) => Add(item, false);
         public BarItemLink Add(BarItem item, bool beginGroup) { var l = new BarItemLink(item, beginGroup); Add(l); return l; }
+        // Shows the links as menu items, a separator before each group.
+        internal void AddTo(ToolStripItemCollection target) { foreach (var l in this) { if (l.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator()); target.Add(l.Item.CreateToolStripItem()); } }
     }
 
     public class Bar
@@ -156,7 +158,7 @@ namespace DevExpress.XtraBars
         internal override ToolStripItem CreateToolStripItem()
         {
             var t = (ToolStripMenuItem)base.CreateToolStripItem();
-            foreach (var l in ItemLinks) { if (l.BeginGroup && t.DropDownItems.Count > 0) t.DropDownItems.Add(new ToolStripSeparator()); t.DropDownItems.Add(l.Item.CreateToolStripItem()); }
+            ItemLinks.AddTo(t.DropDownItems);
             return t;
         }
     }
@@ -170,7 +172,7 @@ namespace DevExpress.XtraBars
             {
                 foreach (ToolStripItem c in t.DropDownItems) (c.Tag as BarItem)?.shown.Remove(c);
                 t.DropDownItems.Clear();
-                foreach (var l in ItemLinks) { if (l.BeginGroup && t.DropDownItems.Count > 0) t.DropDownItems.Add(new ToolStripSeparator()); t.DropDownItems.Add(l.Item.CreateToolStripItem()); }
+                ItemLinks.AddTo(t.DropDownItems);
             };
             return t;
         }
@@ -216,7 +218,7 @@ namespace DevExpress.XtraBars
         public void ShowPopup(Point screenPoint)
         {
             var strip = new ContextMenuStrip();
-            foreach (var l in ItemLinks) { if (l.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator()); strip.Items.Add(l.Item.CreateToolStripItem()); }
+            ItemLinks.AddTo(strip.Items);
             strip.Show(screenPoint);
         }
         public void BeginInit() { }
