@@ -25,13 +25,12 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.XtraEditors.ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
-        { Kind = kind; Caption = caption ?? ""; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; Image = image; ToolTip = toolTip; Tag = tag; }
+        { Kind = kind; Caption = caption ?? ""; Width = width; Enabled = enabled; Visible = visible; Image = image; ToolTip = toolTip; Tag = tag; }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
         public int Width { get; set; } = -1;
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
         public Image Image { get; set; }
         public string ToolTip { get; set; }
         public object Tag { get; set; }
@@ -141,7 +140,6 @@ namespace DevExpress.XtraEditors.Repository
         public string NullText { get; set; } = "";
         public BorderStyles BorderStyle { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public FormatInfo EditFormat { get; } = new FormatInfo();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
@@ -285,11 +283,6 @@ namespace DevExpress.XtraEditors.Repository
         internal object ValueOf(object row) => string.IsNullOrEmpty(ValueMember) ? row : DataHelper.GetValue(row, ValueMember);
         internal string DisplayOf(object row) => DataHelper.DisplayText(string.IsNullOrEmpty(DisplayMember) ? row : DataHelper.GetValue(row, DisplayMember));
         public object GetRowByKeyValue(object keyValue) => keyValue == null ? null : Rows.Cast<object>().FirstOrDefault(r => Equals(ValueOf(r), keyValue));
-        public object GetDisplayValueByKeyValue(object keyValue)
-        {
-            var row = GetRowByKeyValue(keyValue);
-            return row == null ? null : string.IsNullOrEmpty(DisplayMember) ? row : DataHelper.GetValue(row, DisplayMember);
-        }
         internal override string FormatText(object value)
         {
             var row = GetRowByKeyValue(value);
@@ -308,7 +301,6 @@ namespace DevExpress.XtraEditors.Repository
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public bool ShowHeader { get; set; } = true;
         public bool ShowFooter { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
         internal override BaseEdit CreateEditorInstance() => new LookUpEdit();
     }
 
@@ -370,8 +362,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemDateEdit() { DisplayFormat.FormatType = FormatType.DateTime; }
         public RepositoryItemDateEdit CalendarTimeProperties => this;
-        public DateTime MinValue { get; set; }
-        public DateTime MaxValue { get; set; }
         internal override BaseEdit CreateEditorInstance() => new DateEdit();
     }
 

@@ -49,28 +49,24 @@ namespace DevExpress.Xpo
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class DbTypeAttribute : Attribute
     {
-        public DbTypeAttribute(string dbColumnTypeName) { DbColumnTypeName = dbColumnTypeName; }
-        public string DbColumnTypeName { get; }
+        public DbTypeAttribute(string dbColumnTypeName) { }
     }
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class IndexedAttribute : Attribute
     {
         public string Name { get; set; }
-        public bool Unique { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class MemberDesignTimeVisibilityAttribute : Attribute
     {
-        public MemberDesignTimeVisibilityAttribute(bool isVisible) { IsVisible = isVisible; }
-        public bool IsVisible { get; }
+        public MemberDesignTimeVisibilityAttribute(bool isVisible) { }
     }
 
     [AttributeUsage(AttributeTargets.Property)]
     public sealed class PersistentAliasAttribute : Attribute
     {
-        public PersistentAliasAttribute(string aliasExpression) { AliasExpression = aliasExpression; }
-        public string AliasExpression { get; }
+        public PersistentAliasAttribute(string aliasExpression) { }
     }
 }

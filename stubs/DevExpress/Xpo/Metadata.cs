@@ -99,7 +99,6 @@ namespace DevExpress.Xpo.Metadata
             prop = m as PropertyInfo;
             field = m as FieldInfo;
             MemberType = prop?.PropertyType ?? field.FieldType;
-            MappingField = m.GetCustomAttribute<PersistentAttribute>(true)?.MapTo ?? Name;
             var key = m.GetCustomAttribute<KeyAttribute>(true);
             IsKey = key != null;
             IsAutoGenerate = key?.AutoGenerate ?? false;
@@ -113,14 +112,12 @@ namespace DevExpress.Xpo.Metadata
 
         public XPClassInfo Owner { get; }
         public string Name { get; }
-        public string MappingField { get; }
         public Type MemberType { get; }
         public bool IsKey { get; }
         public bool IsAutoGenerate { get; }
         public bool IsPersistent { get; }
         public bool IsCollection { get; }
         public bool IsAggregated { get; }
-        public bool IsAssociation => AssociationName != null;
         public bool IsAssociationList => IsCollection && AssociationName != null;
         public bool IsStruct => MemberType.IsValueType && !MemberType.IsPrimitive && !MemberType.IsEnum && Nullable.GetUnderlyingType(MemberType) == null && MemberType.Namespace != "System";
         public XPClassInfo ReferenceType => typeof(IXPSimpleObject).IsAssignableFrom(MemberType) ? XPClassInfo.Get(MemberType) : null;

@@ -55,8 +55,6 @@ namespace DevExpress.Xpo
         public XPClassInfo GetClassInfo<ClassType>() => XPClassInfo.Get(typeof(ClassType));
 
         public bool IsNewObject(object theObject) => created.Contains(theObject);
-        public bool IsObjectToSave(object theObject) => !IsDeletedObject(theObject) &&
-            (toSave.Contains(theObject) || AutoSave && (changed.Contains(theObject) || IsNewObject(theObject)));
 
         public T GetObjectByKey<T>(object id) => (T)GetObjectByKey(typeof(T), id);
         public object GetObjectByKey(Type classType, object id)

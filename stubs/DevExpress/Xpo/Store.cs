@@ -104,7 +104,6 @@ namespace DevExpress.Xpo
             Store = provider as InMemoryDataStore ?? throw new ArgumentException("Only InMemoryDataStore is available.", nameof(provider));
             connection = new InMemoryConnection(Store);
         }
-        public IDataStore ConnectionProvider => Store;
         public AutoCreateOption AutoCreateOption => Store.AutoCreateOption;
         public IDbConnection Connection => connection;
         public void Dispose() { }
