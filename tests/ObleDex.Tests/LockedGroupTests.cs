@@ -14,14 +14,14 @@ namespace ObleDex.Tests
     public class LockedGroupTests
     {
         /// <summary>The frames queued on the server since skip: (devaddr, port, confirmed, data).</summary>
-        static List<(string, int, bool, string)> Frames(LoraServerStandIn server, int skip = 0) =>
+        internal static List<(string, int, bool, string)> Frames(LoraServerStandIn server, int skip = 0) =>
             server.Requests.Skip(skip).Where(r => r.Method == "POST" && r.Path == "/api/txframes" && r.Authorized).Select(r => JObject.Parse(r.Body))
                 .Select(j => ((string)j["devaddr"], (int)j["port"], (bool)j["confirmed"], (string)j["data"])).ToList();
 
         static acc_RealDevice Lamp(dbPowerExtDataContext ctx, string code, acc_groups group = null) =>
             new acc_RealDevice(ctx) { Name = "Светильник " + code, code = code, SERIAL_NUM = "EUI" + code, group = group };
 
-        static schedules Schedule(dbPowerExtDataContext ctx, string name)
+        internal static schedules Schedule(dbPowerExtDataContext ctx, string name)
         {
             var content = new ScheduleContent { Scenarios = { new ScheduleContent.Scenario { Name = "Будни", Points = "18:00=100; 23:30=40; 06:30=0" } } };
             return new schedules(ctx) { name = name, data = content.ToString(), crc = content.Crc };

@@ -2,14 +2,17 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using PowerExt;
 using Xunit;
+using static ObleDex.Tests.Helpers;
 using static ObleDex.Tests.MainWindowTests;
 
 namespace ObleDex.Tests
 {
-    /// <summary>More of Main3's jobs behind the licence: driver actions, the data tab, the Itelma correction, plug-ins and error feedback.</summary>
+    /// <summary>More of Main3's jobs behind the licence: driver actions, the data tab, the Itelma correction, plug-ins and error feedback, adding devices, a locked group's schedule.</summary>
     public class MainWindowMoreTests
     {
         [Fact]
@@ -176,6 +179,66 @@ namespace ObleDex.Tests
                 w.Item("updateSerialNumberForAllButtonItem");
                 Assert.Single(d.Shown);
                 Assert.Equal("N-1", w.Other().qit_acc_RealDevice.Single().SERIAL_NUM);
+            }
+        }
+
+        [Fact]
+        public void ADeviceAndAChildDeviceAddedThroughTheDialogAppearInTheTreeAndTheStore()
+        {
+            using (var w = new Window(c => new Devices_Type(c) { TYPE_NAME = "Насос" }))
+            {
+                DialogResult Fill(Form f, string name, string code, string serial)
+                {
+                    Field<TextEdit>(f, "nameTextEdit").EditValue = name;
+                    Field<LookUpEdit>(f, "devTypeLookUpEdit").EditValue = w.F.dbContext.Devices_Type.Single();
+                    Field<TextEdit>(f, "codeTextEdit").EditValue = code;
+                    Field<TextEdit>(f, "serialTextEdit").EditValue = serial;
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                    return f.DialogResult;
+                }
+                using (new Dialogs(f => Fill(f, " Насос 1 ", "12", "S-1"))) w.Item("addNewDeviceBarButtonItem");
+                var node = w.Node("Насос 1");
+                Assert.Equal((w.Tree.Nodes[0], node), (node.ParentNode, w.Tree.FocusedNode));
+                Assert.Equal(new[] { "База данных", "Подчиненные устройства" }, Children(node));
+                var a = w.Stored("Насос 1");
+                Assert.Equal(("12", "S-1", "Насос", (acc_RealDevice)null), (a.code, a.SERIAL_NUM, a.DeviceType.TYPE_NAME, a.Parent));
+
+                using (new Dialogs(f => Fill(f, "Канал 1", "", " "))) w.Button("addChildDeviceButton");
+                Assert.Equal(new[] { "Канал 1" }, Children(node.Nodes[1]));
+                Assert.Equal(("Насос", w.Node("Канал 1")), (w.Node("Канал 1").GetValue("Type"), w.Tree.FocusedNode));
+                var ch = w.Stored("Канал 1");
+                Assert.Equal((a.Id_RealDevice, (string)null, (string)null), (ch.Parent.Id_RealDevice, ch.code, ch.SERIAL_NUM));
+            }
+        }
+
+        [Fact]
+        public void AScheduleChosenInALockedGroupsMenuIsStoredAndTheGroupTabSendsIt()
+        {
+            using (var server = new Lora())
+            using (var w = new Window(c =>
+            {
+                Device(c, "Светильник", group: new acc_groups(c) { Name = "Улица Ленина", locked = true, devaddr = "FF000002" }, serial: "EUI1");
+                LockedGroupTests.Schedule(c, "Лето");
+            }))
+            {
+                var assign = Menu(w, "Улица Ленина").Items.OfType<DXSubMenuItem>().Single(i => i.Caption == "Назначить расписание...");
+                assign.Items.Single(i => i.Caption == "Лето").PerformClick();
+                var sch = w.Other().Query<schedules>().Single();
+                Assert.Equal("Улица Ленина", sch.group.Name);
+
+                // The group tab reads the group's schedule when the group gets the focus.
+                w.Focus("Устройства");
+                w.Focus("Улица Ленина");
+                Assert.True(w.Get<XtraTabPage>("tabGroup").PageVisible);
+                var n = server.Requests.Length;
+                w.Button("sendSchedToAllDevsInGroupButton");
+                Assert.Equal(new[] { "FF000002" }, LockedGroupTests.Frames(server, n).Select(f => f.Item1).Distinct());
+                Assert.Equal(sch.crc, w.Stored("Светильник").crc);
+
+                // A device without linked devices counts as failed and gets the schedule on its own address.
+                n = server.Requests.Length;
+                w.Button("sendSchedToErrorDevsInGroupButton");
+                Assert.Equal(new[] { ("10", true) }, LockedGroupTests.Frames(server, n).Select(f => (f.Item1, f.Item3)).Distinct());
             }
         }
     }

@@ -494,7 +494,7 @@ namespace ObleDex.Tests
             finally { Environment.SetEnvironmentVariable("OBLEDEX_UPDATE_URL", old); }
         }
 
-        static TreeListNodeMenu Menu(Window w, string node)
+        internal static TreeListNodeMenu Menu(Window w, string node)
         {
             var menu = new TreeListNodeMenu(w.Tree) { Node = w.Node(node) };
             w.Call("realDevicesTreeList_PopupMenuShowing", new DevExpress.XtraTreeList.PopupMenuShowingEventArgs(menu, Point.Empty));
