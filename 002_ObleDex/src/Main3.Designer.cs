@@ -526,11 +526,17 @@ namespace ObleDex
             // Splitters: the tree on the left; on the right the tabs over the resources (Panel1) and user fields (Panel2), both filled in code.
             this.splitContainerControl3.Dock = DockStyle.Fill;
             this.splitContainerControl3.Horizontal = false;
+            this.splitContainerControl3.Size = new Size(876, 320);
+            this.splitContainerControl3.SplitterPosition = 200;
             this.splitContainerControl2.Dock = DockStyle.Fill;
             this.splitContainerControl2.Horizontal = false;
+            this.splitContainerControl2.Size = new Size(876, 750);
+            this.splitContainerControl2.SplitterPosition = 430;
             this.splitContainerControl2.Panel1.Controls.Add(this.xtraTabControl1);
             this.splitContainerControl2.Panel2.Controls.Add(this.splitContainerControl3);
             this.splitContainerControl1.Dock = DockStyle.Fill;
+            this.splitContainerControl1.Size = new Size(1280, 750);
+            this.splitContainerControl1.SplitterPosition = 400;
             this.splitContainerControl1.Panel1.Controls.Add(this.realDevicesTreeList);
             this.splitContainerControl1.Panel2.Controls.Add(this.splitContainerControl2);
             // Status strip.

@@ -290,6 +290,7 @@ namespace DevExpress.XtraEditors
     // The drop-down of a PopupContainerEdit: ShowPopup shows it below the editor, ClosePopup asks QueryResultValue for the new EditValue.
     public class PopupContainerControl : Panel, ISupportInitialize
     {
+        public PopupContainerControl() { Visible = false; } // shown only inside its editor's popup
         public PopupContainerEdit OwnerEdit { get; internal set; }
         public void BeginInit() { }
         public void EndInit() { }
@@ -308,6 +309,7 @@ namespace DevExpress.XtraEditors
             base.ShowPopup();
             if (!IsPopupOpen) return;
             drop = new ToolStripDropDown { AutoClose = true };
+            pc.Visible = true;
             drop.Items.Add(new ToolStripControlHost(pc) { AutoSize = false, Size = pc.Size });
             drop.Closed += (s, e) => ClosePopup();
             if (IsHandleCreated) drop.Show(this, 0, Height);
@@ -331,6 +333,7 @@ namespace DevExpress.XtraEditors
         {
             var p = new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short };
             p.ValueChanged += (s, e) => { if (!updating) SetEditValue(p.Checked ? (object)p.Value.Date : null); };
+            p.HandleCreated += (s, e) => ShowValue(); // Mono checks the box when the handle is made
             return p;
         }
         internal override void OnInnerChanged() { }
