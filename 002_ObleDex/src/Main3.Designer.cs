@@ -490,6 +490,8 @@ namespace ObleDex
             this.gridControl1.RepositoryItems.AddRange(new RepositoryItem[] { this.sendScheduleToDeviceRepositoryItemButtonEdit, this.startControlRepositoryItemButtonEdit, this.repeatMulticastRepositoryItemButtonEdit1 });
             this.splitContainerControl5.Dock = DockStyle.Fill;
             this.splitContainerControl5.Horizontal = false;
+            this.splitContainerControl5.Size = new Size(868, 400);
+            this.splitContainerControl5.SplitterPosition = 150;
             this.splitContainerControl5.Panel1.Controls.Add(this.tableLayoutPanel2);
             this.splitContainerControl5.Panel2.Controls.Add(this.gridControl1);
             this.tabGroup.Controls.Add(this.splitContainerControl5);

@@ -79,6 +79,7 @@ namespace ObleDex
             this.splitContainerControl1.Horizontal = true;
             this.splitContainerControl1.Panel1.Controls.Add(this.gridControlFields);
             this.splitContainerControl1.Panel2.Controls.Add(this.splitContainerControl2);
+            this.splitContainerControl1.Size = new System.Drawing.Size(1000, 476);
             this.splitContainerControl1.SplitterPosition = 560;
             // 
             // splitContainerControl2
@@ -87,6 +88,8 @@ namespace ObleDex
             this.splitContainerControl2.Horizontal = false;
             this.splitContainerControl2.Panel1.Controls.Add(this.gridControlEnums);
             this.splitContainerControl2.Panel2.Controls.Add(this.gridControlEnumValues);
+            this.splitContainerControl2.Size = new System.Drawing.Size(436, 476);
+            this.splitContainerControl2.SplitterPosition = 200;
             // 
             // gridControlFields
             // 

@@ -88,6 +88,8 @@ namespace DevExpress.XtraEditors
         public BorderStyles BorderStyle { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
+        // The inner splitter takes the new size at once, also while the form's layout is suspended, so a later SplitterPosition fits.
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); split.Size = ClientSize; }
     }
 
     // Every editor: EditValue with EditValueChanging (cancellable) and EditValueChanged; the events live on Properties.
