@@ -27,6 +27,7 @@ namespace DevExpress.XtraGrid
         {
             Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
             SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false, MultiSelect = false,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, // the view's columns share its width (ColumnAutoWidth)
         };
         object dataSource;
         BaseView mainView;
@@ -87,7 +88,7 @@ namespace DevExpress.XtraGrid
                 foreach (var c in cols)
                 {
                     bool plain = c.ColumnEdit == null || c.ColumnEdit.GetType() == typeof(RepositoryItemTextEdit);
-                    grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = c.GetCaption(), Name = c.Name, Tag = c, Width = Math.Max(40, c.Width), ReadOnly = !plain || !view.CanEdit(c) });
+                    grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = c.GetCaption(), Name = c.Name, Tag = c, Width = Math.Max(40, c.Width), FillWeight = Math.Max(40, c.Width), ReadOnly = !plain || !view.CanEdit(c) });
                 }
                 grid.Rows.Clear();
                 grid.MultiSelect = view.IsMultiSelect;
