@@ -381,7 +381,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        public string Caption { get; set; } = "";
+        string caption = "";
+        public string Caption { get => caption; set { caption = value; OwnerEdit?.ShowValue(); } }
         internal override BaseEdit CreateEditorInstance() => new CheckEdit();
     }
 
