@@ -34,12 +34,12 @@ namespace ObleDex
             this.bNew,
             this.bDelete});
             this.menuStrip1.Name = "menuStrip1";
-            this.bNew.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.bNew.Text = "Добавить";
             this.bNew.Image = global::ObleDex.Properties.Resources.NewDocument;
             this.bNew.Name = "bNew";
             this.bNew.ToolTipText = "Добавить модификацию";
             this.bNew.Click += new System.EventHandler(this.bNew_Click);
-            this.bDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.bDelete.Text = "Удалить";
             this.bDelete.Image = global::ObleDex.Properties.Resources.Delete;
             this.bDelete.Name = "bDelete";
             this.bDelete.ToolTipText = "Удалить модификацию";

@@ -39,6 +39,7 @@ namespace ObleDex
             // 
             this.lServer.Location = new System.Drawing.Point(12, 15);
             this.lServer.Name = "lServer";
+            this.lServer.Size = new System.Drawing.Size(230, 13);
             this.lServer.Text = "LoRa-сервер:";
             // 
             // bSettings
@@ -54,6 +55,7 @@ namespace ObleDex
             // 
             this.lProfile.Location = new System.Drawing.Point(360, 15);
             this.lProfile.Name = "lProfile";
+            this.lProfile.Size = new System.Drawing.Size(55, 13);
             this.lProfile.Text = "Профиль";
             // 
             // tbProfile
@@ -141,7 +143,7 @@ namespace ObleDex
             // bCheck
             // 
             this.bCheck.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.bCheck.Location = new System.Drawing.Point(656, 410);
+            this.bCheck.Location = new System.Drawing.Point(636, 410);
             this.bCheck.Name = "bCheck";
             this.bCheck.Size = new System.Drawing.Size(100, 23);
             this.bCheck.TabIndex = 3;
@@ -151,9 +153,9 @@ namespace ObleDex
             // bRegister
             // 
             this.bRegister.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.bRegister.Location = new System.Drawing.Point(762, 410);
+            this.bRegister.Location = new System.Drawing.Point(742, 410);
             this.bRegister.Name = "bRegister";
-            this.bRegister.Size = new System.Drawing.Size(110, 23);
+            this.bRegister.Size = new System.Drawing.Size(130, 23);
             this.bRegister.TabIndex = 4;
             this.bRegister.Text = "Зарегистрировать";
             this.bRegister.Click += new System.EventHandler(this.bRegister_Click);

@@ -39,7 +39,7 @@ namespace ObleDex
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.bDelete});
             this.menuStrip1.Name = "menuStrip1";
-            this.bDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.bDelete.Text = "Удалить";
             this.bDelete.Image = global::ObleDex.Properties.Resources.Delete;
             this.bDelete.Name = "bDelete";
             this.bDelete.ToolTipText = "Удалить значение";
