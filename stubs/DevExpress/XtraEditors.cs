@@ -77,7 +77,9 @@ namespace DevExpress.XtraEditors
         public SplitGroupPanel Panel1 { get; }
         public SplitGroupPanel Panel2 { get; }
         public bool Horizontal { get => split.Orientation == Orientation.Vertical; set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        public int SplitterPosition { get => split.SplitterDistance; set { try { split.SplitterDistance = Math.Max(split.Panel1MinSize, value); } catch (InvalidOperationException) { } } }
+        // With Panel2 fixed the position is Panel2's size, counted from the far edge.
+        int Far(int v) => FixedPanel == SplitFixedPanel.Panel2 ? (Horizontal ? split.Width : split.Height) - split.SplitterWidth - v : v;
+        public int SplitterPosition { get => Far(split.SplitterDistance); set { try { split.SplitterDistance = Math.Max(split.Panel1MinSize, Far(value)); } catch (InvalidOperationException) { } } }
         public SplitFixedPanel FixedPanel { get => (SplitFixedPanel)split.FixedPanel; set => split.FixedPanel = (FixedPanel)value; }
         public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
         public SplitPanelVisibility PanelVisibility
