@@ -131,7 +131,7 @@ namespace DevExpress.XtraEditors
         public virtual void SelectAll() { }
         public void BeginInit() { }
         public void EndInit() => ShowValue();
-        internal void Host(Control inner) { inner.Dock = DockStyle.Fill; Controls.Add(inner); }
+        internal void Host(Control inner) { inner.Dock = DockStyle.Fill; Controls.Add(inner); inner.KeyDown += (s, e) => OnKeyDown(e); }
     }
 
     public class TextEdit : BaseEdit
@@ -221,7 +221,8 @@ namespace DevExpress.XtraEditors
         internal override Control CreateInner()
         {
             var c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            c.DropDown += (s, e) => { if (!IsPopupOpen) ShowPopup(); };
+            // The list's arrow is the editor's combo button.
+            c.DropDown += (s, e) => { if (IsPopupOpen) return; var b = Properties.Buttons.FirstOrDefault(x => x.Kind == ButtonPredefines.Combo); if (b != null) OnButtonClick(b); else ShowPopup(); };
             c.DropDownClosed += (s, e) => ClosePopup();
             c.SelectedIndexChanged += (s, e) => { if (!updating && c.SelectedIndex >= 0) SetEditValue(LookUp.ValueOf(LookUp.Rows[c.SelectedIndex])); };
             return c;
@@ -314,7 +315,9 @@ namespace DevExpress.XtraEditors
             if (!IsPopupOpen) return;
             drop = new ToolStripDropDown { AutoClose = true };
             pc.Visible = true;
-            drop.Items.Add(new ToolStripControlHost(pc) { AutoSize = false, Size = pc.Size });
+            var host = new ToolStripControlHost(pc) { AutoSize = false, Size = pc.Size };
+            GC.SuppressFinalize(host); // Mono's host disposes its control when finalized; the popup control stays the form's
+            drop.Items.Add(host);
             drop.Closed += (s, e) => ClosePopup();
             if (IsHandleCreated) drop.Show(this, 0, Height);
         }

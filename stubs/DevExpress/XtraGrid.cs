@@ -31,16 +31,24 @@ namespace DevExpress.XtraGrid
         };
         object dataSource;
         BaseView mainView;
-        bool initializing, syncing;
+        bool initializing, syncing, clickedFocused;
+        FlowLayoutPanel navigator;
 
         public GridControl()
         {
             Size = new Size(300, 200);
             Controls.Add(grid);
-            grid.CurrentCellChanged += (s, e) => { if (!syncing && grid.CurrentCell != null && mainView != null) { mainView.FocusedRowHandle = grid.CurrentCell.RowIndex; if (mainView is ColumnView cv) cv.FocusedColumn = grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn; } };
-            grid.CellEndEdit += (s, e) => { if (!syncing && mainView is ColumnView cv && grid.Columns[e.ColumnIndex].Tag is GridColumn c) cv.SetRowCellValue(e.RowIndex, c, grid[e.ColumnIndex, e.RowIndex].Value); };
+            grid.CurrentCellChanged += (s, e) => OnCurrentCellChanged();
+            // Cells are edited in the view's own editor (the column's or CustomRowCellEdit's): F2, or a click on the focused cell, opens it.
+            grid.CellBeginEdit += (s, e) => { e.Cancel = true; if (!syncing) mainView?.ShowEditor(); };
+            grid.CellMouseDown += (s, e) => clickedFocused = e.Button == MouseButtons.Left && grid.CurrentCell != null && grid.CurrentCell.RowIndex == e.RowIndex && grid.CurrentCell.ColumnIndex == e.ColumnIndex;
+            grid.CellClick += (s, e) => { if (clickedFocused) mainView?.ShowEditor(); };
+            grid.Scroll += (s, e) => mainView?.CloseEditor();
+            // A modified row is validated when the grid loses the focus (and when its form closes); an invalid row keeps it.
+            Validating += (s, e) => { if (mainView is ColumnView cv) { cv.CloseEditor(); e.Cancel = !cv.ValidateModifiedRow(); } };
             grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) OnDoubleClick(EventArgs.Empty); };
-            grid.SelectionChanged += (s, e) => { if (!syncing && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
+            // The user's selection (the grid builds and selects its rows by itself when it is made).
+            grid.SelectionChanged += (s, e) => { if (!syncing && grid.Focused && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
             grid.MouseUp += (s, e) => OnMouseUp(e);
             grid.KeyDown += (s, e) => OnKeyDown(e);
         }
@@ -74,7 +82,50 @@ namespace DevExpress.XtraGrid
         public void ForceInitialize() { if (initializing) EndInit(); }
         public void RefreshDataSource() => mainView?.RefreshData();
         // The grid reads its data when it is first shown; an XPO collection loaded before that (by setting its Session) is read again.
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Load?.Invoke(this, EventArgs.Empty); if (dataSource is DevExpress.Xpo.XPBaseCollection xp) xp.Reload(); else mainView?.RefreshData(); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); ShowNavigator(); Load?.Invoke(this, EventArgs.Empty); if (dataSource is DevExpress.Xpo.XPBaseCollection xp) xp.Reload(); else mainView?.RefreshData(); }
+
+        // The embedded navigator: a bar of its visible buttons (those a form uses), run on the main view.
+        void ShowNavigator()
+        {
+            if (!UseEmbeddedNavigator || navigator != null) return;
+            navigator = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 26, WrapContents = false };
+            var b = EmbeddedNavigator.Buttons;
+            foreach (var (button, text, run) in new (NavigatorButton, string, Action<ColumnView>)[] {
+                (b.Append, "+", v => v.AddNewRow()), (b.Remove, "−", v => v.DeleteRow(v.FocusedRowHandle)),
+                (b.EndEdit, "✓", v => { v.CloseEditor(); v.UpdateCurrentRow(); }), (b.CancelEdit, "✗", v => v.CancelUpdateCurrentRow()) })
+            {
+                if (!button.Visible) continue;
+                var c = new Button { Text = text, Width = 30, Height = 22, Enabled = button.Enabled, Margin = new Padding(1) };
+                c.Click += (s, e) => { if (mainView is ColumnView cv) run(cv); };
+                navigator.Controls.Add(c);
+            }
+            Controls.Add(navigator);
+        }
+
+        void OnCurrentCellChanged()
+        {
+            if (syncing || grid.CurrentCell == null || !(mainView is ColumnView cv)) return;
+            var cell = grid.CurrentCell;
+            syncing = true;
+            try { cv.FocusedRowHandle = cell.RowIndex; if (cv.FocusedRowHandle == cell.RowIndex) cv.FocusedColumn = grid.Columns[cell.ColumnIndex].Tag as GridColumn; }
+            finally { syncing = false; }
+            if (cv.FocusedRowHandle != cell.RowIndex) ShowFocus(cv); // an invalid row kept the focus
+        }
+
+        // The view's in-place editor, over its cell.
+        internal void HostEditor(ColumnView view, BaseEdit editor, int rowHandle, GridColumn column)
+        {
+            var col = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column);
+            if (view != mainView || !IsHandleCreated || col == null || rowHandle >= grid.Rows.Count) return;
+            var r = grid.GetCellDisplayRectangle(col.Index, rowHandle, false);
+            editor.Bounds = new Rectangle(r.X + grid.Left, r.Y + grid.Top, Math.Max(r.Width, 120), Math.Max(r.Height, 22));
+            editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) view.CloseEditor(); else if (e.KeyCode == Keys.Escape) view.HideEditor(); else return; grid.Focus(); };
+            editor.Leave += (s, e) => { if (view.ActiveEditor == editor && !(editor is PopupBaseEdit p && p.IsPopupOpen)) view.CloseEditor(); };
+            Controls.Add(editor);
+            editor.BringToFront();
+            (editor.Controls.Count > 0 ? editor.Controls[0] : editor).Focus();
+        }
+        internal void RemoveEditor(BaseEdit editor) => Controls.Remove(editor);
 
         // Rebuilds the DataGridView from the main view's visible columns and rows; cells are asked for only once the grid has a handle.
         internal void ShowRows(ColumnView view)
@@ -87,18 +138,27 @@ namespace DevExpress.XtraGrid
                 grid.Columns.Clear();
                 foreach (var c in cols)
                 {
-                    bool plain = c.ColumnEdit == null || c.ColumnEdit.GetType() == typeof(RepositoryItemTextEdit);
-                    grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = c.GetCaption(), Name = c.Name, Tag = c, Width = Math.Max(40, c.Width), FillWeight = Math.Max(40, c.Width), ReadOnly = !plain || !view.CanEdit(c) });
+                    grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = c.GetCaption(), Name = c.Name, Tag = c, Width = Math.Max(40, c.Width), FillWeight = Math.Max(40, c.Width), ReadOnly = !view.CanEdit(c) });
                 }
                 grid.Rows.Clear();
                 grid.MultiSelect = view.IsMultiSelect;
                 for (int h = 0; h < view.RowCount; h++)
                     grid.Rows.Add(cols.Select(c => (object)view.GetRowCellDisplayText(h, c)).ToArray());
                 if (view.FocusedRowHandle >= 0 && view.FocusedRowHandle < grid.Rows.Count && cols.Count > 0)
-                    grid.CurrentCell = grid[0, view.FocusedRowHandle];
+                    grid.CurrentCell = grid[FocusedIndex(view), view.FocusedRowHandle];
             }
             finally { syncing = false; }
+            ShowSelection(view);
         }
+        internal void ShowSelection(ColumnView view)
+        {
+            if (view != mainView || !view.IsMultiSelect || !IsHandleCreated) return;
+            syncing = true;
+            grid.ClearSelection();
+            foreach (var h in view.selected.Where(h => h < grid.Rows.Count)) grid.Rows[h].Selected = true;
+            syncing = false;
+        }
+        int FocusedIndex(ColumnView view) => Math.Max(0, grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == view.FocusedColumn)?.Index ?? 0);
 
         internal void ShowFocus(ColumnView view)
         {
@@ -107,7 +167,7 @@ namespace DevExpress.XtraGrid
             try
             {
                 int h = view.FocusedRowHandle;
-                if (h >= 0 && h < grid.Rows.Count && grid.Columns.Count > 0) grid.CurrentCell = grid[0, h];
+                if (h >= 0 && h < grid.Rows.Count && grid.Columns.Count > 0) grid.CurrentCell = grid[FocusedIndex(view), h];
             }
             catch (InvalidOperationException) { }
             finally { syncing = false; }
@@ -133,6 +193,10 @@ namespace DevExpress.XtraGrid
         public NavigatorButton NextPage { get; } = new NavigatorButton();
         public NavigatorButton PrevPage { get; } = new NavigatorButton();
         public NavigatorButton Edit { get; } = new NavigatorButton();
+        public NavigatorButton Append { get; } = new NavigatorButton();
+        public NavigatorButton Remove { get; } = new NavigatorButton();
+        public NavigatorButton EndEdit { get; } = new NavigatorButton();
+        public NavigatorButton CancelEdit { get; } = new NavigatorButton();
     }
     public class ControlNavigator
     {
@@ -256,8 +320,10 @@ namespace DevExpress.XtraGrid.Views.Base
     // Rows come from GridControl.DataSource; a row handle is the row's index.
     public abstract class ColumnView : BaseView
     {
-        int focusedRow = GridControl.InvalidRowHandle;
-        GridColumn focusedColumn;
+        int focusedRow = GridControl.InvalidRowHandle, editingRow;
+        GridColumn focusedColumn, editingColumn;
+        bool rowModified; // the focused row's values were changed since it got the focus
+        object newRow;    // the row AddNewRow added, until it is validated
         internal readonly List<int> selected = new List<int>();
         readonly Dictionary<object, Dictionary<GridColumn, object>> unbound = new Dictionary<object, Dictionary<GridColumn, object>>();
         List<object> rows = new List<object>();
@@ -291,11 +357,15 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (value == focusedRow) return;
                 if (!IsValidRowHandle(value) && value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle) return;
                 CloseEditor();
-                focusedRow = value;
-                if (!IsMultiSelect) { selected.Clear(); if (IsValidRowHandle(value)) selected.Add(value); }
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value));
-                grid?.ShowFocus(this);
+                if (ValidateModifiedRow()) SetFocus(value);
             }
+        }
+        void SetFocus(int value)
+        {
+            focusedRow = value;
+            if (!IsMultiSelect) { selected.Clear(); if (IsValidRowHandle(value)) selected.Add(value); }
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value));
+            grid?.ShowFocus(this);
         }
         public GridColumn FocusedColumn
         {
@@ -315,8 +385,9 @@ set => focusedColumn = value;
             }
             selected.RemoveAll(h => !IsValidRowHandle(h));
             int nf = focusedObj != null ? rows.IndexOf(focusedObj) : -1;
+            if (nf < 0) rowModified = false;
             if (nf < 0 && rows.Count > 0) nf = Math.Min(Math.Max(focusedRow, 0), rows.Count - 1);
-            if (nf != focusedRow) FocusedRowHandle = nf < 0 ? GridControl.InvalidRowHandle : nf;
+            if (nf != focusedRow) { HideEditor(); SetFocus(nf < 0 ? GridControl.InvalidRowHandle : nf); }
             RowCountChanged?.Invoke(this, EventArgs.Empty);
             grid?.ShowRows(this);
         }
@@ -409,26 +480,28 @@ set => focusedColumn = value;
             var editor = edit.CreateEditor();
             editor.EditValue = GetRowCellValue(focusedRow, column);
             editor.IsModified = false;
-            ActiveEditor = editor;
+            ActiveEditor = editor; editingRow = focusedRow; editingColumn = column;
+            grid?.HostEditor(this, editor, focusedRow, column);
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
         RepositoryItem CustomRowCellEditForEditing(int rowHandle, GridColumn column) => CellEdit(rowHandle, column);
-        public void RefreshEditor(bool updateEditorValue) { if (updateEditorValue && ActiveEditor != null) ActiveEditor.EditValue = GetRowCellValue(focusedRow, FocusedColumn); }
+        public void RefreshEditor(bool updateEditorValue) { if (updateEditorValue && ActiveEditor != null) { ActiveEditor.EditValue = GetRowCellValue(editingRow, editingColumn); ActiveEditor.IsModified = false; } }
+        // Only a value the user changed in the editor is written back to its cell.
         public override bool PostEditor()
         {
             var editor = ActiveEditor;
-            if (editor == null) return true;
-            var value = editor.EditValue;
-            if (Equals(value, GetRowCellValue(focusedRow, FocusedColumn))) return true;
-            var v = new BaseContainerValidateEditorEventArgs(value);
+            if (editor == null || !editor.IsModified) return true;
+            var v = new BaseContainerValidateEditorEventArgs(editor.EditValue);
             ValidatingEditor?.Invoke(this, v);
             if (!v.Valid) return false;
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(focusedRow, FocusedColumn, v.Value));
-            SetRowCellValue(focusedRow, FocusedColumn, v.Value);
+            editor.IsModified = false;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(editingRow, editingColumn, v.Value));
+            SetRowCellValue(editingRow, editingColumn, v.Value);
+            rowModified = true;
             return true;
         }
         public override void CloseEditor() { if (ActiveEditor == null) return; PostEditor(); HideEditor(); }
-        public override void HideEditor() { if (ActiveEditor == null) return; ActiveEditor = null; HiddenEditor?.Invoke(this, EventArgs.Empty); }
+        public override void HideEditor() { var editor = ActiveEditor; if (editor == null) return; ActiveEditor = null; grid?.RemoveEditor(editor); HiddenEditor?.Invoke(this, EventArgs.Empty); }
         public override bool UpdateCurrentRow()
         {
             if (!PostEditor()) return false;
@@ -436,12 +509,25 @@ set => focusedColumn = value;
             if (row == null) return true;
             var a = new ValidateRowEventArgs(row);
             ValidateRow?.Invoke(this, a);
-            return a.Valid;
+            if (!a.Valid) { if (a.ErrorText != "") MessageBox.Show(a.ErrorText); return false; }
+            rowModified = false; newRow = null;
+            return true;
+        }
+        internal bool ValidateModifiedRow() => !rowModified || UpdateCurrentRow();
+        // Drops the editor's change; a row added and not yet validated is deleted.
+        public void CancelUpdateCurrentRow()
+        {
+            HideEditor();
+            rowModified = false;
+            if (newRow != null && GetFocusedRow() == newRow) DeleteRow(focusedRow);
+            newRow = null;
         }
 
         // ---- adding and deleting
         public void AddNewRow()
         {
+            CloseEditor();
+            if (!ValidateModifiedRow()) return;
             var list = SourceList;
             object row = null;
             if (list is IBindingList bl && bl.AllowNew) row = bl.AddNew();
@@ -455,6 +541,7 @@ set => focusedColumn = value;
             RefreshData();
             int h = rows.IndexOf(row);
             FocusedRowHandle = h;
+            rowModified = true; newRow = row;
             InitNewRow?.Invoke(this, new InitNewRowEventArgs(h));
             grid?.ShowRows(this);
         }
@@ -466,6 +553,7 @@ set => focusedColumn = value;
             var a = new RowDeletingEventArgs(rowHandle, row);
             RowDeleting?.Invoke(this, a);
             if (a.Cancel) return;
+            if (rowHandle == focusedRow) { HideEditor(); rowModified = false; }
             SourceList.Remove(row);
             RefreshData();
             RowDeleted?.Invoke(this, new RowDeletedEventArgs(rowHandle, row));
@@ -477,7 +565,7 @@ set => focusedColumn = value;
         public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && !selected.Contains(rowHandle)) selected.Add(rowHandle); }
         public void ClearSelection() => selected.Clear();
         public void BeginSelection() { }
-        public void EndSelection() { }
+        public void EndSelection() => grid?.ShowSelection(this);
         internal void SyncSelectionFromGrid(IEnumerable<int> handles) { if (!IsMultiSelect) return; selected.Clear(); selected.AddRange(handles); }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -568,7 +656,7 @@ set => focusedColumn = value;
         public ValidateRowEventArgs(object row) { Row = row; }
         public object Row { get; }
         public bool Valid { get; set; } = true;
-        public string ErrorText { get; set; }
+        public string ErrorText { get; set; } = "";
     }
     public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
 
