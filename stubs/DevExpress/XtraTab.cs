@@ -25,6 +25,8 @@ namespace DevExpress.XtraTab
                 base.TabPages.Insert(index, page);
             }
             else if (!visible && base.TabPages.Contains(page)) base.TabPages.Remove(page);
+            // Mono moves the selected index over inserted and removed pages without showing or hiding them.
+            foreach (Control p in base.TabPages) p.Visible = p == SelectedTab;
         }
         public void BeginInit() { }
         public void EndInit() { }

@@ -63,6 +63,8 @@ namespace ObleDex.Tests
                     w.Call("realDevicesTreeList_Click", EventArgs.Empty);
                 w.Focus("Устройства");
                 w.Focus("Счётчик А");
+                // Only the selected page ("Устройство") shows its controls.
+                Assert.Equal((true, false), (w.Get<TextEdit>("realDeviceNameTextEdit").Visible, w.Get<ListView>("devOpsListView").Visible));
                 Assert.Equal("{\n  \"port\": \"COM1\",\n  \"speed\": 9600\n}", w.Get<RichTextBox>("textDeviceData").Text.Replace("\r", ""));
                 Assert.Equal("<cfg>\n  <a>1</a>\n</cfg>", w.Get<RichTextBox>("textRealData").Text.Replace("\r", ""));
                 object Prop(string grid, string name) { var o = w.Get<PropertyGrid>(grid).SelectedObject; return o.GetType().GetProperty(name).GetValue(o); }
@@ -226,10 +228,10 @@ namespace ObleDex.Tests
                 var sch = w.Other().Query<schedules>().Single();
                 Assert.Equal("Улица Ленина", sch.group.Name);
 
-                // The group tab reads the group's schedule when the group gets the focus.
-                w.Focus("Устройства");
+                // The group tab reads the group's schedule when the group gets the focus, and shows after a device's tabs.
+                w.Focus("Светильник");
                 w.Focus("Улица Ленина");
-                Assert.True(w.Get<XtraTabPage>("tabGroup").PageVisible);
+                Assert.True(w.Get<XtraTabPage>("tabGroup").PageVisible && w.Get<TextEdit>("groupNameTextEdit").Visible);
                 var n = server.Requests.Length;
                 w.Button("sendSchedToAllDevsInGroupButton");
                 Assert.Equal(new[] { "FF000002" }, LockedGroupTests.Frames(server, n).Select(f => f.Item1).Distinct());
