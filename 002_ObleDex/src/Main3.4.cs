@@ -449,13 +449,12 @@ namespace ObleDex
                                             if (childrenList.Contains(child))
                                             {
                                                 // New first-level children go under the focused
-                                                // node's last child, which for a root device added
-                                                // in this form is the children group node created
-                                                // last.
+                                                // node's children group node, created when missing.
                                                 newParent = realDevicesTreeList.AppendNode(new object[]
                                                 {
                                                         child.Name, ""
-                                                }, realDevicesTreeList.FocusedNode.LastNode, child);
+                                                }, realDevicesTreeList.FocusedNode.Nodes.FirstOrDefault(a => a.Tag is string && a.Tag as string == "childrenRootNode")
+                                                    ?? realDevicesTreeList.AppendNode(new object[] { "Подчиненные устройства" }, realDevicesTreeList.FocusedNode, "childrenRootNode"), child);
                                                 newParent.StateImageIndex = 18;
                                             }
                                             //1-й уровень не изменился

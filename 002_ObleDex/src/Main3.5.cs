@@ -56,8 +56,7 @@ namespace ObleDex
                     deviceNameNode.StateImageIndex = 18;
 
                     // This node must be appended before the children node.
-                    // UpdateParentRealDevNodeAfterImport reads Nodes[0] as the data root and
-                    // Nodes[1] as the children root.
+                    // UpdateParentRealDevNodeAfterImport reads Nodes[0] as the data root.
                     TreeListNode subRealDevParentNode = realDevicesTreeList.AppendNode(new object[] { "База данных" }, deviceNameNode, tag: "dataRootNode");
                     subRealDevParentNode.StateImageIndex = 17;
                     // This shows an expand button even though no child nodes are added here.
@@ -80,10 +79,9 @@ namespace ObleDex
                 }
                 else
                 {
-                    // The parent node is matched by the ID of the value in the "RealDev1" column,
-                    // not by Tag.
-                    TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.Id_RealDevice == rdParent.Parent?.Id_RealDevice);
-                    TreeListNode childRootNode = realDevicesTreeList.FindNode(node => node.ParentNode == rdNode && "childrenRootNode".Equals(node.Tag));
+                    TreeListNode rdNode = realDevicesTreeList.FindNode(node => node.Tag is acc_RealDevice realDev && realDev.Id_RealDevice == rdParent.Parent?.Id_RealDevice);
+                    TreeListNode childRootNode = realDevicesTreeList.FindNode(node => node.ParentNode == rdNode && "childrenRootNode".Equals(node.Tag))
+                        ?? realDevicesTreeList.AppendNode(new object[] { "Подчиненные устройства" }, rdNode, "childrenRootNode");
 
                     TreeListNode subSubOrdDevNode = realDevicesTreeList.AppendNode(new object[] {rdParent.Name, rdParent.code, rdParent.DeviceType?.TYPE_NAME ?? "" },
                         childRootNode, tag: rdParent);
@@ -117,7 +115,7 @@ namespace ObleDex
         /// </summary>
         private void UpdateRealDevNodeAfterImport(acc_RealDevice rd)
         {
-            TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.Id_RealDevice == rd.Id_RealDevice);
+            TreeListNode rdNode = realDevicesTreeList.FindNode(node => node.Tag is acc_RealDevice realDev && realDev.Id_RealDevice == rd.Id_RealDevice);
 
             if (rdNode == null)
                 return;
@@ -145,8 +143,8 @@ namespace ObleDex
 
         /// <summary>
         /// This relies on the child order built in AddImportedDevicesToTree: index 0 is the data
-        /// root and index 1 is the subordinate root. Only entries whose ID is not yet shown are
-        /// added.
+        /// root; the subordinate root is created when missing. Only entries whose ID is not yet
+        /// shown are added.
         /// </summary>
         private void UpdateParentRealDevNodeAfterImport(acc_RealDevice parentRealDev)
         {
@@ -155,7 +153,8 @@ namespace ObleDex
 
             if (parentRealDevNode != null)
             {
-                TreeListNode subordinateNodesParent = parentRealDevNode.Nodes[1];
+                TreeListNode subordinateNodesParent = parentRealDevNode.Nodes.FirstOrDefault(a => a.Tag is string && a.Tag as string == "childrenRootNode")
+                    ?? realDevicesTreeList.AppendNode(new object[] { "Подчиненные устройства" }, parentRealDevNode, "childrenRootNode");
                 TreeListNode parameterNodesParent = parentRealDevNode.Nodes[0];
 
                 foreach (var firstLevelChild in parentRealDev.acc_RealDeviceCollection)
@@ -214,7 +213,7 @@ namespace ObleDex
         {
             foreach (var rd in realDevs)
             {
-                TreeListNode rdNode = realDevicesTreeList.FindNode(node => ((acc_RealDevice)node.GetValue("RealDev1"))?.Id_RealDevice == rd.Id_RealDevice);
+                TreeListNode rdNode = realDevicesTreeList.FindNode(node => node.Tag is acc_RealDevice realDev && realDev.Id_RealDevice == rd.Id_RealDevice);
 
                 if (rdNode != null)
                 {

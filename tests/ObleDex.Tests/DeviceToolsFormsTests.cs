@@ -33,31 +33,43 @@ namespace ObleDex.Tests
         [Fact]
         public void UpdateNamesListsRenamedDevicesAndRestoresTheDriverNames()
         {
-            var db = NewDb(); var ctx = Open(db);
-            var meter = Type(ctx, "Счётчик");
-            var devs = Import(ctx, Device(ctx, "Счётчик 1", meter, null, 1), Device(ctx, "Счётчик 2", meter, null, 1), Device(ctx, "Счётчик 3", meter, null, 1));
-            devs[0].Name = "Подъезд 1"; devs[1].Name = "Подъезд 2";
-            ctx.CommitChanges();
-
-            using (var f = new UpdateRealDevicesNamesForm(ctx))
+            using (var w = new MainWindowTests.Window(ctx =>
             {
-                f.Show();
-                var view = Field<GridView>(f, "devsGridView");
-                Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = false;
-                Assert.Equal(3, view.RowCount);
-                Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = true;
-                Assert.Equal(new[] { "Подъезд 1:Счётчик 1", "Подъезд 2:Счётчик 2" },
-                    Enumerable.Range(0, view.RowCount).Select(i => view.GetRowCellValue(i, "Name") + ":" + view.GetRowCellValue(i, Field<GridColumn>(f, "originalNameGridColumn"))));
-                view.FocusedRowHandle = 1;
-                Call(f, "refreshButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
-                Assert.Equal("Подъезд 2", Open(db).GetObjectByKey<acc_RealDevice>(devs[1].Id_RealDevice).Name);
-                Call(f, "applyButton_Click");
-                Assert.Equal(1, view.RowCount);
-                Call(f, "refreshAllButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
-                Call(f, "okButton_Click");
-                Assert.Equal(new[] { devs[1], devs[0] }, f.SavedRealDevices);
+                var meter = Type(ctx, "Счётчик");
+                var devs = Import(ctx, Device(ctx, "Счётчик 1", meter, null, 1), Device(ctx, "Счётчик 2", meter, null, 1), Device(ctx, "Счётчик 3", meter, null, 1));
+                devs[0].Name = "Подъезд 1"; devs[1].Name = "Подъезд 2";
+            }))
+            {
+                w.Focus("Подъезд 2");
+                int all = 0, left = 0; string[] listed = null, saved = null; string kept = null;
+                using (new Dialogs(f =>
+                {
+                    var view = Field<GridView>(f, "devsGridView");
+                    Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = false;
+                    all = view.RowCount;
+                    Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = true;
+                    listed = Enumerable.Range(0, view.RowCount).Select(i => view.GetRowCellValue(i, "Name") + ":" + view.GetRowCellValue(i, Field<GridColumn>(f, "originalNameGridColumn"))).ToArray();
+                    view.FocusedRowHandle = 1;
+                    Call(f, "refreshButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
+                    kept = w.Other().qit_acc_RealDevice.Single(r => r.Name.EndsWith("2")).Name;
+                    Field<SimpleButton>(f, "applyButton").PerformClick();
+                    left = view.RowCount;
+                    Call(f, "refreshAllButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                    saved = ((UpdateRealDevicesNamesForm)f).SavedRealDevices.Select(r => r.Name).ToArray();
+                    return f.DialogResult;
+                }))
+                    w.Item("updateRealDevsNamesBarButtonItem");
+                Assert.Equal((3, 1, "Подъезд 2"), (all, left, kept));
+                Assert.Equal(new[] { "Подъезд 1:Счётчик 1", "Подъезд 2:Счётчик 2" }, listed);
+                Assert.Equal(new[] { "Счётчик 2", "Счётчик 1" }, saved);
+
+                // The tree and the name editor show the restored names, and a focus change keeps them.
+                Assert.Equal("Счётчик 2", w.Get<TextEdit>("realDeviceNameTextEdit").Text);
+                Assert.NotNull(w.Node("Счётчик 1"));
+                w.Focus("Счётчик 3");
+                Assert.Equal(new[] { "Счётчик 1", "Счётчик 2", "Счётчик 3" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
             }
-            Assert.Equal(new[] { "Счётчик 1", "Счётчик 2", "Счётчик 3" }, Open(db).qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
         }
 
         [Fact]
@@ -124,43 +136,43 @@ namespace ObleDex.Tests
         [Fact]
         public void ATemplateNamedInItsDialogIsOfferedForItsTypeAndLevel()
         {
-            var db = NewDb(); var ctx = Open(db);
-            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
-            var devs = Import(ctx, Device(ctx, "Образец", meter, null, 1), Device(ctx, "Другой", meter, null, 1));
-            ChildOn(ctx, devs[0], channel, 1, 1);
-            ctx.CommitChanges();
-            new template(ctx) { template_name = "Чужой", parent_device_type = channel };
-            new template(ctx) { template_name = "Уровень 1", parent_device_type = meter, template_level = 1 };
-            ctx.CommitChanges();
-
-            string name = null;
-            using (var d = new Dialogs(f =>
+            using (var w = new MainWindowTests.Window(ctx =>
             {
-                Field<TextEdit>(f, "nameTextEdit").Text = " Ввод ";
-                Field<SimpleButton>(f, "okButton").PerformClick();
-                return f.DialogResult;
+                var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
+                var devs = Import(ctx, Device(ctx, "Образец", meter, null, 1), Device(ctx, "Другой", meter, null, 1));
+                ChildOn(ctx, devs[0], channel, 1, 1);
+                new template(ctx) { template_name = "Чужой", parent_device_type = channel };
+                new template(ctx) { template_name = "Уровень 1", parent_device_type = meter, template_level = 1 };
             }))
-            using (var form = new EnterTemplateNameForm(devs[0], false))
-                if (form.ShowDialog() == DialogResult.OK)
-                    name = form.TemplateName;
-            Assert.Equal("Ввод", name);
-            TemplateConfigurationLogic.CreateTemplate(ctx, devs[0], name, false);
+            {
+                w.Focus("Образец");
+                using (new Dialogs(f =>
+                {
+                    if (!(f is EnterTemplateNameForm)) return DialogResult.OK;
+                    Field<TextEdit>(f, "nameTextEdit").Text = " Ввод ";
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                    return f.DialogResult;
+                }))
+                    w.Button("saveTemplateButton");
+                Assert.Single(w.Other().Query<template>().Single(t => t.template_name == "Ввод").template_configurations);
 
-            string[] offered = null;
-            using (new Dialogs(f =>
-            {
-                var v = Field<GridView>(f, "templatesGridView");
-                offered = Enumerable.Range(0, v.RowCount).Select(i => (string)v.GetRowCellValue(i, "template_name")).ToArray();
-                Field<SimpleButton>(f, "okButton").PerformClick();
-                return f.DialogResult;
-            }))
-            using (var form = new SelectTemplateForm(ctx, false, devs[1].DeviceType.TYPE_NAME, devs[1].Level))
-            {
-                Assert.Equal(DialogResult.OK, form.ShowDialog());
-                Assert.Equal("Ввод", form.SelectedTemplate.template_name);
-                Assert.Single(form.SelectedTemplate.template_configurations);
+                // Applied to a device without children: the new child goes under its new children node.
+                string[] offered = null;
+                w.Focus("Другой");
+                using (new Dialogs(f =>
+                {
+                    if (!(f is SelectTemplateForm)) return DialogResult.OK;
+                    var v = Field<GridView>(f, "templatesGridView");
+                    offered = Enumerable.Range(0, v.RowCount).Select(i => (string)v.GetRowCellValue(i, "template_name")).ToArray();
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                    return f.DialogResult;
+                }))
+                    w.Button("applyTemplateButton");
+                Assert.Equal(new[] { "Ввод" }, offered);
+                var other = w.Node("Другой");
+                Assert.Equal(new[] { "База данных", "Подчиненные устройства" }, MainWindowTests.Children(other));
+                Assert.Equal(new[] { w.Stored("Другой").acc_RealDeviceCollection.Single().Name }, MainWindowTests.Children(other.Nodes[1]));
             }
-            Assert.Equal(new[] { "Ввод" }, offered);
         }
 
         [Fact]

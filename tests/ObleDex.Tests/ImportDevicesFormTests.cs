@@ -44,14 +44,16 @@ namespace ObleDex.Tests
         /// <summary>Opens one of the form's grid dialogs, sets the value column of every row and confirms it.</summary>
         internal static void SetAll(ImportDevicesForm f, string button, string view, string column, object value)
         {
-            using (new Dialogs(d =>
-            {
-                var v = Field<GridView>(d, view);
-                for (int i = 0; i < v.RowCount; i++) v.SetRowCellValue(i, Field<GridColumn>(d, column), value);
-                Field<SimpleButton>(d, "okButton").PerformClick();
-                return d.DialogResult;
-            }))
+            using (new Dialogs(d => SetAll(d, view, column, value)))
                 Call(f, button);
+        }
+
+        static DialogResult SetAll(Form d, string view, string column, object value)
+        {
+            var v = Field<GridView>(d, view);
+            for (int i = 0; i < v.RowCount; i++) v.SetRowCellValue(i, Field<GridColumn>(d, column), value);
+            Field<SimpleButton>(d, "okButton").PerformClick();
+            return d.DialogResult;
         }
 
         /// <summary>Starts the import and answers the question whether to continue.</summary>
@@ -116,46 +118,89 @@ namespace ObleDex.Tests
             Assert.Equal(new[] { "Канал 1:Канал", "Канал 2:Канал" }, parent.acc_RealDeviceCollection.Select(c => c.Name + ":" + c.DeviceType.TYPE_NAME).OrderBy(n => n));
         }
 
+        /// <summary>
+        /// Opens the import from the main window's menu: the dialog, set to the mode, is handed to import once it is shown;
+        /// answer gets the dialogs that import opens.
+        /// </summary>
+        static void ImportFromMenu(MainWindowTests.Window w, int mode, Action<ImportDevicesForm> import, Func<Form, DialogResult> answer)
+        {
+            using (new Dialogs(d =>
+            {
+                if (!(d is ImportDevicesForm f)) return answer(d);
+                Field<RadioGroup>(f, "radioGroup1").SelectedIndex = mode;
+                f.BeginInvoke(import, f);
+                return DialogResult.None;
+            }))
+                w.Item("importDevicesBarButtonItem");
+        }
+
         [Fact]
         public void CheckedArchivesAreAddedToThePickedDevice()
         {
-            var db = NewDb(); var ctx = Helpers.Open(db);
-            var meter = Type(ctx, "Счётчик");
-            var rd = Import(ctx, Device(ctx, "А", meter, null, 1)).Single();
-            Device(ctx, "Б", meter, null, 1, 2);
-            ctx.CommitChanges();
-
-            using (var f = Open(ctx, 2))
+            int id = 0;
+            using (var w = new MainWindowTests.Window(ctx =>
             {
-                Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").EditValue = rd;
-                UserCheck(Tree(f), Node(f, "Б").Nodes[1]);
-                StartImport(f, DialogResult.Yes);
-                Assert.Equal("Б: Канал 1,Канал 2+", Shown(f));
-                Assert.Equal(new[] { rd.Id_RealDevice }, f.UpdatedRealDevs.Select(r => r.Id_RealDevice));
+                var meter = Type(ctx, "Счётчик");
+                id = Import(ctx, Device(ctx, "А", meter, null, 1)).Single().Id_RealDevice;
+                Device(ctx, "Б", meter, null, 1, 2);
+            }))
+            {
+                string shown = null; int[] updated = null;
+                ImportFromMenu(w, 2, f =>
+                {
+                    Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").EditValue = w.Obj<acc_RealDevice>(id);
+                    UserCheck(Tree(f), Node(f, "Б").Nodes[1]);
+                    Field<SimpleButton>(f, "startImportButton").PerformClick();
+                    shown = Shown(f);
+                    updated = f.UpdatedRealDevs.Select(r => r.Id_RealDevice).ToArray();
+                    Field<SimpleButton>(f, "cancelButton").PerformClick();
+                }, d => DialogResult.Yes);
+                Assert.Equal("Б: Канал 1,Канал 2+", shown);
+                Assert.Equal(new[] { id }, updated);
+                // The device had no children: its tree node gets the children node and the new archive.
+                Assert.Equal(new[] { "База данных", "Подчиненные устройства" }, MainWindowTests.Children(w.Node("А")));
+                Assert.Contains("Канал 2", MainWindowTests.Children(w.Node("А").Nodes[0]));
+                var same = w.Other().GetObjectByKey<acc_RealDevice>(id);
+                Assert.Equal(new[] { "Канал 1:1", "Канал 2:2" }, same.acc_ref_adapterss.OrderBy(a => a.logical_id).Select(a => a.Name + ":" + a.acc_ref_parameters.Count));
             }
-            var same = Helpers.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice);
-            Assert.Equal(new[] { "Канал 1:1", "Канал 2:2" }, same.acc_ref_adapterss.OrderBy(a => a.logical_id).Select(a => a.Name + ":" + a.acc_ref_parameters.Count));
         }
 
         [Fact]
         public void CheckedArchivesBecomeTypedChildrenOfThePickedDevice()
         {
-            var db = NewDb(); var ctx = Helpers.Open(db);
-            var hub = Type(ctx, "Концентратор"); var channel = Type(ctx, "Канал");
-            var rd = Import(ctx, Device(ctx, "А", hub, null, 1)).Single();
-            Device(ctx, "Б", hub, null, 3);
-            ctx.CommitChanges();
-
-            using (var f = Open(ctx, 3))
+            int id = 0;
+            using (var w = new MainWindowTests.Window(ctx =>
             {
-                Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").EditValue = rd;
-                UserCheck(Tree(f), Node(f, "Б"));
-                SetAll(f, "setDeviceTypesForAdaptersButton_Click", "adaptersGridView", "devTypeGridColumn", channel);
-                StartImport(f, DialogResult.No);
-                Assert.Single(f.AddedRealDevs);
+                var hub = Type(ctx, "Концентратор"); Type(ctx, "Канал");
+                id = Import(ctx, Device(ctx, "А", hub, null, 1)).Single().Id_RealDevice;
+                Device(ctx, "Б", hub, null, 3);
+                Device(ctx, "В", hub, null, 2);
+            }))
+            {
+                int added = 0;
+                void ImportChildren(string device) => ImportFromMenu(w, 3, f =>
+                {
+                    Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").EditValue = w.Obj<acc_RealDevice>(id);
+                    UserCheck(Tree(f), Node(f, device));
+                    Field<SimpleButton>(f, "setDeviceTypesForAdaptersButton").PerformClick();
+                    Field<SimpleButton>(f, "startImportButton").PerformClick();
+                    added = f.AddedRealDevs.Count;
+                }, d => d is SetDeviceTypesForImportedAdaptersForm ? SetAll(d, "adaptersGridView", "devTypeGridColumn", w.F.dbContext.Devices_Type.Single(t => t.TYPE_NAME == "Канал")) : DialogResult.No);
+                ImportChildren("Б");
+                Assert.Equal(1, added);
+                // The new child stands once, under the device's children node.
+                Assert.Single(w.Tree.Nodes);
+                Assert.Equal(new[] { "Канал 1" }, MainWindowTests.Children(w.Node("А").Nodes[1]));
+                var child = w.Other().GetObjectByKey<acc_RealDevice>(id).acc_RealDeviceCollection.Single();
+                Assert.Equal(("Канал 1", "Канал", 3), (child.Name, child.DeviceType.TYPE_NAME, child.acc_ref_adapterss.Single().acc_ref_parameters.Count));
+
+                // An archive of the same name goes to that child again; with a resource, the child's parameters are linked to it.
+                new acc_Devices(w.F.dbContext) { Name = "ХВС", real_device = (acc_RealDevice)w.Node("А").Nodes[1].Nodes[0].Tag };
+                w.F.dbContext.CommitChanges();
+                ImportChildren("В");
+                Assert.Equal(0, added);
+                Assert.Equal(3, w.Other().Query<acc_Devices_Parameters>().Count(p => p.acc_devices.Name == "ХВС"));
             }
-            var child = Helpers.Open(db).GetObjectByKey<acc_RealDevice>(rd.Id_RealDevice).acc_RealDeviceCollection.Single();
-            Assert.Equal(("Канал 1", "Канал", 3), (child.Name, child.DeviceType.TYPE_NAME, child.acc_ref_adapterss.Single().acc_ref_parameters.Count));
         }
     }
 }
