@@ -42,6 +42,7 @@ namespace ObleDex
 
             customersBindingSource.DataSource = dbContext.customers;
 
+            deviceUserFieldsXtraGrid?.Dispose();
             // A new grid is built for each selected database. Its filter starts on device id -1,
             // so it shows only rows with that device id.
             deviceUserFieldsXtraGrid = new DeviceUserFieldsXtraGrid

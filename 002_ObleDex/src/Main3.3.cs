@@ -385,8 +385,7 @@ namespace ObleDex
         /// </summary>
         bool SetRealDeviceSettings(acc_RealDevice rd)
         {
-            if (rd.DeviceType != null)
-                realDeviceTypeTextEdit.Text = rd.DeviceType.TYPE_NAME;
+            realDeviceTypeTextEdit.Text = rd.DeviceType == null ? "" : rd.DeviceType.TYPE_NAME;
 
             realDeviceNameTextEdit.Text = rd.Name;
             realDeviceAddressTreeListLookUpEdit.EditValue = rd.Post_Address;

@@ -421,6 +421,7 @@ namespace ObleDex
             schedulesXpCollection.Session =
                 dbContext;
             deviceUserFieldsXtraGrid.Context = dbContext;
+            customersBindingSource.DataSource = dbContext.customers;
             if (pa_id != null)
                 mFilterAddress.EditValue = dbContext.GetObjectByKey<acc_PostAdress>(pa_id);
 

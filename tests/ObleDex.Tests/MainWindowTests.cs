@@ -84,7 +84,7 @@ namespace ObleDex.Tests
                 var g = new acc_groups(c) { Name = "Котельная" };
                 var meter = Device(c, "Счётчик А", group: g);
                 Device(c, "Канал 2", Device(c, "Канал 1", meter, serial: "S-1"));
-                Device(c, "Счётчик Б");
+                Device(c, "Счётчик Б").PRODUCER = new customers(c) { FullName = "Завод" };
             }))
             {
                 var root = w.Tree.Nodes[0];
@@ -101,6 +101,13 @@ namespace ObleDex.Tests
                 w.Item("bRefresh");
                 Assert.NotNull(w.Node("Счётчик В"));
                 Assert.Equal("Счётчик В", w.F.dbContext.qit_acc_RealDevice.Single(r => r.Name == "Счётчик В").Name);
+                w.Focus("Счётчик Б");
+                Assert.Equal("Завод", w.Get<TreeListLookUpEdit>("tlProducer").Text);
+
+                // The database chosen again: its user-field grid takes the place of the previous one.
+                using (new Dialogs(f => { Click(f.Controls.Find("bConnect", true)[0]); return f.DialogResult; })) w.Item("bSelectDB");
+                var grids = w.Get<SplitContainerControl>("splitContainerControl3").Panel2.Controls.OfType<DeviceUserFieldsXtraGrid>();
+                Assert.Same(w.Get<DeviceUserFieldsXtraGrid>("deviceUserFieldsXtraGrid"), grids.Single());
             }
         }
 
@@ -156,11 +163,11 @@ namespace ObleDex.Tests
                 var m = new customers(c) { FullName = "Завод" };
                 c.CommitChanges();
                 maker = m.CustomerID;
-                Device(c, "Счётчик А", serial: "S-А"); Device(c, "Счётчик Б");
+                Device(c, "Счётчик А", serial: "S-А").DeviceType = new Devices_Type(c) { TYPE_NAME = "Насос" }; Device(c, "Счётчик Б");
             }))
             {
                 w.Focus("Счётчик А");
-                Assert.Equal("S-А", w.Get<TextEdit>("realDeviceSerialNumberTextEdit").Text);
+                Assert.Equal(("S-А", "Насос"), (w.Get<TextEdit>("realDeviceSerialNumberTextEdit").Text, w.Get<TextEdit>("realDeviceTypeTextEdit").Text));
                 w.Get<TextEdit>("realDeviceNameTextEdit").EditValue = "Счётчик 1";
                 w.Get<TextEdit>("realDeviceCodeTextEdit").EditValue = " 77 ";
                 w.Get<TextEdit>("realDeviceSerialNumberTextEdit").EditValue = "";
@@ -174,6 +181,7 @@ namespace ObleDex.Tests
                 Assert.Equal(("77", (string)null, new DateTime(2020, 5, 1), new DateTime(2021, 6, 1), (short)48, "Завод"),
                     (a.code, a.SERIAL_NUM, a.PRODUCT_DATE.Value, a.CHECK_DATE.Value, a.CHECK_PERIOD.Value, a.PRODUCER.FullName));
                 Assert.Equal("77", w.Node("Счётчик 1").GetValue("Code"));
+                Assert.Equal("", w.Get<TextEdit>("realDeviceTypeTextEdit").Text);
 
                 w.Get<TextEdit>("realDeviceNameTextEdit").EditValue = "Счётчик 2";
                 w.Call("tableLayoutPanel1_Leave", EventArgs.Empty);
