@@ -344,6 +344,7 @@ namespace PowerExt
         public type_adapters() : base(Session.DefaultSession) { }
         public type_adapters(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }
+        public override string ToString() { return type_adapters_name; }
     }
 
     public class type_parameters : XPLiteObject
@@ -378,5 +379,6 @@ namespace PowerExt
         public type_parameters() : base(Session.DefaultSession) { }
         public type_parameters(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }
+        public override string ToString() { return type_parameters_name; }
     }
 }

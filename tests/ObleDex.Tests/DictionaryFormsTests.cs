@@ -79,6 +79,12 @@ namespace ObleDex.Tests
             Assert.Equal("Вариант 1", templates.Single(t => t.parent == null).name);
             Assert.Equal("Ток", templates.Single(t => t.adapter_logical_id == 1 && t.parameter_logical_id == 2).type_parameter.type_parameters_name);
             Assert.Equal("Часовой", templates.Single(t => t.adapter_logical_id == 1 && t.parameter_logical_id == null).type_adapter.type_adapters_name);
+            using (var f = Shown(new AdapterParamTypesForm(other)))
+            {
+                Field<ToolStripComboBox>(f, "cbTypes").SelectedIndex = 0;
+                var channel = Field<TreeList>(f, "treeListPattern").Nodes.Single().Nodes[0];
+                Assert.Equal(new[] { "Часовой", "Ток" }, new[] { channel, channel.Nodes[1] }.Select(n => n.GetDisplayText("Current_Type")));
+            }
         }
 
         [Fact]
