@@ -39,7 +39,7 @@ namespace ObleDex
             // 
             this.lServer.Location = new System.Drawing.Point(12, 15);
             this.lServer.Name = "lServer";
-            this.lServer.Size = new System.Drawing.Size(230, 13);
+            this.lServer.Size = new System.Drawing.Size(230, 17);
             this.lServer.Text = "LoRa-сервер:";
             // 
             // bSettings
@@ -55,7 +55,7 @@ namespace ObleDex
             // 
             this.lProfile.Location = new System.Drawing.Point(360, 15);
             this.lProfile.Name = "lProfile";
-            this.lProfile.Size = new System.Drawing.Size(55, 13);
+            this.lProfile.Size = new System.Drawing.Size(55, 17);
             this.lProfile.Text = "Профиль";
             // 
             // tbProfile

@@ -22,6 +22,9 @@ namespace ObleDex
 
         private void FLoraRegistration_Load(object sender, EventArgs e)
         {
+            // The saved server; bSettings may change it for the session.
+            var s = Properties.Settings.Default;
+            APISettings.LoRaIP = s.LoRaIP; APISettings.LoRaPort = s.LoRaPort; APISettings.LoRaUserName = s.LoraUserName; APISettings.LoRaPassword = s.LoraPassword;
             lServer.Text = "LoRa-сервер: " + Server;
             foreach (var rd in _db.qit_acc_RealDevice.ToList().Where(r => r.IsManageable).OrderBy(r => r.Name))
             {

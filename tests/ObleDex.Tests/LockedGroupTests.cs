@@ -172,8 +172,14 @@ namespace ObleDex.Tests
         [Fact]
         public void LoraRegistrationRegistersTheCheckedManageableDevices()
         {
-            using (var server = new Lora())
+            // The saved address is an old one until the user saves the server's in LoRa → "Настройки API…".
+            using (var server = new Lora(port: 1))
             {
+                using (var api = Shown(new APISettings()))
+                {
+                    api.n_LoRaPort.EditValue = (decimal)server.Port;
+                    Field<DevExpress.XtraEditors.SimpleButton>(api, "okButton").PerformClick();
+                }
                 var db = NewDb(); var ctx = Open(db);
                 var addr = new acc_PostAdress(ctx) { Name = "Ленина, 1", Latitude = 55.5, Longitude = 37.25 };
                 var a = Lamp(ctx, "0A000001"); a.Post_Address = addr;
@@ -184,6 +190,9 @@ namespace ObleDex.Tests
                 using (var f = new FLoraRegistration(ctx))
                 {
                     f.Show();
+                    var label = Field<DevExpress.XtraEditors.LabelControl>(f, "lServer");
+                    Assert.Equal("LoRa-сервер: 127.0.0.1:" + server.Port, label.Text);
+                    Assert.All(new[] { label, Field<DevExpress.XtraEditors.LabelControl>(f, "lProfile") }, l => Assert.True(l.Height >= l.PreferredHeight));
                     var grid = Field<DataGridView>(f, "gridDevices");
                     Assert.Equal(new[] { "0A000001", "0A000002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
                     Field<TextBox>(f, "tbProfile").Text = "Class C";
@@ -198,6 +207,7 @@ namespace ObleDex.Tests
                     Assert.Equal(new object[] { "зарегистрировано", "нет" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[7].Value));
                 }
             }
+            Properties.Settings.Default.Save();
         }
 
         [Fact]
