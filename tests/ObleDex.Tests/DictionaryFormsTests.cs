@@ -152,6 +152,11 @@ namespace ObleDex.Tests
             var value = Open(db).QueryInTransaction<new_entities_values>().Single();
             Assert.Equal(new object[] { "Трансформатор", "ТП-1", "Мощность", 630 },
                 new object[] { value.id_entity_row.id_entity_type.name, value.id_entity_row.name, value.id_entity_field.field_name, value.value_int });
+            using (var f = Shown(new NewEntitiesForm(ctx)))
+            {
+                var menu = Field<MenuStrip>(f, "menuStrip1");
+                Assert.All(menu.Items.Cast<ToolStripItem>(), i => Assert.True(i.Placement == ToolStripItemPlacement.Main && menu.ClientRectangle.Contains(i.Bounds), i.Text + " " + i.Bounds));
+            }
         }
 
         [Fact]
