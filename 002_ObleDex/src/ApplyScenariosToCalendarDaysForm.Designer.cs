@@ -58,6 +58,7 @@ namespace ObleDex
             // 
             // calendar
             // 
+            this.calendar.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
             this.calendar.Location = new System.Drawing.Point(424, 12);
             this.calendar.MaxSelectionCount = 366;
             this.calendar.Name = "calendar";

@@ -110,7 +110,14 @@ namespace ObleDex.Tests
                 grid.Rows.Add("Праздник", "17:00=100;07:00=0");
                 f.GetType().GetMethod("gridScenarios_CellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 1) });
-                Field<MonthCalendar>(f, "calendar").SelectionRange = new SelectionRange(new DateTime(2025, 12, 31), new DateTime(2026, 1, 2));
+                var calendar = Field<MonthCalendar>(f, "calendar");
+                using (var shot = new System.Drawing.Bitmap(calendar.Width, calendar.Height))
+                {
+                    // The day grid (the calendar's middle third) shows the days' numbers in black.
+                    calendar.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
+                    Assert.Contains(Enumerable.Range(shot.Height / 3, shot.Height / 3).SelectMany(y => Enumerable.Range(0, shot.Width).Select(x => shot.GetPixel(x, y))), c => c.GetBrightness() < 0.3);
+                }
+                calendar.SelectionRange = new SelectionRange(new DateTime(2025, 12, 31), new DateTime(2026, 1, 2));
                 Field<ComboBox>(f, "cbScenario").SelectedIndex = 1;
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "bApply").PerformClick();
                 Assert.Equal(new[] { "01.01 - 2. Праздник", "02.01 - 2. Праздник", "31.12 - 2. Праздник" }, Field<ListBox>(f, "listDays").Items.Cast<string>());
