@@ -50,6 +50,14 @@ namespace ObleDex.Tests
         public void AddedConnectionIsKeptInTheIniWithItsNameTypeAndSettings()
         {
             var f = Open(out var tree);
+            var bar = Field<ToolStripButton>(f, "bAdd").Owner;
+            using (var shot = new System.Drawing.Bitmap(bar.Width, bar.Height))
+            {
+                // The image-only buttons show their (placeholder) images on the bar.
+                bar.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, bar.Width, bar.Height));
+                Assert.All(new[] { "bAdd", "bDelete", "bRefresh" }.Select(n => Field<ToolStripButton>(f, n)),
+                    b => Assert.Equal(((System.Drawing.Bitmap)b.Image).GetPixel(8, 8), shot.GetPixel(b.Bounds.X + b.Width / 2, b.Bounds.Y + b.Height / 2)));
+            }
             Assert.Equal(new[] { "Учёт" }, tree.AllNodes().Select(n => n.GetDisplayText("Name")).ToArray());
             Assert.Equal("srv1 | meter", NodeOf(tree, "Учёт").GetDisplayText("Server"));
 
