@@ -30,7 +30,10 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public int ImageToTextIndent { get; set; }
-        public string ToolTip { get; set; }
+        // Shown as a Windows Forms tooltip when the pointer rests on the button.
+        System.Windows.Forms.ToolTip tip;
+        public string ToolTip { get => tip?.GetToolTip(this) ?? ""; set => (tip = tip ?? new System.Windows.Forms.ToolTip { ShowAlways = true }).SetToolTip(this, value); }
+        protected override void Dispose(bool disposing) { if (disposing) tip?.Dispose(); base.Dispose(disposing); }
         public bool AutoWidthInLayoutControl { get; set; }
         public new object ImageList { get => images; set { images = value; ShowImage(); } }
         public new int ImageIndex { get => imageIndex; set { imageIndex = value; ShowImage(); } }
