@@ -79,6 +79,12 @@ namespace ObleDex.Tests
             Assert.Equal("Вариант 1", templates.Single(t => t.parent == null).name);
             Assert.Equal("Ток", templates.Single(t => t.adapter_logical_id == 1 && t.parameter_logical_id == 2).type_parameter.type_parameters_name);
             Assert.Equal("Часовой", templates.Single(t => t.adapter_logical_id == 1 && t.parameter_logical_id == null).type_adapter.type_adapters_name);
+            using (var f = Shown(new AdapterParamTypesForm(other)))
+            {
+                Field<ToolStripComboBox>(f, "cbTypes").SelectedIndex = 0;
+                var channel = Field<TreeList>(f, "treeListPattern").Nodes.Single().Nodes[0];
+                Assert.Equal(new[] { "Часовой", "Ток" }, new[] { channel, channel.Nodes[1] }.Select(n => n.GetDisplayText("Current_Type")));
+            }
         }
 
         [Fact]
@@ -146,6 +152,11 @@ namespace ObleDex.Tests
             var value = Open(db).QueryInTransaction<new_entities_values>().Single();
             Assert.Equal(new object[] { "Трансформатор", "ТП-1", "Мощность", 630 },
                 new object[] { value.id_entity_row.id_entity_type.name, value.id_entity_row.name, value.id_entity_field.field_name, value.value_int });
+            using (var f = Shown(new NewEntitiesForm(ctx)))
+            {
+                var menu = Field<MenuStrip>(f, "menuStrip1");
+                Assert.All(menu.Items.Cast<ToolStripItem>(), i => Assert.True(i.Placement == ToolStripItemPlacement.Main && menu.ClientRectangle.Contains(i.Bounds), i.Text + " " + i.Bounds));
+            }
         }
 
         [Fact]

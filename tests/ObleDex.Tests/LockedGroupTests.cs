@@ -110,7 +110,14 @@ namespace ObleDex.Tests
                 grid.Rows.Add("Праздник", "17:00=100;07:00=0");
                 f.GetType().GetMethod("gridScenarios_CellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 1) });
-                Field<MonthCalendar>(f, "calendar").SelectionRange = new SelectionRange(new DateTime(2025, 12, 31), new DateTime(2026, 1, 2));
+                var calendar = Field<MonthCalendar>(f, "calendar");
+                using (var shot = new System.Drawing.Bitmap(calendar.Width, calendar.Height))
+                {
+                    // The day grid (the calendar's middle third) shows the days' numbers in black.
+                    calendar.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
+                    Assert.Contains(Enumerable.Range(shot.Height / 3, shot.Height / 3).SelectMany(y => Enumerable.Range(0, shot.Width).Select(x => shot.GetPixel(x, y))), c => c.GetBrightness() < 0.3);
+                }
+                calendar.SelectionRange = new SelectionRange(new DateTime(2025, 12, 31), new DateTime(2026, 1, 2));
                 Field<ComboBox>(f, "cbScenario").SelectedIndex = 1;
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "bApply").PerformClick();
                 Assert.Equal(new[] { "01.01 - 2. Праздник", "02.01 - 2. Праздник", "31.12 - 2. Праздник" }, Field<ListBox>(f, "listDays").Items.Cast<string>());
@@ -172,8 +179,14 @@ namespace ObleDex.Tests
         [Fact]
         public void LoraRegistrationRegistersTheCheckedManageableDevices()
         {
-            using (var server = new Lora())
+            // The saved address is an old one until the user saves the server's in LoRa → "Настройки API…".
+            using (var server = new Lora(port: 1))
             {
+                using (var api = Shown(new APISettings()))
+                {
+                    api.n_LoRaPort.EditValue = (decimal)server.Port;
+                    Field<DevExpress.XtraEditors.SimpleButton>(api, "okButton").PerformClick();
+                }
                 var db = NewDb(); var ctx = Open(db);
                 var addr = new acc_PostAdress(ctx) { Name = "Ленина, 1", Latitude = 55.5, Longitude = 37.25 };
                 var a = Lamp(ctx, "0A000001"); a.Post_Address = addr;
@@ -184,6 +197,9 @@ namespace ObleDex.Tests
                 using (var f = new FLoraRegistration(ctx))
                 {
                     f.Show();
+                    var label = Field<DevExpress.XtraEditors.LabelControl>(f, "lServer");
+                    Assert.Equal("LoRa-сервер: 127.0.0.1:" + server.Port, label.Text);
+                    Assert.All(new[] { label, Field<DevExpress.XtraEditors.LabelControl>(f, "lProfile") }, l => Assert.True(l.Height >= l.PreferredHeight));
                     var grid = Field<DataGridView>(f, "gridDevices");
                     Assert.Equal(new[] { "0A000001", "0A000002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
                     Field<TextBox>(f, "tbProfile").Text = "Class C";
@@ -198,6 +214,7 @@ namespace ObleDex.Tests
                     Assert.Equal(new object[] { "зарегистрировано", "нет" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[7].Value));
                 }
             }
+            Properties.Settings.Default.Save();
         }
 
         [Fact]
