@@ -166,6 +166,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             var e = CreateEditorInstance();
             e.Properties.Assign(this);
+            e.ShowValue();
             return e;
         }
         internal virtual BaseEdit CreateEditorInstance() => new TextEdit();

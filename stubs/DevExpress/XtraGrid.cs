@@ -121,7 +121,9 @@ namespace DevExpress.XtraGrid
             editor.Bounds = new Rectangle(r.X + grid.Left, r.Y + grid.Top, Math.Max(r.Width, 120), Math.Max(r.Height, 22));
             editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) view.CloseEditor(); else if (e.KeyCode == Keys.Escape) view.HideEditor(); else return; grid.Focus(); };
             editor.Leave += (s, e) => { if (view.ActiveEditor == editor && !(editor is PopupBaseEdit p && p.IsPopupOpen)) view.CloseEditor(); };
-            Controls.Add(editor);
+            syncing = true; // Mono rebinds the grid, moving its current cell, when the form's first list control comes
+            try { Controls.Add(editor); } finally { syncing = false; }
+            ShowFocus(view);
             editor.BringToFront();
             (editor.Controls.Count > 0 ? editor.Controls[0] : editor).Focus();
         }

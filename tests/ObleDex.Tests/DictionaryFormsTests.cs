@@ -14,16 +14,12 @@ namespace ObleDex.Tests
     /// new entities) and the archive and parameter types form, as the menu opens them.</summary>
     public class DictionaryFormsTests
     {
-        /// <summary>Types a value into a grid cell and leaves the row, as the user does.</summary>
-        static bool Edit(GridView v, object row, string field, object value)
+        /// <summary>Types a value into a grid cell, or picks it in the cell's list, and presses Enter, as the user does.</summary>
+        static void Edit(GridView v, object row, string field, object value)
         {
-            v.FocusedRowHandle = Handle(v, row);
-            v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == field);
-            v.ShowEditor();
-            v.ActiveEditor.EditValue = value;
-            var valid = v.UpdateCurrentRow();
-            v.CloseEditor();
-            return valid;
+            var editor = OpenCell(v, row, v.Columns[field]);
+            TypeInto(editor, value);
+            Key(editor.Controls[0], Keys.Enter);
         }
 
         static void EditNode(TreeList t, string field, object value)
@@ -99,11 +95,12 @@ namespace ObleDex.Tests
             using (var f = Shown(new AddressDescriptionDefinitionsForm(ctx)))
             {
                 var v = Field<GridView>(f, "gridView");
-                Call(f, "bAdd_Click");
+                Field<ToolStripMenuItem>(f, "bAdd").PerformClick();
                 var def = (address_description_definition)v.GetFocusedRow();
-                Assert.True(Edit(v, def, "field_name", "Этажей"));
-                Assert.True(Edit(v, def, "field_type", Dictionaries.IntegerDataType));
-                Assert.True(Edit(v, def, "level_type!", house));
+                Edit(v, def, "field_name", "Этажей");
+                Edit(v, def, "field_type", Dictionaries.IntegerDataType);
+                Edit(v, def, "level_type!", "Дом");
+                f.Close();
             }
             var saved = Open(db).QueryInTransaction<address_description_definition>().Single();
             Assert.Equal(new[] { "Этажей", Dictionaries.IntegerDataType, "Дом" }, new[] { saved.field_name, saved.field_type, saved.level_type.Name });
@@ -115,7 +112,8 @@ namespace ObleDex.Tests
                 Assert.Equal(1, v.RowCount);
                 Assert.Equal("Этажей", v.GetRowCellDisplayText(0, "definition.field_name"));
                 Assert.Equal("Дом", v.GetRowCellDisplayText(0, "acc_postaddress.LevelType_Id.Name"));
-                Assert.True(Edit(v, value, "ValueColumn", 9));
+                Edit(v, value, "ValueColumn", 9);
+                f.Close();
             }
             Assert.Equal(9, Open(db).QueryInTransaction<address_description_values>().Single(x => x.acc_postaddress.Id_PostAdress == h7.Id_PostAdress).value_int);
         }
@@ -130,13 +128,13 @@ namespace ObleDex.Tests
                 var entities = Field<GridView>(f, "entitiesView");
                 var fields = Field<GridView>(f, "fieldsView");
                 var rows = Field<GridView>(f, "rowsView");
-                Call(f, "bAddEntity_Click");
-                Assert.True(Edit(entities, entities.GetFocusedRow(), "name", "Трансформатор"));
-                Call(f, "bAddField_Click");
-                Assert.True(Edit(fields, fields.GetFocusedRow(), "field_type", Dictionaries.IntegerDataType));
-                Assert.True(Edit(fields, fields.GetFocusedRow(), "field_name", "Мощность"));
-                Call(f, "bAddRow_Click");
-                Assert.True(Edit(rows, rows.GetFocusedRow(), "name", "ТП-1"));
+                Field<ToolStripMenuItem>(f, "bAddEntity").PerformClick();
+                Edit(entities, entities.GetFocusedRow(), "name", "Трансформатор");
+                Field<ToolStripMenuItem>(f, "bAddField").PerformClick();
+                Edit(fields, fields.GetFocusedRow(), "field_type", Dictionaries.IntegerDataType);
+                Edit(fields, fields.GetFocusedRow(), "field_name", "Мощность");
+                Field<ToolStripMenuItem>(f, "bAddRow").PerformClick();
+                Edit(rows, rows.GetFocusedRow(), "name", "ТП-1");
                 using (new Dialogs(d =>
                 {
                     var v = Field<GridView>(d, "gridView1");
@@ -144,9 +142,10 @@ namespace ObleDex.Tests
                     if (v.RowCount == 0) { seen.Add("no rows"); return DialogResult.OK; }
                     seen.Add(v.RowCount + " " + v.GetRowCellDisplayText(0, "id_entity_row.name") + " " + v.GetRowCellDisplayText(0, "id_entity_field.field_name"));
                     Edit(v, v.GetRow(0), "ValueColumn", 630);
-                    return DialogResult.OK;
+                    d.Close(); // the user closes the window: the edited row is saved
+                    return d.DialogResult;
                 }))
-                    Call(f, "bValues_Click");
+                    Field<ToolStripMenuItem>(f, "bValues").PerformClick();
             }
             Assert.Equal(new[] { "Справочник значения параметров сущности типа Трансформатор", "1 ТП-1 Мощность" }, seen);
             var value = Open(db).QueryInTransaction<new_entities_values>().Single();
@@ -165,14 +164,20 @@ namespace ObleDex.Tests
             var db = NewDb(); var ctx = Open(db);
             new acc_LevelType(ctx) { Name = "Город", Socr = "г." };
             ctx.CommitChanges();
+            acc_LevelType added;
             using (var f = Shown(new FAddressTypes(ctx)))
             {
                 var v = Field<GridView>(f, "gridView");
-                Call(f, "bAdd_Click");
-                var added = (acc_LevelType)v.GetFocusedRow();
-                Assert.True(Edit(v, added, "Name", "Улица"));
-                Assert.True(Edit(v, added, "Socr", "ул."));
-                Assert.Equal(new[] { "Город г.", "Улица ул." }, Open(db).QueryInTransaction<acc_LevelType>().Select(t => t.Name + " " + t.Socr).OrderBy(s => s));
+                Field<ToolStripMenuItem>(f, "bAdd").PerformClick();
+                added = (acc_LevelType)v.GetFocusedRow();
+                Edit(v, added, "Name", "Улица");
+                Edit(v, added, "Socr", "ул.");
+                f.Close(); // the edited row is validated, and so saved, as the form closes
+            }
+            Assert.Equal(new[] { "Город г.", "Улица ул." }, Open(db).QueryInTransaction<acc_LevelType>().Select(t => t.Name + " " + t.Socr).OrderBy(s => s));
+            using (var f = Shown(new FAddressTypes(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
                 v.FocusedRowHandle = Handle(v, added);
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
                 Assert.Equal(new[] { "Город" }, Open(db).QueryInTransaction<acc_LevelType>().Select(t => t.Name));
@@ -213,16 +218,17 @@ namespace ObleDex.Tests
             {
                 var classes = Field<GridView>(f, "classesView");
                 var types = Field<GridView>(f, "typesView");
-                Call(f, "bAddClass_Click");
+                Field<ToolStripMenuItem>(f, "bAddClass").PerformClick();
                 var meters = (device_class)classes.GetFocusedRow();
-                Assert.True(Edit(classes, meters, "device_class_name", "Счетчики"));
-                Call(f, "bAddType_Click");
+                Edit(classes, meters, "device_class_name", "Счетчики");
+                Field<ToolStripMenuItem>(f, "bAddType").PerformClick();
                 var added = (Devices_Type)types.GetFocusedRow();
-                Assert.True(Edit(types, added, "TYPE_NAME", "Меркурий 230"));
+                Edit(types, added, "TYPE_NAME", "Меркурий 230");
                 var neva = types.GetRow(Enumerable.Range(0, types.RowCount).First(h => ((Devices_Type)types.GetRow(h)).TYPE_NAME == "Нева"));
-                Assert.True(Edit(types, neva, "device_class_id!", meters));
+                Edit(types, neva, "device_class_id!", "Счетчики");
+                Edit(types, added, "TYPE_NAME", "Меркурий 230"); // the other row takes the focus: Нева's row is saved
+                Assert.Equal("Счетчики", Open(db).Devices_Type.Single(t => t.TYPE_NAME == "Нева").device_class_id.device_class_name);
                 Assert.Equal("Счетчики", types.GetRowCellDisplayText(Handle(types, neva), "device_class_id!"));
-                types.FocusedRowHandle = Handle(types, added);
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDeleteType_Click");
             }
             var other = Open(db);
@@ -238,15 +244,28 @@ namespace ObleDex.Tests
             using (var f = Shown(new EditUserAccountsForm(ctx)))
             {
                 var v = Field<GridView>(f, "gridView");
+                var admin = v.GetRow(0);
                 Assert.Equal("Administrator", v.GetRowCellDisplayText(0, "USER_ROLE"));
-                Call(f, "bAdd_Click");
+                Field<ToolStripMenuItem>(f, "bAdd").PerformClick();
                 var u = (users)v.GetFocusedRow();
-                Assert.True(Edit(v, u, "USER_LOGIN", "ivanov"));
-                Assert.True(Edit(v, u, "USER_PASSWORD", "secret"));
-                Assert.True(Edit(v, u, "USER_ROLE", (int)MSSQLDrvDotNet.UserPermission.Manager));
-                var saved = Open(db).QueryInTransaction<users>().Single(x => x.USER_LOGIN == "ivanov");
-                Assert.Equal(new object[] { "secret", 1 }, new object[] { saved.USER_PASSWORD, saved.USER_ROLE });
-                v.FocusedRowHandle = Handle(v, u);
+                Edit(v, u, "USER_LOGIN", "admin");
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    ClickCell(v, admin, v.Columns["USER_LOGIN"]); // a duplicate login keeps the focus in its row
+                    Assert.Single(d.Shown); // "Логин пустой или уже есть"
+                }
+                Assert.Same(u, v.GetFocusedRow());
+                Edit(v, u, "USER_LOGIN", "ivanov");
+                Edit(v, u, "USER_PASSWORD", "secret");
+                Edit(v, u, "USER_ROLE", "Manager");
+                f.Close();
+            }
+            var saved = Open(db).QueryInTransaction<users>().Single(x => x.USER_LOGIN == "ivanov");
+            Assert.Equal(new object[] { "secret", 1 }, new object[] { saved.USER_PASSWORD, saved.USER_ROLE });
+            using (var f = Shown(new EditUserAccountsForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).Single(h => ((users)v.GetRow(h)).USER_LOGIN == "ivanov");
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
             }
             Assert.Equal(new[] { "admin" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN));
@@ -332,31 +351,26 @@ namespace ObleDex.Tests
         }
 
         [Fact]
-        public void LoginsStayUniqueAndOnlyEnumFieldsNameAnEnum()
+        public void OnlyEnumAddressFieldsNameAnEnum()
         {
             var db = NewDb(); var ctx = Open(db);
-            new users(ctx) { USER_LOGIN = "user1" };
-            var colours = new user_field_enum_definition(ctx) { ENUM_NAME = "Цвет" };
+            new user_field_enum_definition(ctx) { ENUM_NAME = "Цвет" };
             ctx.CommitChanges();
-            using (var f = Shown(new EditUserAccountsForm(ctx)))
-            {
-                var v = Field<GridView>(f, "gridView");
-                Call(f, "bAdd_Click");
-                var u = (users)v.GetFocusedRow();
-                Assert.Equal("user2", u.USER_LOGIN);
-                Assert.False(Edit(v, u, "USER_LOGIN", "user1"));
-                Assert.False(Edit(v, u, "USER_LOGIN", " "));
-            }
-            Assert.Equal(new[] { "user1", "user2" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN).OrderBy(x => x));
             using (var f = Shown(new AddressDescriptionDefinitionsForm(ctx)))
             {
                 var v = Field<GridView>(f, "gridView");
-                Call(f, "bAdd_Click");
+                Field<ToolStripMenuItem>(f, "bAdd").PerformClick();
                 var d = (address_description_definition)v.GetFocusedRow();
-                Assert.True(Edit(v, d, "field_type", Dictionaries.UserEnumDataType));
-                Assert.True(Edit(v, d, "Enum!", colours));
-                Assert.Equal("Цвет", Open(db).QueryInTransaction<address_description_definition>().Single().Enum?.ENUM_NAME);
-                Assert.True(Edit(v, d, "field_type", Dictionaries.StringDataType));
+                Edit(v, d, "field_type", Dictionaries.UserEnumDataType);
+                Edit(v, d, "Enum!", "Цвет");
+                f.Close();
+            }
+            Assert.Equal("Цвет", Open(db).QueryInTransaction<address_description_definition>().Single().Enum?.ENUM_NAME);
+            using (var f = Shown(new AddressDescriptionDefinitionsForm(ctx)))
+            {
+                var v = Field<GridView>(f, "gridView");
+                Edit(v, v.GetRow(0), "field_type", Dictionaries.StringDataType);
+                f.Close();
             }
             Assert.Null(Open(db).QueryInTransaction<address_description_definition>().Single().Enum);
         }

@@ -6,7 +6,9 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
-using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
 using LoraServer;
 using MSSQLDrvDotNet;
 using ObleDex.Properties;
@@ -43,7 +45,45 @@ namespace ObleDex.Tests
         }
 
         public static T Shown<T>(T f) where T : Form { f.Show(); Application.DoEvents(); return f; }
-        public static int Handle(GridView v, object row) => Enumerable.Range(0, v.RowCount).First(h => v.GetRow(h) == row);
+        public static int Handle(ColumnView v, object row) => Enumerable.Range(0, v.RowCount).First(h => v.GetRow(h) == row);
+
+        /// <summary>The user clicks the grid's cell of row and column.</summary>
+        public static DataGridView ClickCell(ColumnView v, object row, GridColumn column)
+        {
+            var g = Field<DataGridView>(v.GridControl, "grid");
+            FocusOn(g);
+            g.CurrentCell = g.Rows[Handle(v, row)].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.Tag == column);
+            Application.DoEvents();
+            return g;
+        }
+
+        /// <summary>The user clicks the cell and presses F2: its editor opens (null where the view refuses it).</summary>
+        public static BaseEdit OpenCell(ColumnView v, object row, GridColumn column)
+        {
+            ClickCell(v, row, column).BeginEdit(true);
+            Application.DoEvents();
+            return v.ActiveEditor;
+        }
+
+        /// <summary>The user types the text into the editor, or picks the item with that text, the date or the number.</summary>
+        public static void TypeInto(BaseEdit editor, object value)
+        {
+            if (editor == null) throw new Exception("no editor for " + value);
+            switch (editor.Controls[0])
+            {
+                case ComboBox c when c.DropDownStyle == ComboBoxStyle.DropDownList: c.SelectedIndex = c.Items.IndexOf(value); break;
+                case DateTimePicker p: p.Checked = true; p.Value = (DateTime)value; break;
+                case NumericUpDown n: n.Value = Convert.ToDecimal(value); break;
+                case Control c: c.Text = (string)value; break;
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>The user presses key in the focused control c.</summary>
+        public static void Key(Control c, Keys key) { typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(key) }); Application.DoEvents(); }
+
+        /// <summary>The user clicks c: the focus moves to it.</summary>
+        public static void FocusOn(Control c) { c.Focus(); Application.DoEvents(); }
     }
 
     /// <summary>A connection list with one MSSQL entry over a new database, named by OBLEDEX_DB_INI until disposed.</summary>
