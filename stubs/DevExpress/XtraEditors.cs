@@ -228,6 +228,7 @@ namespace DevExpress.XtraEditors
             c.DropDown += (s, e) => { if (IsPopupOpen) return; var b = Properties.Buttons.FirstOrDefault(x => x.Kind == ButtonPredefines.Combo); if (b != null) OnButtonClick(b); else ShowPopup(); };
             c.DropDownClosed += (s, e) => ClosePopup();
             c.SelectedIndexChanged += (s, e) => { if (!updating && c.SelectedIndex >= 0) SetEditValue(LookUp.ValueOf(LookUp.Rows[c.SelectedIndex])); };
+            c.KeyDown += (s, e) => { if (e.KeyData == (Keys.Control | Keys.Delete)) SetEditValue(null); }; // Ctrl+Del clears the value
             return c;
         }
         internal RepositoryItemLookUpEditBase LookUp => (RepositoryItemLookUpEditBase)base.Properties;

@@ -31,7 +31,8 @@ namespace DevExpress.XtraGrid
         };
         object dataSource;
         BaseView mainView;
-        bool initializing, syncing, clickedFocused;
+        bool initializing, clickedFocused;
+        int syncing; // > 0 while the stand-in itself moves the grid's rows and current cell
         FlowLayoutPanel navigator;
 
         public GridControl()
@@ -40,7 +41,7 @@ namespace DevExpress.XtraGrid
             Controls.Add(grid);
             grid.CurrentCellChanged += (s, e) => OnCurrentCellChanged();
             // Cells are edited in the view's own editor (the column's or CustomRowCellEdit's): F2, or a click on the focused cell, opens it.
-            grid.CellBeginEdit += (s, e) => { e.Cancel = true; if (!syncing) mainView?.ShowEditor(); };
+            grid.CellBeginEdit += (s, e) => { e.Cancel = true; if (syncing == 0) mainView?.ShowEditor(); };
             grid.CellMouseDown += (s, e) => clickedFocused = e.Button == MouseButtons.Left && grid.CurrentCell != null && grid.CurrentCell.RowIndex == e.RowIndex && grid.CurrentCell.ColumnIndex == e.ColumnIndex;
             grid.CellClick += (s, e) => { if (clickedFocused) mainView?.ShowEditor(); };
             grid.Scroll += (s, e) => mainView?.CloseEditor();
@@ -48,7 +49,7 @@ namespace DevExpress.XtraGrid
             Validating += (s, e) => { if (mainView is ColumnView cv) { cv.CloseEditor(); e.Cancel = !cv.ValidateModifiedRow(); } };
             grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) OnDoubleClick(EventArgs.Empty); };
             // The user's selection (the grid builds and selects its rows by itself when it is made).
-            grid.SelectionChanged += (s, e) => { if (!syncing && grid.Focused && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
+            grid.SelectionChanged += (s, e) => { if (syncing == 0 && grid.Focused && mainView is ColumnView cv) cv.SyncSelectionFromGrid(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
             grid.MouseUp += (s, e) => OnMouseUp(e);
             grid.KeyDown += (s, e) => OnKeyDown(e);
         }
@@ -64,7 +65,7 @@ namespace DevExpress.XtraGrid
                 if (!initializing) RefreshDataSource();
             }
         }
-        void OnListChanged(object s, ListChangedEventArgs e) { if (!syncing) mainView?.RefreshData(); }
+        void OnListChanged(object s, ListChangedEventArgs e) { if (syncing == 0) mainView?.RefreshData(); }
 
         public BaseView MainView
         {
@@ -104,12 +105,13 @@ namespace DevExpress.XtraGrid
 
         void OnCurrentCellChanged()
         {
-            if (syncing || grid.CurrentCell == null || !(mainView is ColumnView cv)) return;
-            var cell = grid.CurrentCell;
-            syncing = true;
-            try { cv.FocusedRowHandle = cell.RowIndex; if (cv.FocusedRowHandle == cell.RowIndex) cv.FocusedColumn = grid.Columns[cell.ColumnIndex].Tag as GridColumn; }
-            finally { syncing = false; }
-            if (cv.FocusedRowHandle != cell.RowIndex) ShowFocus(cv); // an invalid row kept the focus
+            if (syncing > 0 || grid.CurrentCell == null || !(mainView is ColumnView cv)) return;
+            int row = grid.CurrentCell.RowIndex;
+            var column = grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn;
+            syncing++;
+            try { cv.FocusedRowHandle = row; if (cv.FocusedRowHandle == row) cv.FocusedColumn = column; }
+            finally { syncing--; }
+            ShowFocus(cv); // an invalid row kept the focus, or the view rebuilt the grid on its focus change
         }
 
         // The view's in-place editor, over its cell.
@@ -121,8 +123,8 @@ namespace DevExpress.XtraGrid
             editor.Bounds = new Rectangle(r.X + grid.Left, r.Y + grid.Top, Math.Max(r.Width, 120), Math.Max(r.Height, 22));
             editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) view.CloseEditor(); else if (e.KeyCode == Keys.Escape) view.HideEditor(); else return; grid.Focus(); };
             editor.Leave += (s, e) => { if (view.ActiveEditor == editor && !(editor is PopupBaseEdit p && p.IsPopupOpen)) view.CloseEditor(); };
-            syncing = true; // Mono rebinds the grid, moving its current cell, when the form's first list control comes
-            try { Controls.Add(editor); } finally { syncing = false; }
+            syncing++; // Mono rebinds the grid, moving its current cell, when the form's first list control comes
+            try { Controls.Add(editor); } finally { syncing--; }
             ShowFocus(view);
             editor.BringToFront();
             (editor.Controls.Count > 0 ? editor.Controls[0] : editor).Focus();
@@ -133,7 +135,7 @@ namespace DevExpress.XtraGrid
         internal void ShowRows(ColumnView view)
         {
             if (view != mainView || initializing || !IsHandleCreated) return;
-            syncing = true;
+            syncing++;
             try
             {
                 var cols = view.Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
@@ -149,30 +151,30 @@ namespace DevExpress.XtraGrid
                 if (view.FocusedRowHandle >= 0 && view.FocusedRowHandle < grid.Rows.Count && cols.Count > 0)
                     grid.CurrentCell = grid[FocusedIndex(view), view.FocusedRowHandle];
             }
-            finally { syncing = false; }
+            finally { syncing--; }
             ShowSelection(view);
         }
         internal void ShowSelection(ColumnView view)
         {
             if (view != mainView || !view.IsMultiSelect || !IsHandleCreated) return;
-            syncing = true;
+            syncing++;
             grid.ClearSelection();
             foreach (var h in view.selected.Where(h => h < grid.Rows.Count)) grid.Rows[h].Selected = true;
-            syncing = false;
+            syncing--;
         }
         int FocusedIndex(ColumnView view) => Math.Max(0, grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == view.FocusedColumn)?.Index ?? 0);
 
         internal void ShowFocus(ColumnView view)
         {
-            if (view != mainView || syncing) return;
-            syncing = true;
+            if (view != mainView || syncing > 0) return;
+            syncing++;
             try
             {
                 int h = view.FocusedRowHandle;
                 if (h >= 0 && h < grid.Rows.Count && grid.Columns.Count > 0) grid.CurrentCell = grid[FocusedIndex(view), h];
             }
             catch (InvalidOperationException) { }
-            finally { syncing = false; }
+            finally { syncing--; }
         }
     }
 

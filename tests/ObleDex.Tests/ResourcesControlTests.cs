@@ -60,26 +60,28 @@ namespace ObleDex.Tests
             public void Dispose() => Form.Dispose();
         }
 
-        // Edits a cell the way the card view does: focus, open the editor, set its value, close it.
-        static bool Edit(Fixture f, acc_Devices row, string column, object value)
+        // Edits a card's cell as the user does: a click and F2 open its editor, the item with that text is picked (null: Ctrl+Del clears it), Enter.
+        static bool Edit(Fixture f, acc_Devices row, string column, string text)
         {
-            f.Cards.FocusedRowHandle = Row(f, row);
-            f.Cards.FocusedColumn = f.Column(column);
-            f.Cards.ShowEditor();
-            if (f.Cards.ActiveEditor == null) return false;
-            f.Cards.ActiveEditor.EditValue = value;
-            f.Cards.CloseEditor();
+            var editor = OpenCell(f.Cards, row, f.Column(column));
+            if (editor == null) return false;
+            if (text == null) Key(editor.Controls[0], Keys.Control | Keys.Delete); else TypeInto(editor, text);
+            Key(editor.Controls[0], Keys.Enter);
             return true;
+        }
+
+        // Clicks a button of the cards' embedded navigator: + adds a card, − deletes it, ✓ ends its edit, ✗ cancels it.
+        static void Navigator(Fixture f, string text)
+        {
+            Field<FlowLayoutPanel>(Field<GridControl>(f.Form, "accDevGridControl"), "navigator").Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
+            Application.DoEvents();
         }
         static int Row(Fixture f, acc_Devices dev) => f.Form.GetRowHandle(dev);
 
         // Opens the parameter editor of the card, ticks the given parameters in its popup and closes it.
         static void PickParams(Fixture f, acc_Devices dev, params acc_ref_parameter[] pars)
         {
-            f.Cards.FocusedRowHandle = Row(f, dev);
-            f.Cards.FocusedColumn = f.Column("selectedParamsGridColumn3");
-            f.Cards.ShowEditor();
-            var edit = (PopupContainerEdit)f.Cards.ActiveEditor;
+            var edit = (PopupContainerEdit)OpenCell(f.Cards, dev, f.Column("selectedParamsGridColumn3"));
             edit.ShowPopup();
             var popup = Field<GridView>(f.Form, "popupGridView2");
             popup.ClearSelection();
@@ -117,15 +119,13 @@ namespace ObleDex.Tests
             acc_ref_parameter single = null;
             using (var f = new Fixture(x => single = x.Param(new acc_ref_adapters(x.Ctx) { Name = "Архив", real_device = x.Other }, "V")))
             {
-                f.Cards.AddNewRow();
-                Application.DoEvents();
+                Assert.Equal(new[] { "+", "−", "✓", "✗" }, Field<FlowLayoutPanel>(Field<GridControl>(f.Form, "accDevGridControl"), "navigator").Controls.Cast<Control>().Select(b => b.Text));
+                Navigator(f, "+");
                 var dev = (acc_Devices)f.Cards.GetFocusedRow();
                 Assert.Equal(f.Column("resourceTypeGridColumn"), f.Cards.FocusedColumn);
-                Assert.NotNull(f.Cards.ActiveEditor);
-                f.Cards.ActiveEditor.EditValue = f.Electro;
-                f.Cards.CloseEditor();
+                TypeInto(f.Cards.ActiveEditor, "Электроэнергия");
                 PickParams(f, dev, f.P2);
-                Assert.True(f.Cards.UpdateCurrentRow());
+                Navigator(f, "✓");
 
                 var saved = Saved(f.Db, dev);
                 Assert.Equal((f.Meter.Id_RealDevice, "Электроэнергия", f.House.Id_PostAdress, "Ленина 5"),
@@ -135,11 +135,10 @@ namespace ObleDex.Tests
 
                 // A device with a single parameter gets it as soon as the card has a type.
                 f.Form.SetFilter(f.Other);
-                f.Cards.AddNewRow();
-                Application.DoEvents();
+                Navigator(f, "+");
                 var other = (acc_Devices)f.Cards.GetFocusedRow();
-                f.Cards.ActiveEditor.EditValue = f.Water;
-                f.Cards.CloseEditor();
+                TypeInto(f.Cards.ActiveEditor, "ХВС");
+                Key(f.Cards.ActiveEditor.Controls[0], Keys.Enter);
                 Assert.Equal(new[] { "V" }, SavedParams(f.Db, other));
                 Assert.Null(Saved(f.Db, other).Id_AP_Resurs.Id_acc_Point.Id_Adress);
             }
@@ -181,14 +180,14 @@ namespace ObleDex.Tests
                 dev = x.Resource(x.Meter, x.Electro);
             }))
             {
-                Assert.True(Edit(f, dev, "customerGridColumn", one));
-                Assert.True(f.Cards.UpdateCurrentRow());
+                Assert.True(Edit(f, dev, "customerGridColumn", "Иванов"));
+                Navigator(f, "✓");
                 var saved = Saved(f.Db, dev).Id_AP_Resurs;
                 Assert.Equal(("Иванов", "ЛС-1"), (saved.Id_acc_Point.Id_cusromer.FullName, saved.contract.Name));
                 Assert.Equal("ЛС-1", f.Text(Row(f, dev), "contractGridColumn"));
 
-                Assert.True(Edit(f, dev, "customerGridColumn", none));
-                f.Cards.UpdateCurrentRow();
+                Assert.True(Edit(f, dev, "customerGridColumn", "Петров"));
+                Navigator(f, "✓");
                 saved = Saved(f.Db, dev).Id_AP_Resurs;
                 Assert.Equal("Петров", saved.Id_acc_Point.Id_cusromer.FullName);
                 Assert.Null(saved.contract);
@@ -209,12 +208,12 @@ namespace ObleDex.Tests
             {
                 using (var d = new Dialogs(DialogResult.Cancel))
                 {
-                    Assert.False(Edit(f, heat, "customerGridColumn", tenant));
+                    Assert.False(Edit(f, heat, "customerGridColumn", "Петров"));
                     Assert.Single(d.Shown);
                 }
                 using (new Dialogs(DialogResult.No))
-                    Assert.True(Edit(f, heat, "customerGridColumn", tenant));
-                f.Cards.UpdateCurrentRow();
+                    Assert.True(Edit(f, heat, "customerGridColumn", "Петров"));
+                Navigator(f, "✓");
                 var moved = Saved(f.Db, heat).Id_AP_Resurs.Id_acc_Point;
                 var stayed = Saved(f.Db, water).Id_AP_Resurs.Id_acc_Point;
                 Assert.NotEqual(stayed.Id_acc_point, moved.Id_acc_point);
@@ -235,9 +234,7 @@ namespace ObleDex.Tests
                 dev = x.Resource(x.Meter, x.Electro, new acc_Point(x.Ctx) { Id_Adress = x.House, Id_cusromer = cust });
             }))
             {
-                f.Cards.FocusedRowHandle = Row(f, dev);
-                f.Cards.FocusedColumn = f.Column("contractGridColumn");
-                f.Cards.ShowEditor();
+                var list = (ComboBox)OpenCell(f.Cards, dev, f.Column("contractGridColumn")).Controls[0];
                 int listed = -1;
                 using (new Dialogs(d =>
                 {
@@ -247,9 +244,9 @@ namespace ObleDex.Tests
                     Call(dict, "bSelect_Click");
                     return dict.DialogResult;
                 }))
-                    ((ButtonEdit)f.Cards.ActiveEditor).PerformClick(((ButtonEdit)f.Cards.ActiveEditor).Properties.Buttons[0]);
-                f.Cards.HideEditor();
-                Assert.True(f.Cards.UpdateCurrentRow());
+                    list.DroppedDown = true; // the arrow of the contract's list
+                list.DroppedDown = false;
+                Navigator(f, "✓"); // the editor closes unchanged: the chosen contract stays
                 Assert.Equal(0, listed);
                 var contract = Saved(f.Db, dev).Id_AP_Resurs.contract;
                 Assert.Equal(("Новый лицевой счет", "Иванов"), (contract.Name, contract.customer.FullName));
@@ -269,8 +266,10 @@ namespace ObleDex.Tests
             }))
             {
                 int alonePoint = alone.Id_AP_Resurs.Id_acc_Point.Id_acc_point, shared1Res = shared1.Id_AP_Resurs.Id_AP_Resurs;
-                f.Cards.DeleteRow(Row(f, alone));
-                f.Cards.DeleteRow(Row(f, shared1));
+                ClickCell(f.Cards, alone, f.Column("resourceTypeGridColumn"));
+                Navigator(f, "−");
+                ClickCell(f.Cards, shared1, f.Column("resourceTypeGridColumn"));
+                Navigator(f, "−");
                 var other = Open(f.Db);
                 Assert.Null(other.GetObjectByKey<acc_Devices>(alone.Id_acc_devices));
                 Assert.Null(other.GetObjectByKey<acc_Point>(alonePoint));
@@ -346,18 +345,17 @@ namespace ObleDex.Tests
         {
             using (var f = new Fixture())
             {
-                f.Cards.AddNewRow();
-                Application.DoEvents();
+                Navigator(f, "+");
                 var dev = (acc_Devices)f.Cards.GetFocusedRow();
-                f.Cards.HideEditor();
                 using (var d = new Dialogs(DialogResult.OK))
                 {
-                    f.Cards.FocusedColumn = f.Column("selectedParamsGridColumn3");
-                    f.Cards.ShowEditor();
-                    Assert.Null(f.Cards.ActiveEditor);
-                    Assert.False(f.Cards.UpdateCurrentRow());
+                    Assert.Null(OpenCell(f.Cards, dev, f.Column("selectedParamsGridColumn3")));
+                    Navigator(f, "✓");
                     Assert.Equal(2, d.Shown.Count); // "Укажите тип ресурса!", then "Не указан тип ресурса!"
                 }
+                Assert.Same(dev, f.Cards.GetFocusedRow());
+                Navigator(f, "✗"); // the new card is dropped
+                Assert.Equal(0, f.Cards.RowCount);
                 Assert.Empty(Open(f.Db).Query<acc_Devices>());
             }
         }
@@ -404,13 +402,13 @@ namespace ObleDex.Tests
                 theirs.Id_AP_Resurs.contract = held;
             }))
             {
-                Assert.True(Edit(f, mine, "contractGridColumn", held));
-                Assert.True(f.Cards.UpdateCurrentRow());
+                Assert.True(Edit(f, mine, "contractGridColumn", "ЛС-1"));
+                Navigator(f, "✓");
                 Assert.Equal(("ЛС-1", "Иванов"), (Saved(f.Db, mine).Id_AP_Resurs.contract.Name, Saved(f.Db, mine).Id_AP_Resurs.Id_acc_Point.Id_cusromer.FullName));
                 Assert.Null(Saved(f.Db, theirs).Id_AP_Resurs.contract);
 
                 Assert.True(Edit(f, mine, "contractGridColumn", null));
-                Assert.True(f.Cards.UpdateCurrentRow());
+                Navigator(f, "✓");
                 Assert.Null(Saved(f.Db, mine).Id_AP_Resurs.contract);
             }
         }
