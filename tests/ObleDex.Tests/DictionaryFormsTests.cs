@@ -15,12 +15,7 @@ namespace ObleDex.Tests
     public class DictionaryFormsTests
     {
         /// <summary>Types a value into a grid cell, or picks it in the cell's list, and presses Enter, as the user does.</summary>
-        static void Edit(GridView v, object row, string field, object value)
-        {
-            var editor = OpenCell(v, row, v.Columns[field]);
-            TypeInto(editor, value);
-            Key(editor.Controls[0], Keys.Enter);
-        }
+        static void Edit(GridView v, object row, string field, object value) => EditCell(v, row, v.Columns[field], value);
 
         static void EditNode(TreeList t, string field, object value)
         {

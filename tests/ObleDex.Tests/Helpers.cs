@@ -68,7 +68,6 @@ namespace ObleDex.Tests
         /// <summary>The user types the text into the editor, or picks the item with that text, the date or the number.</summary>
         public static void TypeInto(BaseEdit editor, object value)
         {
-            if (editor == null) throw new Exception("no editor for " + value);
             switch (editor.Controls[0])
             {
                 case ComboBox c when c.DropDownStyle == ComboBoxStyle.DropDownList: c.SelectedIndex = c.Items.IndexOf(value); break;
@@ -77,6 +76,14 @@ namespace ObleDex.Tests
                 case Control c: c.Text = (string)value; break;
             }
             Application.DoEvents();
+        }
+
+        /// <summary>The user edits the cell: its editor opens, the value is typed or picked, Enter posts it.</summary>
+        public static void EditCell(ColumnView v, object row, GridColumn column, object value)
+        {
+            var editor = OpenCell(v, row, column);
+            TypeInto(editor, value);
+            Key(editor.Controls[0], Keys.Enter);
         }
 
         /// <summary>The user presses key in the focused control c.</summary>

@@ -325,11 +325,13 @@ namespace ObleDex.Tests
                 var view = Field<GridView>(f, "gridView1");
                 Assert.False(Field<SimpleButton>(f, "bSelect").Visible);
                 Assert.Equal("Газ по адресу Мира 1", view.GetRowCellDisplayText(0, Field<GridColumn>(f, "colAssignedRes")));
-                Call(f, "bAdd_Click");
+                Field<SimpleButton>(f, "bAdd").PerformClick();
                 var added = (contracts)view.GetFocusedRow();
-                view.SetRowCellValue(view.FocusedRowHandle, Field<GridColumn>(f, "colName"), "ЛС-2");
-                Assert.Equal("ЛС-2", Open(db).GetObjectByKey<contracts>(added.id).Name);
                 Assert.Null(added.customer);
+                foreach (var (column, value) in new (string, object)[] { ("colName", "ЛС-2"), ("colCustomer", "Иванов"), ("colContractDate", new DateTime(2024, 3, 1)) })
+                    EditCell(view, added, Field<GridColumn>(f, column), value);
+                var stored = Open(db).GetObjectByKey<contracts>(added.id);
+                Assert.Equal(("ЛС-2", "Иванов", new DateTime(2024, 3, 1)), (stored.Name, stored.customer?.FullName, stored.ContractDate));
 
                 view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => view.GetRow(i) == held);
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");

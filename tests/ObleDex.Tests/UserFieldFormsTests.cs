@@ -46,18 +46,17 @@ namespace ObleDex.Tests
                     var enums = Field<GridView>(f, "gridViewEnums");
                     var values = Field<GridView>(f, "gridViewEnumValues");
                     var fields = Field<GridView>(f, "gridViewFields");
-                    Call(f, "bAddEnum_Click");
-                    enums.SetRowCellValue(enums.FocusedRowHandle, "ENUM_NAME", "Материал" + i);
-                    Call(f, "bAddEnumValue_Click");
-                    values.SetRowCellValue(values.FocusedRowHandle, "VALUE", "Медь");
-                    Call(f, "bAddEnumValue_Click");
-                    var userEnum = (user_field_enum_definition)enums.GetFocusedRow();
-                    Call(f, "bAddField_Click");
-                    fields.SetRowCellValue(fields.FocusedRowHandle, Field<GridColumn>(f, "colName"), "Поле" + i);
-                    fields.SetRowCellValue(fields.FocusedRowHandle, Field<GridColumn>(f, "colType"), Dictionaries.UserEnumDataType);
-                    fields.SetRowCellValue(fields.FocusedRowHandle, Field<GridColumn>(f, "colEnum"), userEnum);
-                    if (i == 0) fields.SetRowCellValue(fields.FocusedRowHandle, Field<GridColumn>(f, "colOwner"), meters);
-                    if (i == 1) fields.SetRowCellValue(fields.FocusedRowHandle, Field<GridColumn>(f, "colOwner"), Dictionaries.PrivateCustomerString);
+                    Field<ToolStripMenuItem>(f, "bAddEnum").PerformClick();
+                    EditCell(enums, enums.GetFocusedRow(), enums.Columns["ENUM_NAME"], "Материал" + i);
+                    Field<ToolStripMenuItem>(f, "bAddEnumValue").PerformClick();
+                    EditCell(values, values.GetFocusedRow(), values.Columns["VALUE"], "Медь");
+                    Field<ToolStripMenuItem>(f, "bAddEnumValue").PerformClick();
+                    Field<ToolStripMenuItem>(f, "bAddField").PerformClick();
+                    var field = fields.GetFocusedRow();
+                    EditCell(fields, field, Field<GridColumn>(f, "colName"), "Поле" + i);
+                    EditCell(fields, field, Field<GridColumn>(f, "colType"), Dictionaries.UserEnumDataType);
+                    EditCell(fields, field, Field<GridColumn>(f, "colEnum"), "Материал" + i);
+                    if (i < 2) EditCell(fields, field, Field<GridColumn>(f, "colOwner"), i == 0 ? "Счетчики" : Dictionaries.PrivateCustomerString);
                     Assert.Equal("Материал" + i, fields.GetRowCellDisplayText(fields.FocusedRowHandle, Field<GridColumn>(f, "colEnum")));
                     Call(f, "bAddField_Click");
                     Assert.Equal(2, fields.RowCount);
@@ -242,13 +241,13 @@ namespace ObleDex.Tests
                 Assert.All(Enumerable.Range(0, view.RowCount), h => Assert.Same(more, ((device_user_field_values)view.GetRow(h)).REALDEVICE_ID));
                 int form = Enumerable.Range(0, 3).Single(h => ((device_user_field_values)view.GetRow(h)).DEVICE_USER_FIELD_ID.FIELD_NAME == "Форма");
                 Assert.Equal("Круг", view.GetRowCellDisplayText(form, value));
-                int seal = Enumerable.Range(0, 3).Single(h => ((device_user_field_values)view.GetRow(h)).DEVICE_USER_FIELD_ID == d.number);
-                view.FocusedRowHandle = seal;
-                view.SetRowCellValue(seal, value, 7.25m);
-                Assert.True(view.UpdateCurrentRow());
+                Func<string, object> row = name => view.GetRow(Enumerable.Range(0, 3).Single(h => ((device_user_field_values)view.GetRow(h)).DEVICE_USER_FIELD_ID.FIELD_NAME == name));
+                EditCell(view, row("Пломба"), value, 7.25m);
+                EditCell(view, row("Корпус"), value, "Сталь"); // the seal's row is saved as the focus leaves it
+                Assert.Equal(7.25, Open(db).GetObjectByKey<acc_RealDevice>(more.Id_RealDevice).device_user_field_valuess.Single(v => v.DEVICE_USER_FIELD_ID.ID == d.number.ID).VALUE_DOUBLE);
+                host.Close();
             }
-            var other = Open(db);
-            Assert.Equal(7.25, other.GetObjectByKey<acc_RealDevice>(more.Id_RealDevice).device_user_field_valuess.Single(v => v.DEVICE_USER_FIELD_ID.ID == d.number.ID).VALUE_DOUBLE);
+            Assert.Equal("Сталь", Open(db).GetObjectByKey<acc_RealDevice>(more.Id_RealDevice).device_user_field_valuess.Single(v => v.DEVICE_USER_FIELD_ID.FIELD_NAME == "Корпус").Value);
         }
     }
 }
