@@ -453,8 +453,7 @@ namespace ObleDex
                                                 newParent = realDevicesTreeList.AppendNode(new object[]
                                                 {
                                                         child.Name, ""
-                                                }, realDevicesTreeList.FocusedNode.Nodes.FirstOrDefault(a => a.Tag is string && a.Tag as string == "childrenRootNode")
-                                                    ?? realDevicesTreeList.AppendNode(new object[] { "Подчиненные устройства" }, realDevicesTreeList.FocusedNode, "childrenRootNode"), child);
+                                                }, ChildrenRootNode(realDevicesTreeList.FocusedNode), child);
                                                 newParent.StateImageIndex = 18;
                                             }
                                             //1-й уровень не изменился

@@ -141,6 +141,11 @@ namespace ObleDex
             dbContext.SubmitChanges();
         }
 
+        /// <summary>The device node's "Подчиненные устройства" group node, created when missing.</summary>
+        private TreeListNode ChildrenRootNode(TreeListNode deviceNode) =>
+            deviceNode.Nodes.FirstOrDefault(a => "childrenRootNode".Equals(a.Tag))
+            ?? realDevicesTreeList.AppendNode(new object[] { "Подчиненные устройства" }, deviceNode, "childrenRootNode");
+
         /// <summary>
         /// This relies on the child order built in AddImportedDevicesToTree: index 0 is the data
         /// root; the subordinate root is created when missing. Only entries whose ID is not yet
@@ -153,8 +158,7 @@ namespace ObleDex
 
             if (parentRealDevNode != null)
             {
-                TreeListNode subordinateNodesParent = parentRealDevNode.Nodes.FirstOrDefault(a => a.Tag is string && a.Tag as string == "childrenRootNode")
-                    ?? realDevicesTreeList.AppendNode(new object[] { "Подчиненные устройства" }, parentRealDevNode, "childrenRootNode");
+                TreeListNode subordinateNodesParent = ChildrenRootNode(parentRealDevNode);
                 TreeListNode parameterNodesParent = parentRealDevNode.Nodes[0];
 
                 foreach (var firstLevelChild in parentRealDev.acc_RealDeviceCollection)
