@@ -389,7 +389,7 @@ set => focusedColumn = value;
             }
             selected.RemoveAll(h => !IsValidRowHandle(h));
             int nf = focusedObj != null ? rows.IndexOf(focusedObj) : -1;
-            if (nf < 0) rowModified = false;
+            if (nf < 0) { rowModified = false; HideEditor(); } // the focused row is gone
             if (nf < 0 && rows.Count > 0) nf = Math.Min(Math.Max(focusedRow, 0), rows.Count - 1);
             if (nf != focusedRow) { HideEditor(); SetFocus(nf < 0 ? GridControl.InvalidRowHandle : nf); }
             RowCountChanged?.Invoke(this, EventArgs.Empty);
@@ -557,7 +557,6 @@ set => focusedColumn = value;
             var a = new RowDeletingEventArgs(rowHandle, row);
             RowDeleting?.Invoke(this, a);
             if (a.Cancel) return;
-            if (rowHandle == focusedRow) { HideEditor(); rowModified = false; }
             SourceList.Remove(row);
             RefreshData();
             RowDeleted?.Invoke(this, new RowDeletedEventArgs(rowHandle, row));
