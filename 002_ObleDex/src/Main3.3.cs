@@ -217,10 +217,12 @@ namespace ObleDex
                             // raw editor text.
                             acr.SetCodeSerial(realDeviceCodeTextEdit.Text, realDeviceSerialNumberTextEdit.Text);
 
-                            e.OldNode.SetValue(colSerial, acr.SERIAL_NUM ?? "");
-                            e.OldNode.SetValue(this.realDevCodeColumn, acr.code ?? "");
-                            e.OldNode.SetValue(colAddress, acr.Post_Address?.FullStringAddress ?? "");
-                            e.OldNode.SetValue(realDevNameColumn, acr.Name ?? "");
+                            // The old node may be a group or a node under the device, so its own node is found.
+                            var devNode = realDevicesTreeList.FindNode(n => (n.Tag as acc_RealDevice)?.Id_RealDevice == acr.Id_RealDevice);
+                            devNode?.SetValue(colSerial, acr.SERIAL_NUM ?? "");
+                            devNode?.SetValue(this.realDevCodeColumn, acr.code ?? "");
+                            devNode?.SetValue(colAddress, acr.Post_Address?.FullStringAddress ?? "");
+                            devNode?.SetValue(realDevNameColumn, acr.Name ?? "");
                             acr.PRODUCT_DATE = (DateTime?)produceDateEdit.EditValue;
                             acr.CHECK_DATE = (DateTime?)checkDateEdit.EditValue;
                             acr.CHECK_PERIOD = (Int16?)checkPeriodSpinEdit.Value;

@@ -589,7 +589,8 @@ namespace ObleDex
 
         private void realDeviceAddressTreeListLookUpEdit_EditValueChanged(object sender, EventArgs e)
         {
-
+            // The address is stored as it changes, so the device's "Адрес" cell is set here.
+            GetRealDevNodeByCurrentNode(realDevicesTreeList.FocusedNode)?.SetValue(colAddress, CurrentRealDev?.Post_Address?.FullStringAddress ?? "");
         }
         /// <summary>
         /// Показ окошка с данными ВП

@@ -164,9 +164,11 @@ namespace ObleDex.Tests
                 c.CommitChanges();
                 maker = m.CustomerID;
                 Device(c, "Счётчик А", serial: "S-А").DeviceType = new Devices_Type(c) { TYPE_NAME = "Насос" }; Device(c, "Счётчик Б");
+                new acc_groups(c) { Name = "Котельная" };
             }))
             {
-                w.Focus("Счётчик А");
+                w.Tree.FocusedNode = w.Node("Счётчик А").Nodes[0]; // its "База данных"
+
                 Assert.Equal(("S-А", "Насос"), (w.Get<TextEdit>("realDeviceSerialNumberTextEdit").Text, w.Get<TextEdit>("realDeviceTypeTextEdit").Text));
                 w.Get<TextEdit>("realDeviceNameTextEdit").EditValue = "Счётчик 1";
                 w.Get<TextEdit>("realDeviceCodeTextEdit").EditValue = " 77 ";
@@ -181,7 +183,15 @@ namespace ObleDex.Tests
                 Assert.Equal(("77", (string)null, new DateTime(2020, 5, 1), new DateTime(2021, 6, 1), (short)48, "Завод"),
                     (a.code, a.SERIAL_NUM, a.PRODUCT_DATE.Value, a.CHECK_DATE.Value, a.CHECK_PERIOD.Value, a.PRODUCER.FullName));
                 Assert.Equal("77", w.Node("Счётчик 1").GetValue("Code"));
+                Assert.Equal(new[] { "База данных" }, Children(w.Node("Счётчик 1")));
                 Assert.Equal("", w.Get<TextEdit>("realDeviceTypeTextEdit").Text);
+
+                // Device, group, device: the edit goes to the device's node, not the group's.
+                w.Get<TextEdit>("realDeviceNameTextEdit").EditValue = "Счётчик В";
+                w.Focus("Котельная");
+                w.Focus("Счётчик 1");
+                Assert.Equal(("Котельная", "9"), (w.Tree.Nodes[0].Nodes[0].GetValue("Name"), w.Node("Счётчик В").GetValue("Code")));
+                Assert.NotNull(w.Stored("Счётчик В"));
 
                 w.Get<TextEdit>("realDeviceNameTextEdit").EditValue = "Счётчик 2";
                 w.Call("tableLayoutPanel1_Leave", EventArgs.Empty);
@@ -214,6 +224,7 @@ namespace ObleDex.Tests
                     w.Get<TreeListLookUpEdit>("realDeviceAddressTreeListLookUpEdit").EditValue = w.Obj<acc_PostAdress>(newId);
                     Assert.Single(d.Shown);
                 }
+                Assert.Equal("Новая", w.Node("Счётчик А").GetValue("Address"));
                 var other = w.Other();
                 var dev = new XPCollection<acc_Devices>(other).Single();
                 Assert.Equal(("Новая", "Договор 1", "Вода"), (dev.Id_AP_Resurs.Id_acc_Point.Id_Adress.Name, dev.Id_AP_Resurs.contract.Name, dev.Id_AP_Resurs.Id_ResursType.Name));
