@@ -222,9 +222,9 @@ namespace ObleDex
                 if (rdNode != null)
                 {
                     rdNode.SetValue("Name", rd.Name);
-                    // The name editor shows the focused device, so it is kept in step with the
-                    // node.
-                    if (rdNode.Focused)
+                    // The name editor shows the current device (also through its child nodes), so
+                    // it is kept in step with the node.
+                    if (rd.Id_RealDevice == CurrentRealDev?.Id_RealDevice)
                         realDeviceNameTextEdit.Text = rd.Name;
                 }
             }
@@ -242,25 +242,38 @@ namespace ObleDex
         {
             // The update runs on the UI thread, and the message appears only after it returns.
             ImportFromStandardDevicesLogic.UpdateSerialNumbersForNeva(dbContext);
+            UpdateRealDevNodesAfterSerialUpdate();
             MessageBox.Show("Выполнение операции завершено!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void updateSerialNumberForSmartonButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             ImportFromStandardDevicesLogic.UpdateSerialNumbersForSmartOn(dbContext);
+            UpdateRealDevNodesAfterSerialUpdate();
             MessageBox.Show("Выполнение операции завершено!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void updateSerialNumberForMercury23xButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             ImportFromStandardDevicesLogic.UpdateSerialNumbersForMercury23x(dbContext);
+            UpdateRealDevNodesAfterSerialUpdate();
             MessageBox.Show("Выполнение операции завершено!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void updateSerialNumberForAllButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             ImportFromStandardDevicesLogic.UpdateSerialNumbersForAllAvailableDeviceTypes(dbContext);
+            UpdateRealDevNodesAfterSerialUpdate();
             MessageBox.Show("Выполнение операции завершено!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void UpdateRealDevNodesAfterSerialUpdate()
+        {
+            // The serial cells and the current device's serial editor show the updated numbers, so
+            // the next focus change does not write the old number back. FindNode visits every node.
+            realDevicesTreeList.FindNode(node => { if (node.Tag is acc_RealDevice realDev) node.SetValue(colSerial, realDev.SERIAL_NUM ?? ""); return false; });
+            if (CurrentRealDev != null)
+                realDeviceSerialNumberTextEdit.Text = CurrentRealDev.SERIAL_NUM;
         }
         #endregion
 

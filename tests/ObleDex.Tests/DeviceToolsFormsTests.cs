@@ -40,7 +40,7 @@ namespace ObleDex.Tests
                 devs[0].Name = "Подъезд 1"; devs[1].Name = "Подъезд 2";
             }))
             {
-                w.Focus("Подъезд 2");
+                w.Tree.FocusedNode = w.Node("Подъезд 2").Nodes[0]; // its "База данных"
                 int all = 0, left = 0; string[] listed = null, saved = null; string kept = null;
                 using (new Dialogs(f =>
                 {
@@ -64,7 +64,7 @@ namespace ObleDex.Tests
                 Assert.Equal(new[] { "Подъезд 1:Счётчик 1", "Подъезд 2:Счётчик 2" }, listed);
                 Assert.Equal(new[] { "Счётчик 2", "Счётчик 1" }, saved);
 
-                // The tree and the name editor show the restored names, and a focus change keeps them.
+                // The tree and the name editor (of the device current through its data node) show the restored names, and a focus change keeps them.
                 Assert.Equal("Счётчик 2", w.Get<TextEdit>("realDeviceNameTextEdit").Text);
                 Assert.NotNull(w.Node("Счётчик 1"));
                 w.Focus("Счётчик 3");

@@ -175,12 +175,16 @@ namespace ObleDex.Tests
         [Fact]
         public void TheSerialNumbersMenuUpdatesTheOpenDatabaseAndReportsTheEnd()
         {
-            using (var w = new Window(c => DriverRegistry.Import(c, DriverRegistry.Device(c, "Нева", DriverRegistry.Type(c, "Нева", DriverRegistry.Neva), "[Common]\nSerialNumber=N-1", 1))))
+            using (var w = new Window(c => DriverRegistry.Import(c, DriverRegistry.Device(c, "Нева", DriverRegistry.Type(c, "Нева", DriverRegistry.Neva), "[Common]\nSerialNumber=41005001", 1))[0].SERIAL_NUM = "000"))
             using (var d = new Dialogs(DialogResult.OK))
             {
+                w.Focus("Нева");
                 w.Item("updateSerialNumberForAllButtonItem");
                 Assert.Single(d.Shown);
-                Assert.Equal("N-1", w.Other().qit_acc_RealDevice.Single().SERIAL_NUM);
+                // The tree and the serial editor show the new number, and a focus change keeps it.
+                Assert.Equal(("41005001", "41005001"), (w.Node("Нева").GetValue("Serial"), w.Get<TextEdit>("realDeviceSerialNumberTextEdit").Text));
+                w.Focus("Устройства");
+                Assert.Equal("41005001", w.Other().qit_acc_RealDevice.Single().SERIAL_NUM);
             }
         }
 
