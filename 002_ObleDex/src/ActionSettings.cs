@@ -63,8 +63,10 @@ namespace ObleDex
                 ax = null;
             }
             var act = Action;
-            tbData.Visible = act == null || string.IsNullOrEmpty(act.ConfigActiveX);
-            if (!tbData.Visible)
+            // tbData.Visible reads false until the form is shown, and the constructor comes here before.
+            var text = act == null || string.IsNullOrEmpty(act.ConfigActiveX);
+            tbData.Visible = text;
+            if (!text)
             {
                 ax = new AxSettings(act.ConfigActiveX, tbData.Text) { Dock = DockStyle.Fill };
                 panelSettings.Controls.Add(ax);

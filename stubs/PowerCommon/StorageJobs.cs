@@ -74,7 +74,7 @@ namespace PowerStorage
         public void _VtblGap1_1() { }
         public IJobAction CreateAction()
         {
-            var a = new job_actions(stg.Session) { ID_JOB = row.ID_JOB, IS_ENABLED = true, ACTION_ORDER = Count };
+            var a = new job_actions(stg.Session) { ID_JOB = row.ID_JOB, IS_ENABLED = true, ACTION_ORDER = Steps().LastOrDefault()?.ACTION_ORDER + 1 ?? 0 };
             a.Save();
             return new StorageJobAction(stg, a);
         }

@@ -53,6 +53,14 @@ namespace ObleDex.Tests
                     Assert.Equal("Ночной опрос", view.Job.Name);
                     actions = Field<DataGridView>(view, "dgvActions");
 
+                    // The step takes data in its properties, its copy takes them along; with the step deleted, the next new one follows the copy.
+                    using (new Dialogs(d => { Field<TextBox>(d, "tbData").Text = "fast"; Field<Button>(d, "bOK").PerformClick(); return d.DialogResult; }))
+                        Field<ToolStripButton>(view, "bSetting").PerformClick();
+                    using (new Dialogs(d => { Field<Button>(d, "bOK").PerformClick(); return d.DialogResult; }))
+                        Field<ToolStripButton>(view, "bCopy").PerformClick();
+                    actions.CurrentCell = actions.Rows[0].Cells[0];
+                    Field<ToolStripButton>(view, "bDelete").PerformClick();
+
                     // A second action through the action dialog: the other device, its clock sync, with data.
                     using (new Dialogs(d =>
                     {
@@ -65,7 +73,7 @@ namespace ObleDex.Tests
                         return s.DialogResult;
                     }))
                         Call(view, "bAdd_Click");
-                    Assert.Equal(new object[] { 2, true, "Нева", "Синхронизация времени", "Нева МТ" }, actions.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                    Assert.Equal(new object[] { 3, true, "Нева", "Синхронизация времени", "Нева МТ" }, actions.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                     // Up: the new action runs first.
                     actions.CurrentCell = actions.Rows[1].Cells[0];
                     Call(view, "bUp_Click");
@@ -88,7 +96,7 @@ namespace ObleDex.Tests
                 var row = other.Query<jobs>().Single();
                 Assert.Equal(("Опрос по средам", (int)TJobStartMode.smWeekly, new DateTime(1900, 1, 1, 2, 13, 0), "LogLevel=1"),
                     (row.JOB_NAME, row.START_MODE, row.OFFSET_TIME, System.Text.Encoding.UTF8.GetString(row.JOB_OPTION)));
-                Assert.Equal(new[] { (neva.DEVICE_ID, DeviceDriver.SyncClock, true, "tz=3", 0), (meter.DEVICE_ID, DeviceDriver.ReadSerial, true, (string)null, 1) },
+                Assert.Equal(new[] { (neva.DEVICE_ID, DeviceDriver.SyncClock, true, "tz=3", 1), (meter.DEVICE_ID, DeviceDriver.ReadSerial, true, "fast", 2) },
                     other.Query<job_actions>().OrderBy(a => a.ACTION_ORDER).ToList().Select(a => (a.DEVICE_ID, a.ACTION_ID, a.IS_ENABLED, a.ACTION_DATA, a.ACTION_ORDER)));
             }
         }
