@@ -27,7 +27,7 @@ namespace ObleDex
             while (_db.QueryInTransaction<users>().Any(x => x.USER_LOGIN == "user" + n)) n++;
             var u = new users(_db) { USER_LOGIN = "user" + n, USER_PASSWORD = "", USER_ROLE = (int)UserPermission.User };
             u.Save();
-            _db.CommitChanges();
+            if (!_db.QueryInTransaction<users>().ToList().Any(Refused)) _db.CommitChanges();
             xpUsers.Reload();
             gridView.FocusedRowHandle = gridView.GetRowHandle(xpUsers.IndexOf(u));
         }
@@ -38,15 +38,14 @@ namespace ObleDex
             if (MessageBox.Show("Удалить пользователя \"" + u.USER_LOGIN + "\"?", "Удаление", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
             u.Delete();
-            _db.CommitChanges();
+            if (!_db.QueryInTransaction<users>().ToList().Any(Refused)) _db.CommitChanges();
             xpUsers.Reload();
         }
 
         private void gridView_ValidateRow(object sender, DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs e)
         {
             // Logins are unique; a duplicate row is refused until it is changed.
-            var u = (users)e.Row;
-            if (string.IsNullOrWhiteSpace(u.USER_LOGIN) || _db.QueryInTransaction<users>().Any(x => x != u && x.USER_LOGIN == u.USER_LOGIN))
+            if (Refused((users)e.Row))
             {
                 e.Valid = false;
                 e.ErrorText = "Логин пустой или уже есть";
@@ -54,5 +53,8 @@ namespace ObleDex
             }
             _db.CommitChanges();
         }
+
+        // A refused row keeps the session uncommitted (an added or deleted row too) until it is changed.
+        bool Refused(users u) => string.IsNullOrWhiteSpace(u.USER_LOGIN) || _db.QueryInTransaction<users>().Any(x => x != u && x.USER_LOGIN == u.USER_LOGIN);
     }
 }

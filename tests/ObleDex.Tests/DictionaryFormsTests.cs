@@ -248,7 +248,9 @@ namespace ObleDex.Tests
                 {
                     ClickCell(v, admin, v.Columns["USER_LOGIN"]); // a duplicate login keeps the focus in its row
                     Assert.Single(d.Shown); // "Логин пустой или уже есть"
+                    Field<ToolStripMenuItem>(f, "bAdd").PerformClick(); // the added row waits for the refused one
                 }
+                Assert.Single(Open(db).QueryInTransaction<users>().ToList(), x => x.USER_LOGIN == "admin");
                 Assert.Same(u, v.GetFocusedRow());
                 Edit(v, u, "USER_LOGIN", "ivanov");
                 Edit(v, u, "USER_PASSWORD", "secret");
@@ -263,7 +265,7 @@ namespace ObleDex.Tests
                 v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).Single(h => ((users)v.GetRow(h)).USER_LOGIN == "ivanov");
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
             }
-            Assert.Equal(new[] { "admin" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN));
+            Assert.Equal(new[] { "admin", "user1" }, Open(db).QueryInTransaction<users>().Select(x => x.USER_LOGIN));
         }
         [Fact]
         public void EntriesStillInUseAreNotDeleted()
