@@ -524,7 +524,7 @@ namespace ObleDex
             this.tabParameters.Controls.Add(this.dgvParameters);
             this.xtraTabControl1.Dock = DockStyle.Fill;
             this.xtraTabControl1.TabPages.AddRange(new[] { this.tabInfo, this.tabMain, this.tabAction, this.tabGroup, this.tabData, this.tabParameters });
-            this.tabGroup.PageVisible = this.tabData.PageVisible = this.tabParameters.PageVisible = false;
+            this.tabInfo.PageVisible = this.tabMain.PageVisible = this.tabAction.PageVisible = this.tabGroup.PageVisible = this.tabData.PageVisible = this.tabParameters.PageVisible = false;
             // Splitters: the tree on the left; on the right the tabs over the resources (Panel1) and user fields (Panel2), both filled in code.
             this.splitContainerControl3.Dock = DockStyle.Fill;
             this.splitContainerControl3.Horizontal = false;

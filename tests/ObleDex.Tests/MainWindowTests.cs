@@ -87,6 +87,7 @@ namespace ObleDex.Tests
                 Device(c, "Счётчик Б").PRODUCER = new customers(c) { FullName = "Завод" };
             }))
             {
+                Assert.Empty(w.Get<DevExpress.XtraTab.XtraTabControl>("xtraTabControl1").TabPages.Where(p => p.PageVisible)); // before a node is focused, as on the root
                 var root = w.Tree.Nodes[0];
                 Assert.Equal("Устройства", root.GetValue("Name"));
                 Assert.Equal(new[] { "Котельная", "Счётчик Б" }, Children(root));
