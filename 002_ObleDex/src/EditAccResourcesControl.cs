@@ -1239,6 +1239,7 @@ namespace ObleDex
 
         private void cardView1_HiddenEditor(object sender, EventArgs e)
         {
+            contractsXpCollection.Filter = null;
         }
 
         private void gridView1_InitNewRow(object sender, InitNewRowEventArgs e)

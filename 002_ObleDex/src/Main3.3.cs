@@ -43,7 +43,7 @@ namespace ObleDex
                     }
                     #endregion
                     //1 - real device has remote
-                    rdAdapters = rd.acc_RealDeviceCollection.SelectMany(e => e.acc_ref_adapterss).Where(e => e.real_device.DeviceType.acc_deviceTypeAdapterss.Any(dta => dta.adapter_id == e.logical_id)).Select(e => e.adapter).Distinct().ToList();
+                    rdAdapters = rd.acc_RealDeviceCollection.SelectMany(e => e.acc_ref_adapterss).Where(e => e.real_device.DeviceType?.acc_deviceTypeAdapterss.Any(dta => dta.adapter_id == e.logical_id) == true).Select(e => e.adapter).Distinct().ToList();
                     foreach (var item in rdAdapters)
                     {
                         // The node is tagged with the adapter's first link, which can belong to

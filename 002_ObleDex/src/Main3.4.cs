@@ -448,12 +448,12 @@ namespace ObleDex
                                             //1-й уровень новый
                                             if (childrenList.Contains(child))
                                             {
-                                                // New first-level children go under the focused
+                                                // New first-level children go under the device
                                                 // node's children group node, created when missing.
                                                 newParent = realDevicesTreeList.AppendNode(new object[]
                                                 {
                                                         child.Name, ""
-                                                }, ChildrenRootNode(realDevicesTreeList.FocusedNode), child);
+                                                }, ChildrenRootNode(GetRealDevNodeByCurrentNode(realDevicesTreeList.FocusedNode)), child);
                                                 newParent.StateImageIndex = 18;
                                             }
                                             //1-й уровень не изменился

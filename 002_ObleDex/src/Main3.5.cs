@@ -148,8 +148,8 @@ namespace ObleDex
 
         /// <summary>
         /// This relies on the child order built in AddImportedDevicesToTree: index 0 is the data
-        /// root; the subordinate root is created when missing. Only entries whose ID is not yet
-        /// shown are added.
+        /// root; the subordinate root is created when a child goes into it. Only entries whose ID is
+        /// not yet shown are added.
         /// </summary>
         private void UpdateParentRealDevNodeAfterImport(acc_RealDevice parentRealDev)
         {
@@ -158,18 +158,18 @@ namespace ObleDex
 
             if (parentRealDevNode != null)
             {
-                TreeListNode subordinateNodesParent = ChildrenRootNode(parentRealDevNode);
+                TreeListNode subordinateNodesParent = parentRealDevNode.Nodes.FirstOrDefault(a => "childrenRootNode".Equals(a.Tag));
                 TreeListNode parameterNodesParent = parentRealDevNode.Nodes[0];
 
                 foreach (var firstLevelChild in parentRealDev.acc_RealDeviceCollection)
                 {
                     // A child that is already shown is skipped whole, so its own children are not
                     // checked again.
-                    if (!subordinateNodesParent.Nodes.Any(node => node.Tag is PowerExt.acc_RealDevice realDev &&
-                               realDev.Id_RealDevice == firstLevelChild.Id_RealDevice))
+                    if (subordinateNodesParent?.Nodes.Any(node => node.Tag is PowerExt.acc_RealDevice realDev &&
+                               realDev.Id_RealDevice == firstLevelChild.Id_RealDevice) != true)
                     {
                         TreeListNode subOrdDevNode = realDevicesTreeList.AppendNode(new object[] { firstLevelChild.Name, firstLevelChild.code },
-                            subordinateNodesParent, tag: firstLevelChild);
+                            ChildrenRootNode(parentRealDevNode), tag: firstLevelChild);
                         subOrdDevNode.StateImageIndex = 18;
 
                         foreach (var secondLevelChild in firstLevelChild.acc_RealDeviceCollection)
@@ -533,6 +533,7 @@ namespace ObleDex
             {
                 PowerExt.acc_RealDevice rd = h.Tag as acc_RealDevice;
                 LockedGroupLogic.CancelMove(rd);
+                realDevicesTreeList.MoveNode(realDevicesTreeList.FocusedNode, groupNodes[rd.group]);
             }
         }
 

@@ -107,30 +107,34 @@ namespace ObleDex.Tests
         [Fact]
         public void CheckedParentParametersAreHandedToTheFocusedChildAndSaved()
         {
-            var db = NewDb(); var ctx = Open(db);
-            var meter = Type(ctx, "Счётчик"); var channel = Type(ctx, "Канал");
-            var parent = Import(ctx, Device(ctx, "Счётчик", meter, null, 2, 1)).Single();
-            var child = new acc_RealDevice(ctx) { Name = "Ввод", DeviceType = channel, Parent = parent };
-            ctx.CommitChanges();
-
-            using (var f = new AssignParamsToChildDevices(parent, null))
+            using (var w = new MainWindowTests.Window(ctx =>
+                new acc_RealDevice(ctx) { Name = "Ввод", Parent = Import(ctx, Device(ctx, "Счётчик", Type(ctx, "Счётчик"), null, 2, 1)).Single() }))
             {
-                f.Show();
-                var parents = Field<TreeList>(f, "parentTreeList");
-                var children = Field<TreeList>(f, "childrenTreeList");
-                Assert.Equal("Счётчик\n Канал 1 1\n  P1 1\n  P2 2\n Канал 2 2\n  P1 1\n", Texts(parents.Nodes[0]));
-                var archive1 = parents.Nodes[0].Nodes[0];
-                archive1.Nodes[0].Checked = archive1.Nodes[1].Checked = true;
-                children.FocusedNode = children.Nodes.Single(n => n.Tag == child);
-                Call(f, "copySelectedButton_Click");
-                Assert.Equal("Ввод\n Новый архив\n  P1\n  P2\n", Texts(children.Nodes[0]));
-                Call(f, "saveChangesButton_Click");
+                string parentShown = null, childShown = null;
+                w.Focus("Счётчик");
+                using (new Dialogs(f =>
+                {
+                    var parents = Field<TreeList>(f, "parentTreeList");
+                    var children = Field<TreeList>(f, "childrenTreeList");
+                    parentShown = Texts(parents.Nodes[0]);
+                    var archive1 = parents.Nodes[0].Nodes[0];
+                    archive1.Nodes[0].Checked = archive1.Nodes[1].Checked = true;
+                    children.FocusedNode = children.Nodes[0];
+                    Call(f, "copySelectedButton_Click");
+                    childShown = Texts(children.Nodes[0]);
+                    Field<SimpleButton>(f, "saveChangesButton").PerformClick();
+                    return f.DialogResult;
+                }))
+                    w.Button("assignParamsToChildrenButton");
+                Assert.Equal("Счётчик\n Канал 1 1\n  P1 1\n  P2 2\n Канал 2 2\n  P1 1\n", parentShown);
+                Assert.Equal("Ввод\n Новый архив\n  P1\n  P2\n", childShown);
+                // The child has no type: the parent's "База данных" loads its own archives.
+                Assert.Equal(new[] { "Канал 1", "Канал 2" }, MainWindowTests.Children(w.Node("Счётчик").Nodes[0]));
+                var arch = w.Stored("Ввод").acc_ref_adapterss.Single();
+                Assert.Equal(new[] { 1, 2 }, arch.acc_ref_parameters.Select(p => p.logical_id).OrderBy(i => i));
+                var same = w.Stored("Счётчик");
+                Assert.Equal((true, true, false), (Param(same, 1, 1).used_in_child, Param(same, 1, 2).used_in_child, Param(same, 2, 1).used_in_child));
             }
-            var check = Open(db);
-            var arch = check.GetObjectByKey<acc_RealDevice>(child.Id_RealDevice).acc_ref_adapterss.Single();
-            Assert.Equal(new[] { 1, 2 }, arch.acc_ref_parameters.Select(p => p.logical_id).OrderBy(i => i));
-            var same = check.GetObjectByKey<acc_RealDevice>(parent.Id_RealDevice);
-            Assert.Equal((true, true, false), (Param(same, 1, 1).used_in_child, Param(same, 1, 2).used_in_child, Param(same, 2, 1).used_in_child));
         }
 
         [Fact]
@@ -156,9 +160,9 @@ namespace ObleDex.Tests
                     w.Button("saveTemplateButton");
                 Assert.Single(w.Other().Query<template>().Single(t => t.template_name == "Ввод").template_configurations);
 
-                // Applied to a device without children: the new child goes under its new children node.
+                // Applied from the "База данных" node of a device without children: the new child goes under the device's new children node.
                 string[] offered = null;
-                w.Focus("Другой");
+                w.Tree.FocusedNode = w.Node("Другой").Nodes[0];
                 using (new Dialogs(f =>
                 {
                     if (!(f is SelectTemplateForm)) return DialogResult.OK;
@@ -172,6 +176,7 @@ namespace ObleDex.Tests
                 var other = w.Node("Другой");
                 Assert.Equal(new[] { "База данных", "Подчиненные устройства" }, MainWindowTests.Children(other));
                 Assert.Equal(new[] { w.Stored("Другой").acc_RealDeviceCollection.Single().Name }, MainWindowTests.Children(other.Nodes[1]));
+                Assert.Equal(new[] { "Канал 1" }, MainWindowTests.Children(other.Nodes[0]));
             }
         }
 

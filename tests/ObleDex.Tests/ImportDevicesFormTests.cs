@@ -157,8 +157,8 @@ namespace ObleDex.Tests
                 }, d => DialogResult.Yes);
                 Assert.Equal("Б: Канал 1,Канал 2+", shown);
                 Assert.Equal(new[] { id }, updated);
-                // The device had no children: its tree node gets the children node and the new archive.
-                Assert.Equal(new[] { "База данных", "Подчиненные устройства" }, MainWindowTests.Children(w.Node("А")));
+                // The device had no children: its tree node gets the new archive and no children node.
+                Assert.Equal(new[] { "База данных" }, MainWindowTests.Children(w.Node("А")));
                 Assert.Contains("Канал 2", MainWindowTests.Children(w.Node("А").Nodes[0]));
                 var same = w.Other().GetObjectByKey<acc_RealDevice>(id);
                 Assert.Equal(new[] { "Канал 1:1", "Канал 2:2" }, same.acc_ref_adapterss.OrderBy(a => a.logical_id).Select(a => a.Name + ":" + a.acc_ref_parameters.Count));

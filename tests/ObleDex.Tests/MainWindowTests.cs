@@ -362,6 +362,11 @@ namespace ObleDex.Tests
                 Menu(w, "Счётчик Б").Items.OfType<DXSubMenuItem>().Single().Items.Single(i => i.Caption == "Вывести из групп").PerformClick();
                 Assert.Null(w.Stored("Счётчик Б").group);
                 Assert.Equal(w.Tree.Nodes[0], w.Node("Счётчик Б").ParentNode);
+
+                // Deleting the group that holds "Счётчик А": the device stays in the list.
+                w.Focus("Котельная");
+                using (new Dialogs(DialogResult.Yes)) w.Item("deleteGroupBarButtonItem");
+                Assert.Equal(w.Tree.Nodes[0], w.Node("Счётчик А").ParentNode);
             }
         }
 
@@ -383,6 +388,7 @@ namespace ObleDex.Tests
                     var cancel = Menu(w, "Счётчик А").Items.Single(i => i.Caption == "Отменить перемещение");
                     cancel.PerformClick();
                     Assert.False(w.Stored("Счётчик А").IsMoving);
+                    Assert.Equal(w.Node("Котельная"), w.Node("Счётчик А").ParentNode);
                 }
             }
         }

@@ -226,12 +226,13 @@ namespace ObleDex.Tests
         public void TheContractButtonPicksOrAddsAContractOfTheCardsCustomer()
         {
             customers cust = null, stranger = null;
-            acc_Devices dev = null;
+            acc_Devices dev = null, theirs = null;
             using (var f = new Fixture(x =>
             {
                 cust = Customer(x.Ctx, "Иванов"); stranger = Customer(x.Ctx, "Петров");
-                new contracts(x.Ctx) { Name = "Чужой", customer = stranger };
                 dev = x.Resource(x.Meter, x.Electro, new acc_Point(x.Ctx) { Id_Adress = x.House, Id_cusromer = cust });
+                theirs = x.Resource(x.Meter, x.Water, new acc_Point(x.Ctx) { Id_Adress = x.House, Id_cusromer = stranger });
+                theirs.Id_AP_Resurs.contract = new contracts(x.Ctx) { Name = "Чужой", customer = stranger };
             }))
             {
                 var list = (ComboBox)OpenCell(f.Cards, dev, f.Column("contractGridColumn")).Controls[0];
@@ -251,6 +252,7 @@ namespace ObleDex.Tests
                 var contract = Saved(f.Db, dev).Id_AP_Resurs.contract;
                 Assert.Equal(("Новый лицевой счет", "Иванов"), (contract.Name, contract.customer.FullName));
                 Assert.Equal("Новый лицевой счет", f.Text(Row(f, dev), "contractGridColumn"));
+                Assert.Equal("Чужой", f.Text(Row(f, theirs), "contractGridColumn"));
             }
         }
 
