@@ -546,6 +546,7 @@ namespace DevExpress.XtraTreeList
                 if (n.expanded) tn.Expand();
             }
         }
+                if (n.Nodes.Count == 0 && n.HasChildren) tn.Nodes.Add(new TreeNode()); // the expander of children BeforeExpand loads
 
         void UpdateViewNode(TreeNode tn, TreeListNode n)
         {

@@ -268,10 +268,12 @@ namespace ObleDex.Tests
                 Device(c, "Счётчик А").AssignWithDevice(dev);
             }))
             {
-                var dataRoot = w.Node("База данных");
-                w.Call("realDevTreeList_BeforeExpand", new BeforeExpandEventArgs(dataRoot));
-                w.Tree.FocusedNode = dataRoot.Nodes.Single(n => Equals(n.GetValue("Name"), "Энергия"));
-                w.Call("realDevTreeList_BeforeExpand", new BeforeExpandEventArgs(w.Tree.FocusedNode));
+                // The user opens "База данных" and its adapter from the keyboard: Right expands, Down goes to the adapter.
+                var view = w.Tree.Controls.OfType<TreeView>().Single();
+                w.Focus("База данных");
+                Helpers.FocusOn(view);
+                foreach (var k in new[] { Keys.Right, Keys.Down, Keys.Right }) Helpers.Key(view, k);
+                Assert.Equal("Энергия", w.Tree.FocusedNode.GetValue("Name"));
                 Assert.True(w.Get<DevExpress.XtraTab.XtraTabPage>("tabParameters").PageVisible);
                 var grid = w.Get<DataGridView>("dgvParameters");
                 Assert.Equal("A+", grid.Rows[0].Cells[0].Value);
