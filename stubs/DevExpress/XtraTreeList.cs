@@ -66,6 +66,7 @@ namespace DevExpress.XtraTreeList
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(Translate(e));
             view.KeyDown += (s, e) => OnKeyDown(e);
             view.Click += (s, e) => OnClick(e);
+            Validating += (s, e) => PostEditor(); // the window closing posts the open editor
         }
 
         MouseEventArgs Translate(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
@@ -366,8 +367,9 @@ namespace DevExpress.XtraTreeList
             var item = CellEdit(node, column);
             if (CustomNodeCellEditForEditing != null) { var a = new GetCustomNodeCellEditEventArgs(column, node, item); CustomNodeCellEditForEditing(this, a); item = a.RepositoryItem ?? item; }
             item = item ?? new RepositoryItemTextEdit();
-            var editor = item.CreateEditor();
-            editor.EditValue = GetNodeValue(node, column);
+            var editor = item.CreateEditorInstance();
+            editor.EditValue = GetNodeValue(node, column); // before the item's events are joined: opening changes no value
+            editor.Properties.Assign(item); editor.ShowValue();
             editor.IsModified = false;
             ActiveEditor = editor; EditingNode = node;
             var tn = viewNodes.TryGetValue(node, out var t) ? t : null;
@@ -375,6 +377,7 @@ namespace DevExpress.XtraTreeList
             editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { PostEditor(); CloseEditor(); } else if (e.KeyCode == Keys.Escape) CloseEditor(); };
             editor.Leave += (s, e) => { if (ActiveEditor == editor) { PostEditor(); CloseEditor(); } };
             Controls.Add(editor); editor.BringToFront();
+            (editor.Controls.Count > 0 ? editor.Controls[0] : editor).Focus();
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
@@ -543,10 +546,10 @@ namespace DevExpress.XtraTreeList
                 viewNodes[n] = tn;
                 target.Add(tn);
                 AddViewNodes(tn.Nodes, n.Nodes);
+                if (n.Nodes.Count == 0 && n.HasChildren) tn.Nodes.Add(new TreeNode()); // the expander of children BeforeExpand loads
                 if (n.expanded) tn.Expand();
             }
         }
-                if (n.Nodes.Count == 0 && n.HasChildren) tn.Nodes.Add(new TreeNode()); // the expander of children BeforeExpand loads
 
         void UpdateViewNode(TreeNode tn, TreeListNode n)
         {

@@ -68,9 +68,7 @@ namespace ObleDex.Tests
                 ed.Tree.FocusedNode = ed.Node("Мира");
                 ed.Click("bAddAddress");
                 Assert.Equal("Новый", ed.Tree.FocusedNode.GetValue("Name"));
-                Assert.NotNull(ed.Tree.ActiveEditor);
-                ed.Tree.ActiveEditor.EditValue = "Садовая";
-                ed.Tree.PostEditor();
+                Key(TypeKeys(ed.Form, "Садовая"), Keys.Enter);
 
                 ed.Tree.FocusedNode = ed.Node("Садовая");
                 ed.Click("bAddAddressInParent");

@@ -200,6 +200,11 @@ namespace ObleDex.Tests
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDelete_Click");
                 Assert.Equal(new[] { "Активная" }, t.Nodes[0].Nodes.Select(n => n.GetDisplayText(0)));
                 Assert.Equal(2, Open(db).QueryInTransaction<acc_ResursType>().Count());
+
+                DoubleClickNode(t, t.Nodes[0].Nodes[0]);
+                TypeKeys(f, "Активная мощность");
+                f.Close(); // the open editor's name is saved as the window closes
+                Assert.Equal("Активная мощность", Open(db).QueryInTransaction<acc_ResursType>().Single(r => r.Parent != null).Name);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,8 @@ using DevExpress.Xpo.DB;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using LoraServer;
 using MSSQLDrvDotNet;
 using ObleDex.Properties;
@@ -91,6 +94,23 @@ namespace ObleDex.Tests
 
         /// <summary>The user clicks c: the focus moves to it.</summary>
         public static void FocusOn(Control c) { c.Focus(); Application.DoEvents(); }
+
+        /// <summary>The user double-clicks the tree's node: it is focused and its editor opens.</summary>
+        public static void DoubleClickNode(TreeList t, TreeListNode n)
+        {
+            var view = Field<TreeView>(t, "view");
+            FocusOn(view);
+            var tn = Field<Dictionary<TreeListNode, TreeNode>>(t, "viewNodes")[n];
+            view.SelectedNode = tn;
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", Members).Invoke(view, new object[] { new TreeNodeMouseClickEventArgs(tn, MouseButtons.Left, 2, tn.Bounds.X, tn.Bounds.Y) });
+            Application.DoEvents();
+        }
+
+        /// <summary>The window's focused control, where the user's keys go.</summary>
+        public static Control Focused(Form f) { Control c = f; while (c is ContainerControl cc && cc.ActiveControl != null) c = cc.ActiveControl; return c; }
+
+        /// <summary>The user types text: it goes to the window's focused control, which is returned.</summary>
+        public static Control TypeKeys(Form f, string text) { var c = Focused(f); c.Text = text; Application.DoEvents(); return c; }
     }
 
     /// <summary>A connection list with one MSSQL entry over a new database, named by OBLEDEX_DB_INI until disposed.</summary>

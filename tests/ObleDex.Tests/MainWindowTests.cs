@@ -364,6 +364,14 @@ namespace ObleDex.Tests
                 Menu(w, "Счётчик Б").Items.OfType<DXSubMenuItem>().Single().Items.Single(i => i.Caption == "Вывести из групп").PerformClick();
                 Assert.Null(w.Stored("Счётчик Б").group);
                 Assert.Equal(w.Tree.Nodes[0], w.Node("Счётчик Б").ParentNode);
+
+                // The group renamed in its node: the name is stored as it is typed; the editor opened again and left with Esc changes nothing.
+                Helpers.DoubleClickNode(w.Tree, w.Node("Котельная"));
+                Helpers.Key(Helpers.TypeKeys(w.F, "Цех"), Keys.Escape);
+                Helpers.DoubleClickNode(w.Tree, w.Node("Котельная"));
+                Helpers.Key(Helpers.Focused(w.F), Keys.Escape);
+                Assert.Null(w.Tree.ActiveEditor);
+                Assert.Equal("Цех", w.Other().qit_acc_groups.Single().Name);
             }
         }
 
