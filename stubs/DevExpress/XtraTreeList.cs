@@ -50,7 +50,7 @@ namespace DevExpress.XtraTreeList
             view.AfterSelect += (s, e) => { if (!syncing && e.Node?.Tag is TreeListNode n) FocusedNode = n; };
             view.BeforeCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) e.Cancel = !UserCheck(n, !n.Checked, true); };
             view.AfterCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) UserCheck(n, e.Node.Checked, false); };
-            view.BeforeExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(n)); };
+            view.BeforeExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(n)); if (n.Nodes.Count == 0) e.Node.Nodes.Clear(); } };
             view.AfterExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = true; AfterExpand?.Invoke(this, new NodeEventArgs(n)); } };
             view.AfterCollapse += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = false; AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
             view.ItemDrag += (s, e) => StartDrag(((TreeNode)e.Item).Tag as TreeListNode);
@@ -66,6 +66,7 @@ namespace DevExpress.XtraTreeList
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(Translate(e));
             view.KeyDown += (s, e) => OnKeyDown(e);
             view.Click += (s, e) => OnClick(e);
+            Validating += (s, e) => PostEditor(); // the window closing posts the open editor
         }
 
         MouseEventArgs Translate(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
@@ -293,7 +294,7 @@ namespace DevExpress.XtraTreeList
             if (node == focusedNode) return;
             var before = new BeforeFocusNodeEventArgs(focusedNode, node);
             BeforeFocusNode?.Invoke(this, before);
-            CloseEditor();
+            PostEditor(); CloseEditor();
             var old = focusedNode;
             focusedNode = node;
             if (!OptionsSelection.MultiSelect || !Selection.Contains(node)) { Selection.list.Clear(); if (node != null) Selection.list.Add(node); }
@@ -366,8 +367,9 @@ namespace DevExpress.XtraTreeList
             var item = CellEdit(node, column);
             if (CustomNodeCellEditForEditing != null) { var a = new GetCustomNodeCellEditEventArgs(column, node, item); CustomNodeCellEditForEditing(this, a); item = a.RepositoryItem ?? item; }
             item = item ?? new RepositoryItemTextEdit();
-            var editor = item.CreateEditor();
-            editor.EditValue = GetNodeValue(node, column);
+            var editor = item.CreateEditorInstance();
+            editor.EditValue = GetNodeValue(node, column); // before the item's events are joined: opening changes no value
+            editor.Properties.Assign(item); editor.ShowValue();
             editor.IsModified = false;
             ActiveEditor = editor; EditingNode = node;
             var tn = viewNodes.TryGetValue(node, out var t) ? t : null;
@@ -375,6 +377,7 @@ namespace DevExpress.XtraTreeList
             editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { PostEditor(); CloseEditor(); } else if (e.KeyCode == Keys.Escape) CloseEditor(); };
             editor.Leave += (s, e) => { if (ActiveEditor == editor) { PostEditor(); CloseEditor(); } };
             Controls.Add(editor); editor.BringToFront();
+            (editor.Controls.Count > 0 ? editor.Controls[0] : editor).Focus();
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
@@ -543,6 +546,7 @@ namespace DevExpress.XtraTreeList
                 viewNodes[n] = tn;
                 target.Add(tn);
                 AddViewNodes(tn.Nodes, n.Nodes);
+                if (n.Nodes.Count == 0 && n.HasChildren) tn.Nodes.Add(new TreeNode()); // the expander of children BeforeExpand loads
                 if (n.expanded) tn.Expand();
             }
         }

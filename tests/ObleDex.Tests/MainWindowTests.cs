@@ -280,10 +280,12 @@ namespace ObleDex.Tests
                 Device(c, "Счётчик А").AssignWithDevice(dev);
             }))
             {
-                var dataRoot = w.Node("База данных");
-                w.Call("realDevTreeList_BeforeExpand", new BeforeExpandEventArgs(dataRoot));
-                w.Tree.FocusedNode = dataRoot.Nodes.Single(n => Equals(n.GetValue("Name"), "Энергия"));
-                w.Call("realDevTreeList_BeforeExpand", new BeforeExpandEventArgs(w.Tree.FocusedNode));
+                // The user opens "База данных" and its adapter from the keyboard: Right expands, Down goes to the adapter.
+                var view = w.Tree.Controls.OfType<TreeView>().Single();
+                w.Focus("База данных");
+                Helpers.FocusOn(view);
+                foreach (var k in new[] { Keys.Right, Keys.Down, Keys.Right }) Helpers.Key(view, k);
+                Assert.Equal("Энергия", w.Tree.FocusedNode.GetValue("Name"));
                 Assert.True(w.Get<DevExpress.XtraTab.XtraTabPage>("tabParameters").PageVisible);
                 var grid = w.Get<DataGridView>("dgvParameters");
                 Assert.Equal("A+", grid.Rows[0].Cells[0].Value);
@@ -374,6 +376,14 @@ namespace ObleDex.Tests
                 Menu(w, "Счётчик Б").Items.OfType<DXSubMenuItem>().Single().Items.Single(i => i.Caption == "Вывести из групп").PerformClick();
                 Assert.Null(w.Stored("Счётчик Б").group);
                 Assert.Equal(w.Tree.Nodes[0], w.Node("Счётчик Б").ParentNode);
+
+                // The group renamed in its node: the name is stored as it is typed; the editor opened again and left with Esc changes nothing.
+                Helpers.DoubleClickNode(w.Tree, w.Node("Котельная"));
+                Helpers.Key(Helpers.TypeKeys(w.F, "Цех"), Keys.Escape);
+                Helpers.DoubleClickNode(w.Tree, w.Node("Котельная"));
+                Helpers.Key(Helpers.Focused(w.F), Keys.Escape);
+                Assert.Null(w.Tree.ActiveEditor);
+                Assert.Equal("Цех", w.Other().qit_acc_groups.Single().Name);
 
                 // Deleting the group that holds "Счётчик А": the device stays in the list.
                 w.Focus("Котельная");
