@@ -432,6 +432,11 @@ namespace ObleDex
                 dgvActions.CurrentCell = row.Cells[dgvActions.CurrentCell.ColumnIndex];
                 init = false;
             }
+            else
+            {
+               b.Drop();
+               _job.Refresh();
+            }
         }
     }
 }

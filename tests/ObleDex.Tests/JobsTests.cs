@@ -77,9 +77,11 @@ namespace ObleDex.Tests
                     // Up: the new action runs first.
                     actions.CurrentCell = actions.Rows[1].Cells[0];
                     Call(view, "bUp_Click");
-                    // Cancelling the dialog of a new action leaves no action behind.
+                    // Cancelling the dialog of a new action or of a copy leaves no action behind.
                     using (new Dialogs(DialogResult.Cancel))
                         Call(view, "bAdd_Click");
+                    using (new Dialogs(DialogResult.Cancel))
+                        Field<ToolStripButton>(view, "bCopy").PerformClick();
 
                     // The job's run settings: weekly on Monday and Wednesday, saved when the window closes.
                     Field<TextBox>(view, "tbName").Text = "Опрос по средам";
