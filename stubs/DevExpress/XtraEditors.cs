@@ -125,6 +125,7 @@ namespace DevExpress.XtraEditors
             Properties.RaiseEditValueChanged(this, EventArgs.Empty);
             return true;
         }
+        internal void SetEditValueQuietly(object value) { editValue = value; ShowValue(); } // an in-place editor's starting value: no change events
         internal void ShowValue() { updating = true; try { UpdateDisplay(); } finally { updating = false; } }
         internal virtual void UpdateDisplay() { }
         public override string Text { get => Properties.GetDisplayText(EditValue); set => EditValue = value; }
@@ -330,9 +331,9 @@ namespace DevExpress.XtraEditors
             if (!IsPopupOpen) return;
             var q = new QueryResultValueEventArgs { Value = EditValue };
             Properties.RaiseQueryResultValue(this, q);
+            SetEditValue(q.Value); // while the popup is open: a change handler that opens it finds it open
             base.ClosePopup();
             var d = drop; drop = null; d?.Close();
-            SetEditValue(q.Value);
             ShowValue();
         }
     }

@@ -78,15 +78,18 @@ namespace ObleDex.Tests
         }
         static int Row(Fixture f, acc_Devices dev) => f.Form.GetRowHandle(dev);
 
-        // Opens the parameter editor of the card, ticks the given parameters in its popup and closes it.
+        // Opens the parameter editor of the card, ticks the given parameters in its popup and closes it: one click on its arrow each.
         static void PickParams(Fixture f, acc_Devices dev, params acc_ref_parameter[] pars)
         {
             var edit = (PopupContainerEdit)OpenCell(f.Cards, dev, f.Column("selectedParamsGridColumn3"));
-            edit.ShowPopup();
+            var arrow = Field<FlowLayoutPanel>(edit, "buttons").Controls.Cast<Button>().Single();
+            arrow.PerformClick();
+            Assert.True(edit.IsPopupOpen);
             var popup = Field<GridView>(f.Form, "popupGridView2");
             popup.ClearSelection();
             foreach (var p in pars) popup.SelectRow(Enumerable.Range(0, popup.RowCount).Single(i => popup.GetRow(i) == p));
-            edit.ClosePopup();
+            arrow.PerformClick();
+            Assert.False(edit.IsPopupOpen);
             f.Cards.CloseEditor();
         }
 
