@@ -122,7 +122,8 @@ namespace DevExpress.XtraGrid
             var r = grid.GetCellDisplayRectangle(col.Index, rowHandle, false);
             editor.Bounds = new Rectangle(r.X + grid.Left, r.Y + grid.Top, Math.Max(r.Width, 120), Math.Max(r.Height, 22));
             editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) view.CloseEditor(); else if (e.KeyCode == Keys.Escape) view.HideEditor(); else return; grid.Focus(); };
-            editor.Leave += (s, e) => { if (view.ActiveEditor == editor && !(editor is PopupBaseEdit p && p.IsPopupOpen)) view.CloseEditor(); };
+            // Closed once the focus has moved: removed at once, the editor would cut off the grid's own Leave and Validating.
+            editor.Leave += (s, e) => BeginInvoke(new Action(() => { if (view.ActiveEditor == editor && !(editor is PopupBaseEdit p && p.IsPopupOpen)) view.CloseEditor(); }));
             syncing++; // Mono rebinds the grid, moving its current cell, when the form's first list control comes
             try { Controls.Add(editor); } finally { syncing--; }
             ShowFocus(view);

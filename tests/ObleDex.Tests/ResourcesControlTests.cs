@@ -71,9 +71,10 @@ namespace ObleDex.Tests
         }
 
         // Clicks a button of the cards' embedded navigator: + adds a card, − deletes it, ✓ ends its edit, ✗ cancels it.
-        static void Navigator(Fixture f, string text)
+        static void Navigator(Fixture f, string text) => Navigator(f.Form, text);
+        static void Navigator(Form form, string text)
         {
-            Field<FlowLayoutPanel>(Field<GridControl>(f.Form, "accDevGridControl"), "navigator").Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
+            Field<FlowLayoutPanel>(Field<GridControl>(form, "accDevGridControl"), "navigator").Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
             Application.DoEvents();
         }
         static int Row(Fixture f, acc_Devices dev) => f.Form.GetRowHandle(dev);
@@ -362,6 +363,23 @@ namespace ObleDex.Tests
                 Navigator(f, "✗"); // the new card is dropped
                 Assert.Equal(0, f.Cards.RowCount);
                 Assert.Empty(Open(f.Db).Query<acc_Devices>());
+            }
+            // In the main window, a click in the device tree from the new card's open type editor is refused the same way.
+            using (var w = new MainWindowTests.Window(c => MainWindowTests.Device(c, "Счётчик А")))
+            {
+                w.Focus("Счётчик А");
+                var form = w.Get<EditAccResourcesControl>("accResControl");
+                var cards = Field<CardView>(form, "cardView1");
+                Navigator(form, "+");
+                var dev = cards.GetFocusedRow();
+                Assert.NotNull(cards.ActiveEditor);
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    FocusOn(Field<TreeView>(w.Tree, "view"));
+                    Assert.Single(d.Shown); // "Не указан тип ресурса!"
+                }
+                Assert.Same(dev, cards.GetFocusedRow());
+                Assert.Empty(w.Other().Query<acc_Devices>());
             }
         }
 
