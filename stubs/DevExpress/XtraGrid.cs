@@ -121,7 +121,7 @@ namespace DevExpress.XtraGrid
             if (view != mainView || !IsHandleCreated || col == null || rowHandle >= grid.Rows.Count) return;
             var r = grid.GetCellDisplayRectangle(col.Index, rowHandle, false);
             editor.Bounds = new Rectangle(r.X + grid.Left, r.Y + grid.Top, Math.Max(r.Width, 120), Math.Max(r.Height, 22));
-            editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) view.CloseEditor(); else if (e.KeyCode == Keys.Escape) view.HideEditor(); else return; grid.Focus(); };
+            editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) view.CloseEditor(); else if (e.KeyCode == Keys.Escape) view.HideEditor(); else return; if (view.ActiveEditor == null) grid.Focus(); };
             // Closed once the focus has moved: removed at once, the editor would cut off the grid's own Leave and Validating.
             editor.Leave += (s, e) => BeginInvoke(new Action(() => { if (view.ActiveEditor == editor && !(editor is PopupBaseEdit p && p.IsPopupOpen)) view.CloseEditor(); }));
             syncing++; // Mono rebinds the grid, moving its current cell, when the form's first list control comes
@@ -329,6 +329,7 @@ namespace DevExpress.XtraGrid.Views.Base
         GridColumn focusedColumn, editingColumn;
         bool rowModified; // the focused row's values were changed since it got the focus
         object newRow;    // the row AddNewRow added, until it is validated
+        object rejected;  // the value the editor last had refused
         internal readonly List<int> selected = new List<int>();
         readonly Dictionary<object, Dictionary<GridColumn, object>> unbound = new Dictionary<object, Dictionary<GridColumn, object>>();
         List<object> rows = new List<object>();
@@ -478,13 +479,14 @@ set => focusedColumn = value;
             var column = FocusedColumn;
             if (!IsValidRowHandle(focusedRow) || column == null || !CanEdit(column)) return;
             CloseEditor();
+            if (ActiveEditor != null) return; // an invalid value keeps its editor
             var c = new CancelEventArgs();
             ShowingEditor?.Invoke(this, c);
             if (c.Cancel) return;
             var edit = CustomRowCellEditForEditing(focusedRow, column) ?? new RepositoryItemTextEdit();
             var editor = edit.CreateEditor();
             editor.SetEditValueQuietly(GetRowCellValue(focusedRow, column));
-            ActiveEditor = editor; editingRow = focusedRow; editingColumn = column;
+            ActiveEditor = editor; editingRow = focusedRow; editingColumn = column; rejected = null;
             grid?.HostEditor(this, editor, focusedRow, column);
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
@@ -497,14 +499,15 @@ set => focusedColumn = value;
             if (editor == null || !editor.IsModified) return true;
             var v = new BaseContainerValidateEditorEventArgs(editor.EditValue);
             ValidatingEditor?.Invoke(this, v);
-            if (!v.Valid) return false;
+            if (!v.Valid && Equals(rejected, editor.EditValue)) return false; // its ErrorText is shown already
+            if (!v.Valid) { rejected = editor.EditValue; if (!string.IsNullOrEmpty(v.ErrorText)) MessageBox.Show(v.ErrorText); return false; }
             editor.IsModified = false;
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(editingRow, editingColumn, v.Value));
             SetRowCellValue(editingRow, editingColumn, v.Value);
             rowModified = true;
             return true;
         }
-        public override void CloseEditor() { if (ActiveEditor == null) return; PostEditor(); HideEditor(); }
+        public override void CloseEditor() { if (ActiveEditor != null && PostEditor()) HideEditor(); }
         public override void HideEditor() { var editor = ActiveEditor; if (editor == null) return; ActiveEditor = null; grid?.RemoveEditor(editor); HiddenEditor?.Invoke(this, EventArgs.Empty); }
         public override bool UpdateCurrentRow()
         {
@@ -517,7 +520,7 @@ set => focusedColumn = value;
             rowModified = false; newRow = null;
             return true;
         }
-        internal bool ValidateModifiedRow() => !rowModified || UpdateCurrentRow();
+        internal bool ValidateModifiedRow() => ActiveEditor == null && (!rowModified || UpdateCurrentRow()); // an editor left open holds an invalid value
         // Drops the editor's change; a row added and not yet validated is deleted.
         public void CancelUpdateCurrentRow()
         {

@@ -191,11 +191,16 @@ namespace ObleDex.Tests
                 f.Show();
                 var view = Field<GridView>(f, "templatesGridView");
                 Assert.Equal("2", view.GetRowCellDisplayText(0, Field<GridColumn>(f, "recordsGridColumn")));
-                view.FocusedRowHandle = 0;
-                view.FocusedColumn = Field<GridColumn>(f, "nameGridColumn");
-                view.ShowEditor();
-                view.ActiveEditor.EditValue = "Первый и единственный";
-                view.CloseEditor();
+                var editor = OpenCell(view, view.GetRow(0), Field<GridColumn>(f, "nameGridColumn"));
+                TypeInto(editor, " ");
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    Key(editor.Controls[0], Keys.Enter); // an empty name is refused with its message, its editor kept open
+                    Assert.Single(d.Shown);
+                }
+                Assert.Same(editor, view.ActiveEditor);
+                TypeInto(editor, "Первый и единственный");
+                Key(editor.Controls[0], Keys.Enter);
                 view.FocusedRowHandle = 1;
                 using (new Dialogs(DialogResult.Yes))
                     Call(f, "deleteButton_Click");

@@ -405,7 +405,11 @@ namespace ObleDex.Tests
                 popup.FocusedColumn = Field<GridColumn>(f.Form, "subresGridColumn");
                 popup.ShowEditor();
                 popup.ActiveEditor.EditValue = f.Active;
-                Assert.False(popup.PostEditor());
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    Assert.False(popup.PostEditor());
+                    Assert.Single(d.Shown); // "Подресурс Активная уже привязан к другому параметру"
+                }
                 Assert.Null(f.P2.id_resource_type);
             }
         }
