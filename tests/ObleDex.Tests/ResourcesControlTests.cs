@@ -71,22 +71,26 @@ namespace ObleDex.Tests
         }
 
         // Clicks a button of the cards' embedded navigator: + adds a card, − deletes it, ✓ ends its edit, ✗ cancels it.
-        static void Navigator(Fixture f, string text)
+        static void Navigator(Fixture f, string text) => Navigator(f.Form, text);
+        static void Navigator(Form form, string text)
         {
-            Field<FlowLayoutPanel>(Field<GridControl>(f.Form, "accDevGridControl"), "navigator").Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
+            Field<FlowLayoutPanel>(Field<GridControl>(form, "accDevGridControl"), "navigator").Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
             Application.DoEvents();
         }
         static int Row(Fixture f, acc_Devices dev) => f.Form.GetRowHandle(dev);
 
-        // Opens the parameter editor of the card, ticks the given parameters in its popup and closes it.
+        // Opens the parameter editor of the card, ticks the given parameters in its popup and closes it: one click on its arrow each.
         static void PickParams(Fixture f, acc_Devices dev, params acc_ref_parameter[] pars)
         {
             var edit = (PopupContainerEdit)OpenCell(f.Cards, dev, f.Column("selectedParamsGridColumn3"));
-            edit.ShowPopup();
+            var arrow = Field<FlowLayoutPanel>(edit, "buttons").Controls.Cast<Button>().Single();
+            arrow.PerformClick();
+            Assert.True(edit.IsPopupOpen);
             var popup = Field<GridView>(f.Form, "popupGridView2");
             popup.ClearSelection();
             foreach (var p in pars) popup.SelectRow(Enumerable.Range(0, popup.RowCount).Single(i => popup.GetRow(i) == p));
-            edit.ClosePopup();
+            arrow.PerformClick();
+            Assert.False(edit.IsPopupOpen);
             f.Cards.CloseEditor();
         }
 
@@ -362,6 +366,23 @@ namespace ObleDex.Tests
                 Assert.Equal(0, f.Cards.RowCount);
                 Assert.Empty(Open(f.Db).Query<acc_Devices>());
             }
+            // In the main window, a click in the device tree from the new card's open type editor is refused the same way.
+            using (var w = new MainWindowTests.Window(c => MainWindowTests.Device(c, "Счётчик А")))
+            {
+                w.Focus("Счётчик А");
+                var form = w.Get<EditAccResourcesControl>("accResControl");
+                var cards = Field<CardView>(form, "cardView1");
+                Navigator(form, "+");
+                var dev = cards.GetFocusedRow();
+                Assert.NotNull(cards.ActiveEditor);
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    FocusOn(Field<TreeView>(w.Tree, "view"));
+                    Assert.Single(d.Shown); // "Не указан тип ресурса!"
+                }
+                Assert.Same(dev, cards.GetFocusedRow());
+                Assert.Empty(w.Other().Query<acc_Devices>());
+            }
         }
 
         [Fact]
@@ -386,7 +407,11 @@ namespace ObleDex.Tests
                 popup.FocusedColumn = Field<GridColumn>(f.Form, "subresGridColumn");
                 popup.ShowEditor();
                 popup.ActiveEditor.EditValue = f.Active;
-                Assert.False(popup.PostEditor());
+                using (var d = new Dialogs(DialogResult.OK))
+                {
+                    Assert.False(popup.PostEditor());
+                    Assert.Single(d.Shown); // "Подресурс Активная уже привязан к другому параметру"
+                }
                 Assert.Null(f.P2.id_resource_type);
             }
         }
