@@ -367,10 +367,8 @@ namespace DevExpress.XtraTreeList
             var item = CellEdit(node, column);
             if (CustomNodeCellEditForEditing != null) { var a = new GetCustomNodeCellEditEventArgs(column, node, item); CustomNodeCellEditForEditing(this, a); item = a.RepositoryItem ?? item; }
             item = item ?? new RepositoryItemTextEdit();
-            var editor = item.CreateEditorInstance();
-            editor.EditValue = GetNodeValue(node, column); // before the item's events are joined: opening changes no value
-            editor.Properties.Assign(item); editor.ShowValue();
-            editor.IsModified = false;
+            var editor = item.CreateEditor();
+            editor.SetEditValueQuietly(GetNodeValue(node, column));
             ActiveEditor = editor; EditingNode = node;
             var tn = viewNodes.TryGetValue(node, out var t) ? t : null;
             if (tn != null && view.IsHandleCreated) { editor.Bounds = new Rectangle(tn.Bounds.X + view.Left, tn.Bounds.Y + view.Top, Math.Max(120, Width - tn.Bounds.X - 4), Math.Max(20, tn.Bounds.Height + 4)); }
