@@ -224,8 +224,10 @@ namespace DevExpress.XtraEditors
         internal override Control CreateInner()
         {
             var c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            // The list's arrow is the editor's combo button.
-            c.DropDown += (s, e) => { if (IsPopupOpen) return; var b = Properties.Buttons.FirstOrDefault(x => x.Kind == ButtonPredefines.Combo); if (b != null) OnButtonClick(b); else ShowPopup(); };
+            // The list's arrow is the editor's combo button; the list shows the data source's rows as they are when it opens.
+            c.DropDown += (s, e) => { if (!IsPopupOpen) { var b = Properties.Buttons.FirstOrDefault(x => x.Kind == ButtonPredefines.Combo); if (b != null) OnButtonClick(b); else ShowPopup(); } ShowValue(); };
+            // A look-up that never drops down opens no list of its own: the arrow only runs the button's job.
+            c.DropDown += (s, e) => { if (LookUp.ShowDropDown == ShowDropDown.Never) c.BeginInvoke(new Action(() => c.DroppedDown = false)); };
             c.DropDownClosed += (s, e) => ClosePopup();
             c.SelectedIndexChanged += (s, e) => { if (!updating && c.SelectedIndex >= 0) SetEditValue(LookUp.ValueOf(LookUp.Rows[c.SelectedIndex])); };
             c.KeyDown += (s, e) => { if (e.KeyData == (Keys.Control | Keys.Delete)) SetEditValue(null); }; // Ctrl+Del clears the value

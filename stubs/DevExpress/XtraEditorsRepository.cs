@@ -293,7 +293,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             base.Assign(item);
             if (!(item is RepositoryItemLookUpEditBase l)) return;
-            dataSource = l.DataSource; DisplayMember = l.DisplayMember; ValueMember = l.ValueMember;
+            dataSource = l.DataSource; DisplayMember = l.DisplayMember; ValueMember = l.ValueMember; ShowDropDown = l.ShowDropDown;
         }
     }
 

@@ -146,7 +146,7 @@ namespace ObleDex.Tests
                     Field<SpinEdit>(f, "minSpinEdit").Value = 2;
                     Field<SpinEdit>(f, "maxSpinEdit").Value = 4;
                     Field<MemoEdit>(f, "listMemoEdit").EditValue = text;
-                    Field<LookUpEdit>(f, "levelTypeLookUpEdit").EditValue = ed.House;
+                    Pick(Field<LookUpEdit>(f, "levelTypeLookUpEdit"), "Дом");
                     return DialogResult.OK;
                 };
                 using (new Dialogs(f => fill((AddAddressRange)f, "", 0))) ed.Menu("Мира", "Добавить подмножество адресов");

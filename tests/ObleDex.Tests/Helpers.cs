@@ -78,6 +78,15 @@ namespace ObleDex.Tests
             Application.DoEvents();
         }
 
+        /// <summary>The user opens the editor's list with its arrow and picks the item with that text.</summary>
+        public static void Pick(BaseEdit editor, string text)
+        {
+            var list = (ComboBox)editor.Controls[0];
+            list.DroppedDown = true;
+            TypeInto(editor, text);
+            list.DroppedDown = false;
+        }
+
         /// <summary>The user edits the cell: its editor opens, the value is typed or picked, Enter posts it.</summary>
         public static void EditCell(ColumnView v, object row, GridColumn column, object value)
         {

@@ -148,7 +148,7 @@ namespace ObleDex.Tests
                 string shown = null; int[] updated = null;
                 ImportFromMenu(w, 2, f =>
                 {
-                    Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").EditValue = w.Obj<acc_RealDevice>(id);
+                    Pick(Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit"), "А");
                     UserCheck(Tree(f), Node(f, "Б").Nodes[1]);
                     Field<SimpleButton>(f, "startImportButton").PerformClick();
                     shown = Shown(f);
@@ -180,7 +180,7 @@ namespace ObleDex.Tests
                 int added = 0;
                 void ImportChildren(string device) => ImportFromMenu(w, 3, f =>
                 {
-                    Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit").EditValue = w.Obj<acc_RealDevice>(id);
+                    Pick(Field<SearchLookUpEdit>(f, "parentRealDeviceSearchLookUpEdit"), "А");
                     UserCheck(Tree(f), Node(f, device));
                     Field<SimpleButton>(f, "setDeviceTypesForAdaptersButton").PerformClick();
                     Field<SimpleButton>(f, "startImportButton").PerformClick();

@@ -114,20 +114,18 @@ namespace ObleDex.Tests
         [Fact]
         public void TheAddressAndCheckDateViewsTheTextFilterAndClearingTheFilters()
         {
-            int city = 0;
             var today = DateTime.Today;
             using (var w = new Window(c =>
             {
                 var town = new acc_PostAdress(c) { Name = "Город" };
                 var street = new acc_PostAdress(c) { Name = "Мира", Parent_Id = town };
                 c.CommitChanges();
-                city = town.Id_PostAdress;
                 var a = Device(c, "Счётчик А"); a.Post_Address = street; a.CHECK_DATE = today.AddYears(-2); a.CHECK_PERIOD = 12;
                 var b = Device(c, "Счётчик Б"); b.CHECK_DATE = today; b.CHECK_PERIOD = 12;
                 Device(c, "Канал 1", b);
             }))
             {
-                w.Get<BarEditItem>("mFilterAddress").EditValue = w.Obj<acc_PostAdress>(city);
+                Helpers.Pick((BaseEdit)Helpers.Field<ToolStripControlHost>(w.Get<BarEditItem>("mFilterAddress"), "host").Control, "Город"); // the toolbar's address list
                 Assert.Equal("По адресу: Город", w.Tree.Nodes[0].GetValue("Name"));
                 Assert.Equal(new[] { "Счётчик А" }, Children(w.Tree.Nodes[0]));
 
@@ -157,12 +155,9 @@ namespace ObleDex.Tests
         [Fact]
         public void EditedFieldsAreWrittenBackWhenTheFocusMovesOrThePanelIsLeft()
         {
-            int maker = 0;
             using (var w = new Window(c =>
             {
-                var m = new customers(c) { FullName = "Завод" };
-                c.CommitChanges();
-                maker = m.CustomerID;
+                new customers(c) { FullName = "Завод" }; new acc_PostAdress(c) { Name = "Мира" };
                 Device(c, "Счётчик А", serial: "S-А").DeviceType = new Devices_Type(c) { TYPE_NAME = "Насос" }; Device(c, "Счётчик Б");
             }))
             {
@@ -174,12 +169,13 @@ namespace ObleDex.Tests
                 w.Get<DateEdit>("produceDateEdit").EditValue = new DateTime(2020, 5, 1);
                 w.Get<DateEdit>("checkDateEdit").EditValue = new DateTime(2021, 6, 1);
                 w.Get<SpinEdit>("checkPeriodSpinEdit").EditValue = 48m;
-                w.Get<TreeListLookUpEdit>("tlProducer").EditValue = w.Obj<customers>(maker);
+                Helpers.Pick(w.Get<TreeListLookUpEdit>("tlProducer"), "Завод");
+                Helpers.Pick(w.Get<TreeListLookUpEdit>("realDeviceAddressTreeListLookUpEdit"), "Мира");
                 w.Focus("Счётчик Б");
 
                 var a = w.Stored("Счётчик 1");
-                Assert.Equal(("77", (string)null, new DateTime(2020, 5, 1), new DateTime(2021, 6, 1), (short)48, "Завод"),
-                    (a.code, a.SERIAL_NUM, a.PRODUCT_DATE.Value, a.CHECK_DATE.Value, a.CHECK_PERIOD.Value, a.PRODUCER.FullName));
+                Assert.Equal(("77", (string)null, new DateTime(2020, 5, 1), new DateTime(2021, 6, 1), (short)48, "Завод", "Мира"),
+                    (a.code, a.SERIAL_NUM, a.PRODUCT_DATE.Value, a.CHECK_DATE.Value, a.CHECK_PERIOD.Value, a.PRODUCER.FullName, a.Post_Address.Name));
                 Assert.Equal("77", w.Node("Счётчик 1").GetValue("Code"));
                 Assert.Equal("", w.Get<TextEdit>("realDeviceTypeTextEdit").Text);
 

@@ -245,7 +245,8 @@ namespace ObleDex.Tests
                     return dict.DialogResult;
                 }))
                     list.DroppedDown = true; // the arrow of the contract's list
-                list.DroppedDown = false;
+                Application.DoEvents();
+                Assert.False(list.DroppedDown); // the dialog only: no list of every customer's contracts
                 Navigator(f, "✓"); // the editor closes unchanged: the chosen contract stays
                 Assert.Equal(0, listed);
                 var contract = Saved(f.Db, dev).Id_AP_Resurs.contract;
