@@ -197,8 +197,9 @@ namespace ObleDex.Tests
             }))
             {
                 ed.Click("bClearAddresses");
-                Assert.Equal(new[] { "5", "Ленина", "Мира", "Москва", "С абонентом", "С точкой" },
-                    ed.Other().qit_acc_PostAdress.Select(a => a.Name).ToList().OrderBy(n => n, StringComparer.Ordinal));
+                var kept = new[] { "5", "Ленина", "Мира", "Москва", "С абонентом", "С точкой" };
+                Assert.Equal(kept, ed.Other().qit_acc_PostAdress.Select(a => a.Name).ToList().OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal(kept, ed.Tree.AllNodes().Select(n => (string)n.GetValue("Name")).OrderBy(n => n, StringComparer.Ordinal)); // the tree shows what is left
             }
         }
 

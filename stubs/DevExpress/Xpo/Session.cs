@@ -104,7 +104,9 @@ namespace DevExpress.Xpo
             if (InTransaction) { toSave.UnionWith(saves); toDelete.UnionWith(dels); }
             else Commit(saves, dels);
             Version++;
+            Deleted?.Invoke(this, EventArgs.Empty);
         }
+        internal event EventHandler Deleted; // the session's loaded collections drop what is deleted
 
         // Non-aggregated children lose their reference to the deleted object; aggregated ones (and those whose key holds it) are deleted too.
         void DeleteCore(object o, List<object> saves, List<object> dels)
