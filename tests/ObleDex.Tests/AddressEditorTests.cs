@@ -144,7 +144,7 @@ namespace ObleDex.Tests
                     Field<SpinEdit>(f, "minSpinEdit").Value = 2;
                     Field<SpinEdit>(f, "maxSpinEdit").Value = 4;
                     Field<MemoEdit>(f, "listMemoEdit").EditValue = text;
-                    Field<LookUpEdit>(f, "levelTypeLookUpEdit").EditValue = ed.House;
+                    Pick(Field<LookUpEdit>(f, "levelTypeLookUpEdit"), "Дом");
                     return DialogResult.OK;
                 };
                 using (new Dialogs(f => fill((AddAddressRange)f, "", 0))) ed.Menu("Мира", "Добавить подмножество адресов");
@@ -195,8 +195,9 @@ namespace ObleDex.Tests
             }))
             {
                 ed.Click("bClearAddresses");
-                Assert.Equal(new[] { "5", "Ленина", "Мира", "Москва", "С абонентом", "С точкой" },
-                    ed.Other().qit_acc_PostAdress.Select(a => a.Name).ToList().OrderBy(n => n, StringComparer.Ordinal));
+                var kept = new[] { "5", "Ленина", "Мира", "Москва", "С абонентом", "С точкой" };
+                Assert.Equal(kept, ed.Other().qit_acc_PostAdress.Select(a => a.Name).ToList().OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal(kept, ed.Tree.AllNodes().Select(n => (string)n.GetValue("Name")).OrderBy(n => n, StringComparer.Ordinal)); // the tree shows what is left
             }
         }
 
