@@ -44,7 +44,7 @@ namespace DevExpress.Xpo
         }
 
         internal abstract Type ItemType { get; }
-        public Session Session { get => session; set { session = value; if (value != null) value.Deleted += OnDeleted; Reset(); } }
+        public Session Session { get => session; set { if (session != null) session.Deleted -= OnDeleted; session = value; if (value != null) value.Deleted += OnDeleted; Reset(); } }
         public CriteriaOperator Criteria { get => criteria; set { criteria = value; Reset(); } }
         public CriteriaOperator Filter { get => filter; set { filter = value; Reset(); } }
         public bool DeleteObjectOnRemove { get; set; }
@@ -80,6 +80,7 @@ namespace DevExpress.Xpo
         }
         // Deleted objects leave a loaded list at once, and its views are told.
         void OnDeleted(object s, EventArgs e) { if (items != null && items.RemoveAll(Session.IsDeletedObject) > 0) ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1)); }
+        protected override void Dispose(bool disposing) { if (session != null) session.Deleted -= OnDeleted; base.Dispose(disposing); } // a closed form's list hears no more
         bool Fits(object o) => (criteria == null || criteria.Fit(o)) && (filter == null || filter.Fit(o));
 
         internal int AddCore(object o)
