@@ -55,7 +55,7 @@ namespace DevExpress.XtraTreeList
             view.AfterCollapse += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = false; AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
             view.ItemDrag += (s, e) => StartDrag(((TreeNode)e.Item).Tag as TreeListNode);
             view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && e.Node.Tag is TreeListNode n) { FocusedNode = n; ShowNodeMenu(n, e.Location); } };
-            view.NodeMouseDoubleClick += (s, e) => { if (OptionsBehavior.Editable && !OptionsBehavior.ReadOnly) ShowEditor(); };
+            view.NodeMouseDoubleClick += (s, e) => { if (OptionsBehavior.Editable && !OptionsBehavior.ReadOnly) { FocusedColumn = ColumnAt(e.Node, e.X) ?? FocusedColumn; ShowEditor(); } };
             view.DragEnter += (s, e) => OnDragEnter(e);
             view.DragOver += (s, e) => OnDragOver(e);
             view.DragDrop += (s, e) => OnDragDrop(e);
@@ -547,6 +547,15 @@ namespace DevExpress.XtraTreeList
                 if (n.Nodes.Count == 0 && n.HasChildren) tn.Nodes.Add(new TreeNode()); // the expander of children BeforeExpand loads
                 if (n.expanded) tn.Expand();
             }
+        }
+
+        // A node's text joins its columns' texts: the column whose text is under x is the clicked cell.
+        TreeListColumn ColumnAt(TreeNode tn, int x)
+        {
+            var left = tn.Bounds.X;
+            foreach (var c in Columns.VisibleColumns.ToList())
+                if (x < (left += TextRenderer.MeasureText(GetNodeDisplayText((TreeListNode)tn.Tag, c) + "  |  ", view.Font).Width)) return c;
+            return null;
         }
 
         void UpdateViewNode(TreeNode tn, TreeListNode n)

@@ -17,13 +17,12 @@ namespace ObleDex.Tests
         /// <summary>Types a value into a grid cell, or picks it in the cell's list, and presses Enter, as the user does.</summary>
         static void Edit(GridView v, object row, string field, object value) => EditCell(v, row, v.Columns[field], value);
 
+        // The user double-clicks the focused node's cell, types or picks the value and presses Enter.
         static void EditNode(TreeList t, string field, object value)
         {
-            t.FocusedColumn = t.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => c.FieldName == field);
-            t.ShowEditor();
-            t.ActiveEditor.EditValue = value;
-            t.PostEditor();
-            t.CloseEditor();
+            DoubleClickNode(t, t.FocusedNode, t.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => c.FieldName == field));
+            TypeInto(t.ActiveEditor, value.ToString());
+            Key(t.ActiveEditor.Controls[0], Keys.Enter);
         }
 
         [Fact]

@@ -104,14 +104,15 @@ namespace ObleDex.Tests
         /// <summary>The user clicks c: the focus moves to it.</summary>
         public static void FocusOn(Control c) { c.Focus(); Application.DoEvents(); }
 
-        /// <summary>The user double-clicks the tree's node: it is focused and its editor opens.</summary>
-        public static void DoubleClickNode(TreeList t, TreeListNode n)
+        /// <summary>The user double-clicks the tree's node (on the text of column, by default the first): it is focused and its editor opens.</summary>
+        public static void DoubleClickNode(TreeList t, TreeListNode n, DevExpress.XtraTreeList.Columns.TreeListColumn column = null)
         {
             var view = Field<TreeView>(t, "view");
             FocusOn(view);
             var tn = Field<Dictionary<TreeListNode, TreeNode>>(t, "viewNodes")[n];
             view.SelectedNode = tn;
-            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", Members).Invoke(view, new object[] { new TreeNodeMouseClickEventArgs(tn, MouseButtons.Left, 2, tn.Bounds.X, tn.Bounds.Y) });
+            var x = tn.Bounds.X + t.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).TakeWhile(c => c != column && column != null).Sum(c => TextRenderer.MeasureText(n.GetDisplayText(c) + "  |  ", view.Font).Width);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", Members).Invoke(view, new object[] { new TreeNodeMouseClickEventArgs(tn, MouseButtons.Left, 2, x + 2, tn.Bounds.Y) });
             Application.DoEvents();
         }
 

@@ -37,11 +37,9 @@ namespace ObleDex.Tests
 
         static void Rename(FDBEdit f, TreeList tree, string name)
         {
-            tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(f, "colName");
-            tree.ShowEditor();
-            tree.ActiveEditor.EditValue = name;
-            tree.PostEditor();
-            tree.CloseEditor();
+            DoubleClickNode(tree, tree.FocusedNode, Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(f, "colName"));
+            TypeInto(tree.ActiveEditor, name);
+            Key(tree.ActiveEditor.Controls[0], Keys.Enter);
         }
 
         static DBInfo Saved(string id) => DBInfo.enumAvalDBs().Single(d => d.id == id);
