@@ -27,9 +27,9 @@ namespace ObleDex.Tests
                 var added = (type_parameters)tree.GetDataRecordByNode(tree.FocusedNode);
                 Assert.Equal("Новый тип", Open(db).GetObjectByKey<type_parameters>(added.type_parameters_id).type_parameters_name);
 
-                tree.ShowEditor();
-                tree.ActiveEditor.EditValue = "Напряжение";
-                tree.PostEditor();
+                DoubleClickNode(tree, tree.FocusedNode);
+                TypeInto(tree.ActiveEditor, "Напряжение");
+                Key(tree.ActiveEditor.Controls[0], Keys.Enter);
                 Assert.Equal("Напряжение", Open(db).GetObjectByKey<type_parameters>(added.type_parameters_id).type_parameters_name);
 
                 Call(f, "bDelete_Click");
