@@ -208,8 +208,8 @@ namespace ObleDex
                                 realDevice.group = null;
 
                             var node = groupNodes[grp];
-                            foreach (var devNode in node.Nodes.Where(n => n.Tag is acc_RealDevice).ToList())
-                                realDevicesTreeList.MoveNode(devNode, root);
+                            foreach (var childNode in node.Nodes.ToList()) // devices and subgroups stay in the tree
+                                realDevicesTreeList.MoveNode(childNode, root);
                             realDevicesTreeList.DeleteNode(node);
                             groupNodes.Remove(grp);
                             grp.Delete();

@@ -345,13 +345,13 @@ namespace ObleDex.Tests
         [Fact]
         public void GroupsAreAddedDeletedAndTakeDevicesByDragAndByMenu()
         {
-            using (var w = new Window(c => { Device(c, "Счётчик А"); Device(c, "Счётчик Б"); new acc_groups(c) { Name = "Котельная" }; }))
+            using (var w = new Window(c => { Device(c, "Счётчик А"); Device(c, "Счётчик Б"); new acc_groups(c) { Name = "Склад", parent = new acc_groups(c) { Name = "Котельная" } }; }))
             {
                 w.Item("addSimpleGroupBarButtonItem");
                 Assert.Equal("Новая группа", w.Tree.FocusedNode.GetValue("Name"));
                 Assert.Equal(w.Tree.Nodes[0], w.Tree.FocusedNode.ParentNode);
                 w.Item("deleteGroupBarButtonItem");
-                Assert.Equal(new[] { "Котельная" }, w.Other().qit_acc_groups.Select(g => g.Name));
+                Assert.Equal(new[] { "Котельная", "Склад" }, w.Other().qit_acc_groups.Select(g => g.Name).OrderBy(n => n));
                 Assert.Null(w.Node("Новая группа"));
 
                 // Drag "Счётчик А" onto the group.
@@ -379,12 +379,13 @@ namespace ObleDex.Tests
                 Helpers.DoubleClickNode(w.Tree, w.Node("Котельная"));
                 Helpers.Key(Helpers.Focused(w.F), Keys.Escape);
                 Assert.Null(w.Tree.ActiveEditor);
-                Assert.Equal("Цех", w.Other().qit_acc_groups.Single().Name);
+                Assert.Equal("Цех", w.Other().qit_acc_groups.Single(g => g.parent == null).Name);
 
-                // Deleting the group that holds "Счётчик А": the device stays in the list.
+                // Deleting the group that holds "Счётчик А" and "Склад": both stay in the list.
                 w.Focus("Котельная");
                 using (new Dialogs(DialogResult.Yes)) w.Item("deleteGroupBarButtonItem");
                 Assert.Equal(w.Tree.Nodes[0], w.Node("Счётчик А").ParentNode);
+                Assert.Equal(w.Tree.Nodes[0], w.Node("Склад").ParentNode);
             }
         }
 
