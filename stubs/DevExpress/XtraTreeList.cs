@@ -248,7 +248,9 @@ namespace DevExpress.XtraTreeList
             if (removed.Contains(focusedNode))
             {
                 focusedNode = null;
+                var kept = Selection.list.ToList();
                 ChangeFocus(Nodes.FirstNode);
+                Selection.list.InsertRange(0, kept.Except(Selection.list)); // the rest of a multiple selection stays selected
             }
             if (node.data != null && dataSource != null)
             {
@@ -297,7 +299,10 @@ namespace DevExpress.XtraTreeList
             PostEditor(); CloseEditor();
             var old = focusedNode;
             focusedNode = node;
-            if (!OptionsSelection.MultiSelect || !Selection.Contains(node)) { Selection.list.Clear(); if (node != null) Selection.list.Add(node); }
+            var selected = Selection.list.ToList();
+            if (!OptionsSelection.MultiSelect || !Selection.Contains(node) && (ModifierKeys & Keys.Control) == 0) Selection.list.Clear(); // Ctrl+click adds to a multiple selection
+            Selection.Add(node);
+            foreach (var n in selected.Union(Selection.list)) if (viewNodes.TryGetValue(n, out var v)) UpdateViewNode(v, n);
             for (var p = node?.ParentNode; p != null; p = p.ParentNode) p.expanded = true;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
             if (node != null) AfterFocusNode?.Invoke(this, new NodeEventArgs(node));
@@ -563,6 +568,7 @@ namespace DevExpress.XtraTreeList
             var cols = Columns.VisibleColumns.ToList();
             tn.Text = cols.Count == 0 ? "" : string.Join("  |  ", cols.Select(c => GetNodeDisplayText(n, c)));
             tn.Checked = n.Checked;
+            tn.BackColor = Selection.Count > 1 && Selection.Contains(n) ? SystemColors.GradientInactiveCaption : Color.Empty; // the nodes of a multiple selection
             if (NodeCellStyle != null && cols.Count > 0)
             {
                 var a = new GetCustomNodeCellStyleEventArgs(n, new AppearanceObject());

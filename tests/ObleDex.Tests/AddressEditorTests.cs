@@ -116,7 +116,7 @@ namespace ObleDex.Tests
                 var view = ed.Tree.Controls.OfType<TreeView>().Single();
                 var target = Flatten(view.Nodes).Single(t => t.Tag == ed.Node("Мира"));
                 ed.Tree.FocusedNode = ed.Node("5");
-                ed.Tree.Selection.Add(ed.Node("7"));
+                CtrlClickNode(ed.Tree, ed.Node("7"));
                 var data = new DataObject();
                 data.SetData(typeof(TreeListNode), ed.Node("5"));
                 var at = view.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + target.Bounds.Height / 2));

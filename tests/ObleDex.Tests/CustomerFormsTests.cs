@@ -103,7 +103,7 @@ namespace ObleDex.Tests
                 Assert.Equal(a, tree.GetDataRecordByNode(tree.FocusedNode));
 
                 tree.FocusedNode = Node(f, c);
-                tree.Selection.Add(Node(f, d));
+                CtrlClickNode(tree, Node(f, d));
                 using (new Dialogs(DialogResult.Yes)) Call(f, "bDel_Click");
                 Assert.Equal(new[] { "А" }, Open(db).customers.Select(x => x.FullName).ToArray());
                 Assert.Equal(new[] { a }, tree.Nodes.Select(n => tree.GetDataRecordByNode(n)));
@@ -131,7 +131,7 @@ namespace ObleDex.Tests
             {
                 var tree = Field<TreeList>(f, "treeCustomers");
                 tree.FocusedNode = Node(f, a);
-                tree.Selection.Add(Node(f, b));
+                CtrlClickNode(tree, Node(f, b));
                 Drag(f, Node(f, a), Node(f, g2));
                 var other = Open(db);
                 Assert.All(new[] { a, b }, c => Assert.Equal(g2.CustomerID, other.GetObjectByKey<customers>(c.CustomerID).parent.CustomerID));
@@ -206,7 +206,7 @@ namespace ObleDex.Tests
             {
                 var tree = Field<TreeList>(f, "treeCustomers");
                 tree.FocusedNode = Node(f, a);
-                tree.Selection.Add(Node(f, b));
+                CtrlClickNode(tree, Node(f, b));
                 Drag(f, Node(f, a), Node(f, g1));
                 tree.FocusedNode = Node(f, g2);
                 Drag(f, Node(f, c), Node(f, g2));

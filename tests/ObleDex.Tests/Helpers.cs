@@ -116,6 +116,14 @@ namespace ObleDex.Tests
             Application.DoEvents();
         }
 
+        /// <summary>The user Ctrl+clicks the tree's node: it is focused and joins the selection.</summary>
+        public static void CtrlClickNode(TreeList t, TreeListNode n)
+        {
+            Application.DoEvents();
+            using (new MainWindowTests.Modifiers(Keys.Control)) Field<TreeView>(t, "view").SelectedNode = Field<Dictionary<TreeListNode, TreeNode>>(t, "viewNodes")[n];
+            Application.DoEvents();
+        }
+
         /// <summary>The window's focused control, where the user's keys go.</summary>
         public static Control Focused(Form f) { Control c = f; while (c is ContainerControl cc && cc.ActiveControl != null) c = cc.ActiveControl; return c; }
 

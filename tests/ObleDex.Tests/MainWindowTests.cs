@@ -295,15 +295,21 @@ namespace ObleDex.Tests
         [Fact]
         public void DeletingADeviceRemovesItWithItsChildrenAfterTheQuestion()
         {
-            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Счётчик Б"); }))
+            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Счётчик Б"); Device(c, "Счётчик В"); }))
             {
                 w.Focus("Счётчик А");
                 using (new Dialogs(DialogResult.Cancel)) w.Item("deleteRealBarButtonItem");
                 Assert.NotNull(w.Stored("Счётчик А"));
 
                 using (var d = new Dialogs(DialogResult.Yes)) { w.Item("deleteRealBarButtonItem"); Assert.Single(d.Shown); }
-                Assert.Equal(new[] { "Счётчик Б" }, w.Other().qit_acc_RealDevice.Select(r => r.Name));
+                Assert.Equal(new[] { "Счётчик Б", "Счётчик В" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
                 Assert.Null(w.Node("Счётчик А"));
+
+                // Two devices selected by Ctrl+click are deleted together.
+                w.Focus("Счётчик Б");
+                Helpers.CtrlClickNode(w.Tree, w.Node("Счётчик В"));
+                using (new Dialogs(DialogResult.Yes)) w.Item("deleteRealBarButtonItem");
+                Assert.Empty(w.Other().qit_acc_RealDevice);
             }
         }
 
