@@ -42,7 +42,7 @@ namespace ObleDex
             this.gridScenarios.Size = new System.Drawing.Size(400, 330);
             this.gridScenarios.TabIndex = 0;
             this.gridScenarios.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridScenarios_CellEndEdit);
-            this.gridScenarios.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.gridScenarios_UserDeletedRow);
+            this.gridScenarios.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.gridScenarios_RowsRemoved);
             // 
             // cName
             // 

@@ -45,7 +45,17 @@ namespace ObleDex
 
         private void gridScenarios_CellEndEdit(object sender, DataGridViewCellEventArgs e) => FillScenarios();
 
-        private void gridScenarios_UserDeletedRow(object sender, DataGridViewRowEventArgs e) => FillScenarios();
+        /// <summary>Дни удалённого сценария переходят к первому, дни следующих сдвигаются с ними (Mono на Delete даёт только RowsRemoved
+        /// и так же убирает и возвращает строку новой записи, что ничего не меняет).</summary>
+        private void gridScenarios_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
+        {
+            if (gridScenarios.Rows.Count == Scenarios().Length)
+                return;
+            for (var i = 0; i < days.Length; i++)
+                if (days[i] >= e.RowIndex)
+                    days[i] = days[i] < e.RowIndex + e.RowCount ? 0 : days[i] - e.RowCount;
+            FillScenarios();
+        }
 
         private void bApply_Click(object sender, EventArgs e)
         {

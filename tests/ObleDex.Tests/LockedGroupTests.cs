@@ -107,6 +107,7 @@ namespace ObleDex.Tests
                 f.Show();
                 var grid = Field<DataGridView>(f, "gridScenarios");
                 grid.Rows.Add("Будни", "18:00=100; 23:30=40; 6:30=0");
+                grid.Rows.Add("Лишний", "12:00=100");
                 grid.Rows.Add("Праздник", "17:00=100;07:00=0");
                 f.GetType().GetMethod("gridScenarios_CellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 1) });
@@ -118,8 +119,16 @@ namespace ObleDex.Tests
                     Assert.Contains(Enumerable.Range(shot.Height / 3, shot.Height / 3).SelectMany(y => Enumerable.Range(0, shot.Width).Select(x => shot.GetPixel(x, y))), c => c.GetBrightness() < 0.3);
                 }
                 calendar.SelectionRange = new SelectionRange(new DateTime(2025, 12, 31), new DateTime(2026, 1, 2));
+                Field<ComboBox>(f, "cbScenario").SelectedIndex = 2;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "bApply").PerformClick();
+                calendar.SelectionRange = new SelectionRange(new DateTime(2026, 1, 3), new DateTime(2026, 1, 3));
                 Field<ComboBox>(f, "cbScenario").SelectedIndex = 1;
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "bApply").PerformClick();
+                // The scenario "Лишний" deleted by its row header and Delete: its day goes back to the first, "Праздник" keeps its days.
+                FocusOn(grid);
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                grid.Rows[1].Selected = true;
+                Key(grid, Keys.Delete);
                 Assert.Equal(new[] { "01.01 - 2. Праздник", "02.01 - 2. Праздник", "31.12 - 2. Праздник" }, Field<ListBox>(f, "listDays").Items.Cast<string>());
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "bOK").PerformClick();
                 Assert.Equal(DialogResult.OK, f.DialogResult);
