@@ -193,6 +193,13 @@ namespace ObleDex
             }
         }
 
+        private void devsGridView_CellValueChanged(object sender, CellValueChangedEventArgs e)
+        {
+            // A name typed in the grid is handed on as a restored one is.
+            if (e.Column == colDEVICE_NAME && devsGridView.GetRow(e.RowHandle) is acc_RealDevice rd)
+                TempEditedDevices.Add(rd);
+        }
+
         private void okButton_Click(object sender, EventArgs e)
         {
             context.CommitChanges();
@@ -339,6 +346,7 @@ namespace ObleDex
             devsGridView.OptionsView.ShowDetailButtons = false;
             devsGridView.OptionsView.ShowGroupPanel = false;
             devsGridView.CustomRowCellEdit += devsGridView_CustomRowCellEdit;
+            devsGridView.CellValueChanged += devsGridView_CellValueChanged;
             devsGridView.CustomUnboundColumnData += devsGridView_CustomUnboundColumnData;
             // 
             // colDEVICE_NAME

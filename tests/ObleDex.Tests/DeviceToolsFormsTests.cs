@@ -55,6 +55,8 @@ namespace ObleDex.Tests
                     Field<SimpleButton>(f, "applyButton").PerformClick();
                     left = view.RowCount;
                     Call(f, "refreshAllButtonEdit_ButtonClick", new ButtonPressedEventArgs(new EditorButton()));
+                    Field<CheckEdit>(f, "showOnlyDifferentCheckEdit").Checked = false;
+                    EditCell(view, Enumerable.Range(0, view.RowCount).Select(view.GetRow).OfType<acc_RealDevice>().Single(r => r.Name == "Счётчик 3"), Field<GridColumn>(f, "colDEVICE_NAME"), "Квартира 3");
                     Field<SimpleButton>(f, "okButton").PerformClick();
                     saved = ((UpdateRealDevicesNamesForm)f).SavedRealDevices.Select(r => r.Name).ToArray();
                     return f.DialogResult;
@@ -62,13 +64,13 @@ namespace ObleDex.Tests
                     w.Item("updateRealDevsNamesBarButtonItem");
                 Assert.Equal((3, 1, "Подъезд 2"), (all, left, kept));
                 Assert.Equal(new[] { "Подъезд 1:Счётчик 1", "Подъезд 2:Счётчик 2" }, listed);
-                Assert.Equal(new[] { "Счётчик 2", "Счётчик 1" }, saved);
+                Assert.Equal(new[] { "Счётчик 2", "Счётчик 1", "Квартира 3" }, saved);
 
-                // The tree and the name editor (of the device current through its data node) show the restored names, and a focus change keeps them.
+                // The tree and the name editor (of the device current through its data node) show the restored and typed names, and a focus change keeps them.
                 Assert.Equal("Счётчик 2", w.Get<TextEdit>("realDeviceNameTextEdit").Text);
                 Assert.NotNull(w.Node("Счётчик 1"));
-                w.Focus("Счётчик 3");
-                Assert.Equal(new[] { "Счётчик 1", "Счётчик 2", "Счётчик 3" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
+                w.Focus("Квартира 3");
+                Assert.Equal(new[] { "Квартира 3", "Счётчик 1", "Счётчик 2" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
             }
         }
 
