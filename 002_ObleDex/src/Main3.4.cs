@@ -538,6 +538,8 @@ namespace ObleDex
                         child.Save();
                     }
                     dbContext.CommitChanges();
+                    // The children's "Адрес" cells show the copied address.
+                    realDevicesTreeList.FindNode(node => { if ((node.Tag as acc_RealDevice)?.Post_Address == addr) node.SetValue(colAddress, addr.FullStringAddress); return false; });
                 }
             }
         }

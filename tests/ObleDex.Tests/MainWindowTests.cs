@@ -253,6 +253,7 @@ namespace ObleDex.Tests
                 {
                     var ch = w.Stored(name);
                     Assert.Equal(("Мира", new DateTime(2019, 1, 1), new DateTime(2022, 2, 2)), (ch.Post_Address?.Name, ch.PRODUCT_DATE.Value, ch.CHECK_DATE.Value));
+                    Assert.Equal(w.Stored("Счётчик А").Post_Address.FullStringAddress, w.Node(name).GetValue("Address"));
                 }
 
                 var b = w.Obj<acc_RealDevice>(w.Stored("Счётчик Б").Id_RealDevice);
