@@ -76,8 +76,8 @@ namespace ObleDex
                 obj.Init(_tdb.DBStorage.Devices.ByID(dev.DEVICE_ID));
                 var actions = obj.Actions;
 
-                // The list and the operation panel are cleared only after the device object is
-                // initialised; a device with no actions leaves both empty.
+                // The list and the operation panel are cleared once the device object is
+                // initialised (or in the catch); a device with no actions leaves both empty.
                 devOpsListView.Items.Clear();
                 splitContainerControl4.Panel2.Controls.Clear();
 
@@ -105,6 +105,7 @@ namespace ObleDex
             }
             catch (Exception ex)
             {
+                devOpsListView.Items.Clear(); // no action of the previous device is left to run
                 splitContainerControl4.Panel2.Controls.Clear();
                 Feedback(ex);
             }

@@ -18,7 +18,7 @@ namespace ObleDex.Tests
         [Fact]
         public void TheDriverActionsOfTheSelectedDeviceAreListedAndOneRunsToItsEnd()
         {
-            using (var w = new Window(Metered))
+            using (var w = new Window(c => { Metered(c); Device(c, "Счётчик Б").AssignWithDevice(new devices(c) { DEVICE_NAME = "Без драйвера", DEVICE_CLSID = "не GUID" }); }))
             {
                 w.Get<XtraTabControl>("xtraTabControl1").SelectedTabPage = w.Get<XtraTabPage>("tabAction");
                 w.Focus("Счётчик А");
@@ -44,6 +44,10 @@ namespace ObleDex.Tests
                 Click(bClose);
                 Assert.Empty(Application.OpenForms.OfType<FProgressAction>());
                 Assert.Equal(new[] { "Энергия" }, Children(data));
+
+                // A device whose driver can't be made lists no actions (none of the previous device's).
+                w.Focus("Счётчик Б");
+                Assert.Empty(list.Items);
             }
         }
 
