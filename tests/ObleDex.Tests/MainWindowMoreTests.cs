@@ -18,7 +18,7 @@ namespace ObleDex.Tests
         [Fact]
         public void TheDriverActionsOfTheSelectedDeviceAreListedAndOneRunsToItsEnd()
         {
-            using (var w = new Window(c => { Metered(c); Device(c, "Счётчик Б").AssignWithDevice(new devices(c) { DEVICE_NAME = "Без драйвера", DEVICE_CLSID = "не GUID" }); }))
+            using (var w = new Window(c => { Metered(c); var bad = new devices(c) { DEVICE_NAME = "Без драйвера", DEVICE_CLSID = "не GUID" }; new adapters(c) { ADAPTER_NAME = "Канал", devices = bad }; Device(c, "Счётчик Б").AssignWithDevice(bad); }))
             {
                 w.Get<XtraTabControl>("xtraTabControl1").SelectedTabPage = w.Get<XtraTabPage>("tabAction");
                 w.Focus("Счётчик А");
