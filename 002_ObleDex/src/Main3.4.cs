@@ -236,6 +236,7 @@ namespace ObleDex
                 var rDev = node.Tag as acc_RealDevice;
                 if (rDev == null)
                 {
+                    realDevicesTreeList.Selection.Remove(node); // the next pass takes the next selected node
                     list.RemoveAt(0);
                     continue;
                 }

@@ -185,6 +185,8 @@ namespace ObleDex
                     else
                     {
                         TreeListNode node = groupNodes[grp];
+                        foreach (var childNode in node.Nodes.ToList()) // subgroups stay in the tree
+                            realDevicesTreeList.MoveNode(childNode, root);
                         realDevicesTreeList.DeleteNode(node);
                         grp.Delete();
                         dbContext.CommitChanges();
@@ -219,6 +221,8 @@ namespace ObleDex
                     else
                     {
                         TreeListNode node = groupNodes[grp];
+                        foreach (var childNode in node.Nodes.ToList()) // subgroups stay in the tree
+                            realDevicesTreeList.MoveNode(childNode, root);
                         realDevicesTreeList.DeleteNode(node);
                         grp.Delete();
                         dbContext.CommitChanges();

@@ -36,6 +36,7 @@ namespace DevExpress.XtraTreeList
         bool syncing, initializing;
         TreeListNode focusedNode;
         TreeListColumn focusedColumn;
+        bool plainClick; // the user selects a node without Ctrl: it alone is selected
         internal readonly Dictionary<TreeListNode, TreeNode> viewNodes = new Dictionary<TreeListNode, TreeNode>();
 
         public TreeList()
@@ -47,7 +48,7 @@ namespace DevExpress.XtraTreeList
             Size = new Size(200, 150);
             Controls.Add(view);
             Controls.Add(filterRow);
-            view.AfterSelect += (s, e) => { if (!syncing && e.Node?.Tag is TreeListNode n) FocusedNode = n; };
+            view.AfterSelect += (s, e) => { if (!syncing && e.Node?.Tag is TreeListNode n) { plainClick = (ModifierKeys & Keys.Control) == 0; FocusedNode = n; plainClick = false; } };
             view.BeforeCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) e.Cancel = !UserCheck(n, !n.Checked, true); };
             view.AfterCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) UserCheck(n, e.Node.Checked, false); };
             view.BeforeExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(n)); if (n.Nodes.Count == 0) e.Node.Nodes.Clear(); } };
@@ -300,7 +301,7 @@ namespace DevExpress.XtraTreeList
             var old = focusedNode;
             focusedNode = node;
             var selected = Selection.list.ToList();
-            if (!OptionsSelection.MultiSelect || !Selection.Contains(node) && (ModifierKeys & Keys.Control) == 0) Selection.list.Clear(); // Ctrl+click adds to a multiple selection
+            if (!OptionsSelection.MultiSelect || plainClick || !Selection.Contains(node) && (ModifierKeys & Keys.Control) == 0) Selection.list.Clear(); // Ctrl+click adds to a multiple selection
             Selection.Add(node);
             foreach (var n in selected.Union(Selection.list)) if (viewNodes.TryGetValue(n, out var v)) UpdateViewNode(v, n);
             for (var p = node?.ParentNode; p != null; p = p.ParentNode) p.expanded = true;
@@ -869,6 +870,7 @@ namespace DevExpress.XtraTreeList
         public TreeListNode this[int index] => list[index];
         public bool Contains(TreeListNode node) => list.Contains(node);
         public void Add(TreeListNode node) { if (node != null && !list.Contains(node)) list.Add(node); }
+        public void Remove(TreeListNode node) => list.Remove(node);
         public IEnumerator<TreeListNode> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -296,7 +296,7 @@ namespace ObleDex.Tests
         [Fact]
         public void DeletingADeviceRemovesItWithItsChildrenAfterTheQuestion()
         {
-            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Счётчик Б"); Device(c, "Счётчик В"); }))
+            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Счётчик Б"); Device(c, "Счётчик В"); new acc_groups(c) { Name = "Котельная" }; }))
             {
                 w.Focus("Счётчик А");
                 using (new Dialogs(DialogResult.Cancel)) w.Item("deleteRealBarButtonItem");
@@ -306,8 +306,9 @@ namespace ObleDex.Tests
                 Assert.Equal(new[] { "Счётчик Б", "Счётчик В" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
                 Assert.Null(w.Node("Счётчик А"));
 
-                // Two devices selected by Ctrl+click are deleted together.
-                w.Focus("Счётчик Б");
+                // Two devices selected by Ctrl+click after a group are deleted together; the group is skipped.
+                w.Focus("Котельная");
+                Helpers.CtrlClickNode(w.Tree, w.Node("Счётчик Б"));
                 Helpers.CtrlClickNode(w.Tree, w.Node("Счётчик В"));
                 using (new Dialogs(DialogResult.Yes)) w.Item("deleteRealBarButtonItem");
                 Assert.Empty(w.Other().qit_acc_RealDevice);
@@ -352,13 +353,13 @@ namespace ObleDex.Tests
         [Fact]
         public void GroupsAreAddedDeletedAndTakeDevicesByDragAndByMenu()
         {
-            using (var w = new Window(c => { Device(c, "Счётчик А"); Device(c, "Счётчик Б"); new acc_groups(c) { Name = "Склад", parent = new acc_groups(c) { Name = "Котельная" } }; }))
+            using (var w = new Window(c => { Device(c, "Счётчик А"); Device(c, "Счётчик Б"); new acc_groups(c) { Name = "Полка", parent = new acc_groups(c) { Name = "Склад", parent = new acc_groups(c) { Name = "Котельная" } } }; }))
             {
                 w.Item("addSimpleGroupBarButtonItem");
                 Assert.Equal("Новая группа", w.Tree.FocusedNode.GetValue("Name"));
                 Assert.Equal(w.Tree.Nodes[0], w.Tree.FocusedNode.ParentNode);
                 w.Item("deleteGroupBarButtonItem");
-                Assert.Equal(new[] { "Котельная", "Склад" }, w.Other().qit_acc_groups.Select(g => g.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Котельная", "Полка", "Склад" }, w.Other().qit_acc_groups.Select(g => g.Name).OrderBy(n => n));
                 Assert.Null(w.Node("Новая группа"));
 
                 // Drag "Счётчик А" onto the group.
@@ -393,6 +394,10 @@ namespace ObleDex.Tests
                 using (new Dialogs(DialogResult.Yes)) w.Item("deleteGroupBarButtonItem");
                 Assert.Equal(w.Tree.Nodes[0], w.Node("Счётчик А").ParentNode);
                 Assert.Equal(w.Tree.Nodes[0], w.Node("Склад").ParentNode);
+                // A group without devices leaves its subgroups in the tree too.
+                w.Focus("Склад");
+                w.Item("deleteGroupBarButtonItem");
+                Assert.Equal(w.Tree.Nodes[0], w.Node("Полка").ParentNode);
             }
         }
 
