@@ -48,6 +48,7 @@ namespace DevExpress.XtraTreeList
             Size = new Size(200, 150);
             Controls.Add(view);
             Controls.Add(filterRow);
+            view.BeforeSelect += (s, e) => { if (!syncing && !view.Focused) e.Cancel = true; }; // a click whose focus the window refused selects nothing
             view.AfterSelect += (s, e) => { if (!syncing && e.Node?.Tag is TreeListNode n) { plainClick = (ModifierKeys & Keys.Control) == 0; FocusedNode = n; plainClick = false; } };
             view.BeforeCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) e.Cancel = !UserCheck(n, !n.Checked, true); };
             view.AfterCheck += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) UserCheck(n, e.Node.Checked, false); };

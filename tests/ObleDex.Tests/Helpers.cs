@@ -104,13 +104,21 @@ namespace ObleDex.Tests
         /// <summary>The user clicks c: the focus moves to it.</summary>
         public static void FocusOn(Control c) { c.Focus(); Application.DoEvents(); }
 
-        /// <summary>The user double-clicks the tree's node (on the text of column, by default the first): it is focused and its editor opens.</summary>
-        public static void DoubleClickNode(TreeList t, TreeListNode n, DevExpress.XtraTreeList.Columns.TreeListColumn column = null)
+        /// <summary>The user clicks the tree's node: the tree takes the focus, if the window lets it, and the node is selected.</summary>
+        public static TreeView ClickNode(TreeList t, TreeListNode n)
         {
             var view = Field<TreeView>(t, "view");
             FocusOn(view);
-            var tn = Field<Dictionary<TreeListNode, TreeNode>>(t, "viewNodes")[n];
-            view.SelectedNode = tn;
+            view.SelectedNode = Field<Dictionary<TreeListNode, TreeNode>>(t, "viewNodes")[n];
+            Application.DoEvents();
+            return view;
+        }
+
+        /// <summary>The user double-clicks the tree's node (on the text of column, by default the first): it is focused and its editor opens.</summary>
+        public static void DoubleClickNode(TreeList t, TreeListNode n, DevExpress.XtraTreeList.Columns.TreeListColumn column = null)
+        {
+            var view = ClickNode(t, n);
+            var tn = view.SelectedNode;
             var x = tn.Bounds.X + t.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).TakeWhile(c => c != column && column != null).Sum(c => TextRenderer.MeasureText(n.GetDisplayText(c) + "  |  ", view.Font).Width);
             typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", Members).Invoke(view, new object[] { new TreeNodeMouseClickEventArgs(tn, MouseButtons.Left, 2, x + 2, tn.Bounds.Y) });
             Application.DoEvents();
@@ -119,9 +127,7 @@ namespace ObleDex.Tests
         /// <summary>The user Ctrl+clicks the tree's node: it is focused and joins the selection.</summary>
         public static void CtrlClickNode(TreeList t, TreeListNode n)
         {
-            Application.DoEvents();
-            using (new MainWindowTests.Modifiers(Keys.Control)) Field<TreeView>(t, "view").SelectedNode = Field<Dictionary<TreeListNode, TreeNode>>(t, "viewNodes")[n];
-            Application.DoEvents();
+            using (new MainWindowTests.Modifiers(Keys.Control)) ClickNode(t, n);
         }
 
         /// <summary>The window's focused control, where the user's keys go.</summary>

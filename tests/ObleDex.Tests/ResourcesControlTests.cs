@@ -367,8 +367,8 @@ namespace ObleDex.Tests
                 Assert.Equal(0, f.Cards.RowCount);
                 Assert.Empty(Open(f.Db).Query<acc_Devices>());
             }
-            // In the main window, a click in the device tree from the new card's open type editor is refused the same way.
-            using (var w = new MainWindowTests.Window(c => MainWindowTests.Device(c, "Счётчик А")))
+            // In the main window, a click on another device from the new card's open type editor is refused the same way.
+            using (var w = new MainWindowTests.Window(c => { MainWindowTests.Device(c, "Счётчик А"); MainWindowTests.Device(c, "Счётчик Б"); }))
             {
                 w.Focus("Счётчик А");
                 var form = w.Get<EditAccResourcesControl>("accResControl");
@@ -378,10 +378,11 @@ namespace ObleDex.Tests
                 Assert.NotNull(cards.ActiveEditor);
                 using (var d = new Dialogs(DialogResult.OK))
                 {
-                    FocusOn(Field<TreeView>(w.Tree, "view"));
+                    ClickNode(w.Tree, w.Node("Счётчик Б"));
                     Assert.Single(d.Shown); // "Не указан тип ресурса!"
                 }
                 Assert.Same(dev, cards.GetFocusedRow());
+                Assert.Same(w.Node("Счётчик А"), w.Tree.FocusedNode);
                 Assert.Empty(w.Other().Query<acc_Devices>());
             }
         }
