@@ -230,7 +230,7 @@ namespace ObleDex
 
             // The list only counts passes; each pass works on the current first selected node,
             // which changes as nodes are deleted from the tree.
-            while (list.Count > 0)
+            while (list.Count > 0 && realDevicesTreeList.Selection.Count > 0)
             {
                 var node = realDevicesTreeList.Selection[0];
                 var rDev = node.Tag as acc_RealDevice;

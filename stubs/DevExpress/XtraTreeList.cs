@@ -56,7 +56,7 @@ namespace DevExpress.XtraTreeList
             view.AfterExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = true; AfterExpand?.Invoke(this, new NodeEventArgs(n)); } };
             view.AfterCollapse += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.expanded = false; AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
             view.ItemDrag += (s, e) => StartDrag(((TreeNode)e.Item).Tag as TreeListNode);
-            view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && e.Node.Tag is TreeListNode n) { FocusedNode = n; ShowNodeMenu(n, e.Location); } };
+            view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && e.Node.Tag is TreeListNode n) { FocusedNode = n; ShowNodeMenu(n, e.Location); } else if (e.Node.Tag == focusedNode && e.Node.Bounds.Contains(e.Location) && (ModifierKeys & Keys.Control) == 0) SetSelection(focusedNode, true); }; // a click on the focused node selects it alone
             view.NodeMouseDoubleClick += (s, e) => { if (OptionsBehavior.Editable && !OptionsBehavior.ReadOnly) { FocusedColumn = ColumnAt(e.Node, e.X) ?? FocusedColumn; ShowEditor(); } };
             view.DragEnter += (s, e) => OnDragEnter(e);
             view.DragOver += (s, e) => OnDragOver(e);
@@ -301,14 +301,19 @@ namespace DevExpress.XtraTreeList
             PostEditor(); CloseEditor();
             var old = focusedNode;
             focusedNode = node;
-            var selected = Selection.list.ToList();
-            if (!OptionsSelection.MultiSelect || plainClick || !Selection.Contains(node) && (ModifierKeys & Keys.Control) == 0) Selection.list.Clear(); // Ctrl+click adds to a multiple selection
-            Selection.Add(node);
-            foreach (var n in selected.Union(Selection.list)) if (viewNodes.TryGetValue(n, out var v)) UpdateViewNode(v, n);
+            SetSelection(node, !OptionsSelection.MultiSelect || plainClick || !Selection.Contains(node) && (ModifierKeys & Keys.Control) == 0); // Ctrl+click adds to a multiple selection
             for (var p = node?.ParentNode; p != null; p = p.ParentNode) p.expanded = true;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
             if (node != null) AfterFocusNode?.Invoke(this, new NodeEventArgs(node));
             if (node != null && viewNodes.TryGetValue(node, out var tn) && tn.TreeView == view) { var was = syncing; syncing = true; try { view.SelectedNode = tn; } finally { syncing = was; } }
+        }
+
+        void SetSelection(TreeListNode node, bool alone)
+        {
+            var selected = Selection.list.ToList();
+            if (alone) Selection.list.Clear();
+            Selection.Add(node);
+            foreach (var n in selected.Union(Selection.list)) if (viewNodes.TryGetValue(n, out var v)) UpdateViewNode(v, n);
         }
 
         // ---- values

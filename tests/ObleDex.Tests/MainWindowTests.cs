@@ -296,22 +296,23 @@ namespace ObleDex.Tests
         [Fact]
         public void DeletingADeviceRemovesItWithItsChildrenAfterTheQuestion()
         {
-            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Счётчик Б"); Device(c, "Счётчик В"); new acc_groups(c) { Name = "Котельная" }; }))
+            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Канал 2", Device(c, "Счётчик Б")); Device(c, "Счётчик В"); new acc_groups(c) { Name = "Котельная" }; new acc_groups(c) { Name = "Склад" }; }))
             {
                 w.Focus("Счётчик А");
                 using (new Dialogs(DialogResult.Cancel)) w.Item("deleteRealBarButtonItem");
                 Assert.NotNull(w.Stored("Счётчик А"));
 
                 using (var d = new Dialogs(DialogResult.Yes)) { w.Item("deleteRealBarButtonItem"); Assert.Single(d.Shown); }
-                Assert.Equal(new[] { "Счётчик Б", "Счётчик В" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Канал 2", "Счётчик Б", "Счётчик В" }, w.Other().qit_acc_RealDevice.Select(r => r.Name).OrderBy(n => n));
                 Assert.Null(w.Node("Счётчик А"));
 
-                // Two devices selected by Ctrl+click after a group are deleted together; the group is skipped.
-                w.Focus("Котельная");
+                // A device and its child selected by Ctrl+click between two groups are deleted together; the groups are skipped.
+                Helpers.ClickNode(w.Tree, w.Node("Котельная"));
                 Helpers.CtrlClickNode(w.Tree, w.Node("Счётчик Б"));
-                Helpers.CtrlClickNode(w.Tree, w.Node("Счётчик В"));
+                Helpers.CtrlClickNode(w.Tree, w.Node("Канал 2"));
+                Helpers.CtrlClickNode(w.Tree, w.Node("Склад"));
                 using (new Dialogs(DialogResult.Yes)) w.Item("deleteRealBarButtonItem");
-                Assert.Empty(w.Other().qit_acc_RealDevice);
+                Assert.Equal(new[] { "Счётчик В" }, w.Other().qit_acc_RealDevice.Select(r => r.Name));
             }
         }
 
