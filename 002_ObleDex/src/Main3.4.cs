@@ -70,8 +70,8 @@ namespace ObleDex
 
             try
             {
-                // DEVICE_CLSID must be a Guid string; a bad string
-                // or a failing Init end in the catch below.
+                // DEVICE_CLSID must be a Guid string; a bad string or a failing Init end in the
+                // catch below.
                 obj = StorageNetExt.CreateInstance(Type.GetTypeFromCLSID(new Guid(dev.DEVICE_CLSID)), true) as PowerCommon.IDeviceObject;
                 obj.Init(_tdb.DBStorage.Devices.ByID(dev.DEVICE_ID));
                 var actions = obj.Actions;
@@ -541,7 +541,7 @@ namespace ObleDex
                     }
                     dbContext.CommitChanges();
                     // The children's "Адрес" cells show the copied address.
-                    realDevicesTreeList.FindNode(node => { if ((node.Tag as acc_RealDevice)?.Post_Address == addr) node.SetValue(colAddress, addr.FullStringAddress); return false; });
+                    realDevicesTreeList.NodesIterator.Do(node => { if ((node.Tag as acc_RealDevice)?.Post_Address == addr) node.SetValue(colAddress, addr.FullStringAddress); });
                 }
             }
         }

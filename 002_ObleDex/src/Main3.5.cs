@@ -270,8 +270,8 @@ namespace ObleDex
         private void UpdateRealDevNodesAfterSerialUpdate()
         {
             // The serial cells and the current device's serial editor show the updated numbers, so
-            // the next focus change does not write the old number back. FindNode visits every node.
-            realDevicesTreeList.FindNode(node => { if (node.Tag is acc_RealDevice realDev) node.SetValue(colSerial, realDev.SERIAL_NUM ?? ""); return false; });
+            // the next focus change does not write the old number back.
+            realDevicesTreeList.NodesIterator.Do(node => { if (node.Tag is acc_RealDevice realDev) node.SetValue(colSerial, realDev.SERIAL_NUM ?? ""); });
             if (CurrentRealDev != null)
                 realDeviceSerialNumberTextEdit.Text = CurrentRealDev.SERIAL_NUM;
         }

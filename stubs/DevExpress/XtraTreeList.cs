@@ -679,6 +679,7 @@ namespace DevExpress.XtraTreeList
         readonly TreeList tree;
         internal TreeListNodesIterator(TreeList tree) { this.tree = tree; }
         public void DoOperation(TreeListOperation operation) => DoLocalOperation(operation, tree.Nodes);
+        public void Do(Action<TreeListNode> execute) { foreach (var n in tree.AllNodes().ToList()) execute(n); }
         public void DoLocalOperation(TreeListOperation operation, TreeListNodes nodes)
         {
             foreach (var n in nodes.list.ToList())
