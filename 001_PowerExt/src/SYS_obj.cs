@@ -16,7 +16,7 @@ namespace PowerExt
         /// created.
         /// </summary>
         [Key(true)]
-        [DbType("DbType.UInt32")]
+        [DbType("int")]
         public int ID_LOG
         {
             get { return fID_LOG; }
