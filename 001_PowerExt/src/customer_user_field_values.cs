@@ -53,7 +53,7 @@ namespace PowerExt
 
                     // For a pick-list field, the text of the chosen entry is shown.
                     case EFields_Types.Enum:
-                        return VALUE_ENUM_ID.VALUE;
+                        return VALUE_ENUM_ID == null ? "" : VALUE_ENUM_ID.VALUE;
 
                     // An unrecognised or unset type shows as an empty string.
                     default:
