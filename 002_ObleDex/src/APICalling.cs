@@ -62,7 +62,7 @@ namespace ObleDex
                 try
                 {
                     if (httpMethod == HttpMethod.Post)
-                        _message = httpClient.PostAsync(uri, new StringContent(data) { Headers = { ContentType = new MediaTypeHeaderValue("application/json") } }).Result;
+                        _message = httpClient.PostAsync(uri, new StringContent(data ?? "") { Headers = { ContentType = new MediaTypeHeaderValue("application/json") } }).Result;
                     else if (httpMethod == HttpMethod.Put)
                         _message = httpClient.PutAsync(uri, new StringContent(data ?? "") { Headers = { ContentType = new MediaTypeHeaderValue("application/json") } }).Result;
                     else if (httpMethod == HttpMethod.Delete)
@@ -86,7 +86,7 @@ namespace ObleDex
                         try
                         {
                             if (httpMethod == HttpMethod.Post)
-                                _message = httpClient.PostAsync(uri, new StringContent(data) { Headers = { ContentType = new MediaTypeHeaderValue("application/json") } }).Result;
+                                _message = httpClient.PostAsync(uri, new StringContent(data ?? "") { Headers = { ContentType = new MediaTypeHeaderValue("application/json") } }).Result;
                             else if (httpMethod == HttpMethod.Delete)
                                 _message = httpClient.DeleteAsync(uri).Result;
                             else if (httpMethod == HttpMethod.Put)
