@@ -255,6 +255,7 @@ namespace ObleDex {
 				obj.Archiv_Type = null;
 				obj.Parameter_Type = null;
 			}
+			Changed = true;
 		}
 
 		private void bAddVersion_Click(object sender, EventArgs e)
@@ -268,6 +269,7 @@ namespace ObleDex {
 			}
 			AddVariant(treeListPattern.DataSource as List<TreeListObject>, obj);
 			treeListPattern.RefreshDataSource();
+			Changed = true;
 		}
 
 		private void bDelVersion_Click(object sender, EventArgs e)
@@ -616,6 +618,8 @@ namespace ObleDex {
 				var node = a;
 				while (node.Level > 0)
 					node = node.ParentNode;
+				if (l.Contains(treeListAdapters.GetDataRecordByNode(node) as TreeListObject))
+					continue;
 				l.Add(treeListAdapters.GetDataRecordByNode(node) as TreeListObject);
 
 				TreeListObject cur = treeListAdapters.GetDataRecordByNode(node) as TreeListObject;
@@ -709,7 +713,9 @@ namespace ObleDex {
 						// проверяем параметры
 						foreach (var ladap in variants.Where(s => s.ParentID == lvar.ID))
 						{
-							var allPar = dev.adapters.Where(a => a.ADAPTER_LOGICAL_ID == ladap.LogicalAdapterId).FirstOrDefault().adapter_parameters.Select(p => (p.LOGICAL_ID, p.PARAMETER_NAME.Trim()));
+							var devAdap = dev.adapters.Where(a => a.ADAPTER_LOGICAL_ID == ladap.LogicalAdapterId).FirstOrDefault();
+							if (devAdap == null) { writeNewVariant = true; break; }
+							var allPar = devAdap.adapter_parameters.Select(p => (p.LOGICAL_ID, p.PARAMETER_NAME.Trim()));
 							var varPar = variants.Where(s => s.ParentID == ladap.ID).Select(s => ((short)s.LogicalParameterId.Value, s.Name.Trim()));
 							// A different parameter count for any adapter means the device needs
 							// its own variant.
@@ -737,6 +743,7 @@ namespace ObleDex {
 			}
 			treeListPattern.DataSource = variants;
 			treeListPattern.RefreshDataSource();
+			Changed = true;
 		}
 
 		private void bUseVariants_ButtonClick(object sender, EventArgs e)

@@ -74,6 +74,14 @@ namespace ObleDex.Tests
                 Field<ToolStripComboBox>(f, "cbTypes").SelectedIndex = 0;
                 var channel = Field<TreeList>(f, "treeListPattern").Nodes.Single().Nodes[0];
                 Assert.Equal(new[] { "Часовой", "Ток" }, new[] { channel, channel.Nodes[1] }.Select(n => n.GetDisplayText("Current_Type")));
+
+                // A variant added and not saved is asked about before another type is chosen.
+                Call(f, "bAddVersion_Click");
+                using (var d = new Dialogs(DialogResult.No))
+                {
+                    Field<ToolStripComboBox>(f, "cbTypes").SelectedIndex = 1;
+                    Assert.Single(d.Shown);
+                }
             }
         }
 
