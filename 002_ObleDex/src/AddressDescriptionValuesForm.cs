@@ -103,10 +103,9 @@ namespace ObleDex
                         address_description_values  dufv = new address_description_values(context);
                         dufv.definition = pair;
                         dufv.acc_postaddress = addr;
-                        // Enum fields are preset to the enum's first value.
-                        // gridView1_CustomRowCellEdit picks the lookup from value_enum_id.ID_ENUM,
-                        // so a record left with a null value gets no lookup editor. An enum with
-                        // no values leaves value_enum_id null.
+                        // Enum fields are preset to the enum's first value. An enum with no
+                        // values leaves value_enum_id null; gridView1_CustomRowCellEdit then takes
+                        // the lookup from the field definition's enum.
                         if (pair.Enum != null)
                         {
                             if (pair.Enum.user_field_enum_valuess.Any())
@@ -253,10 +252,11 @@ namespace ObleDex
                     var row = gridView1.GetRow(e.RowHandle) as address_description_values;
                     if (row != null)
                     {
-                        if (row.value_enum_id != null)
+                        if (row.value_enum_id != null || row.definition.Enum != null)
                         {
-                            user_field_enum_definition ufed = row.value_enum_id.ID_ENUM;
-                            // The editor follows the enum of the currently chosen value, keyed by
+                            user_field_enum_definition ufed = row.value_enum_id != null ? row.value_enum_id.ID_ENUM : row.definition.Enum;
+                            // The editor follows the enum of the currently chosen value, or of the
+                            // field definition when no value is chosen, keyed by
                             // the definitions collected in CreateEditorsForUserEnums.
                             e.RepositoryItem = LookUpDictionaryForUserEnums[ufed];
                         }
@@ -337,13 +337,13 @@ namespace ObleDex
                 // saved with it.
                 context.CommitChanges();
             }
-            catch
+            catch (Exception ex)
             {
-                // After a failed commit the changes are rolled back. A message appears only when
-                // the grid has set ErrorText.
+                // After a failed commit the changes are rolled back and the row is marked invalid,
+                // so the grid shows the error text to the user.
                 context.RollbackTransaction();
-                if (e.ErrorText.Length > 0)
-                    MessageBox.Show(e.ErrorText);
+                e.Valid = false;
+                e.ErrorText = ex.Message;
             }
         }
 
