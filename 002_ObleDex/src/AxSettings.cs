@@ -25,7 +25,10 @@ namespace ObleDex
             set
             {
                 _settings = value;
-                _ax.Settings = _settings;
+                if (_ax != null)
+                    _ax.Settings = _settings;
+                else if (_aax != null)
+                    _aax.Settings = _settings;
             }
         }
         private string _settings = "";
