@@ -157,12 +157,11 @@ namespace ObleDex
                 else
                 {
                     if (gridView1.GetRow(e.RowHandle) is device_user_field_values row)
-                        if (row.VALUE_ENUM_ID != null)
+                        if (row.VALUE_ENUM_ID != null || row.DEVICE_USER_FIELD_ID?.ID_ENUM != null)
                         {
-                            var enumDef = row.VALUE_ENUM_ID.ID_ENUM;
+                            var enumDef = row.VALUE_ENUM_ID != null ? row.VALUE_ENUM_ID.ID_ENUM : row.DEVICE_USER_FIELD_ID.ID_ENUM;
                             // The editor is found through the definition of the currently chosen
-                            // value, so an enum row with no value yet keeps the column's default
-                            // editor.
+                            // value, or of the field when no value is chosen yet.
                             e.RepositoryItem = LookUpDictionaryForUserEnums[enumDef];
                         }
                 }
@@ -181,7 +180,7 @@ namespace ObleDex
                 if (e.IsGetData)
                 {
                     if (e.Row is device_user_field_values row)
-                        switch (row.DEVICE_USER_FIELD_ID.FIELD_TYPE)
+                        switch (row.DEVICE_USER_FIELD_ID?.FIELD_TYPE)
                         {
                             case "Целое число":
                                 e.Value = row.VALUE_INT;
@@ -238,12 +237,12 @@ namespace ObleDex
                 // row.
                 context.CommitChanges();
             }
-            catch
+            catch (Exception ex)
             {
-                // The exception is not rethrown, and a message appears only if ErrorText was
-                // already filled.
+                // The changes are rolled back, and the row stays invalid and shows the error.
                 context.RollbackTransaction();
-                if (e.ErrorText.Length > 0) MessageBox.Show(e.ErrorText);
+                e.Valid = false;
+                e.ErrorText = ex.Message;
             }
         }
 
