@@ -110,8 +110,17 @@ namespace ObleDex
                 if (httpResponse.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     var header = httpResponse.Headers.WwwAuthenticate.ToString();
-                    _realm = GrabHeaderVar("realm", header);
-                    _nonce = GrabHeaderVar("nonce", header);
+                    try
+                    {
+                        _realm = GrabHeaderVar("realm", header);
+                        _nonce = GrabHeaderVar("nonce", header);
+                    }
+                    catch (ApplicationException ex)
+                    {
+                        _busy = false;
+                        Error = ex.Message;
+                        return false;
+                    }
                     _nc = 0;
                     _cnonce = CreateCnonce();
                     _cnonceDate = DateTime.Now;
@@ -189,8 +198,17 @@ namespace ObleDex
                 {
                     Debug.Write("Авторизация на сервере Lora\r\n");
                     var header = httpResponse.Headers.WwwAuthenticate.ToString();
-                    _realm = GrabHeaderVar("realm", header);
-                    _nonce = GrabHeaderVar("nonce", header);
+                    try
+                    {
+                        _realm = GrabHeaderVar("realm", header);
+                        _nonce = GrabHeaderVar("nonce", header);
+                    }
+                    catch (ApplicationException ex)
+                    {
+                        _busy = false;
+                        Error = ex.Message;
+                        return null;
+                    }
                     _nc = 0;
                     _cnonce = CreateCnonce();
                     _cnonceDate = DateTime.Now;
