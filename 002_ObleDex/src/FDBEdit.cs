@@ -87,6 +87,8 @@ namespace ObleDex {
         {
             // Add only unlocks the driver choice; the record is created when a type is picked.
             // Clearing Tag stops BeforeFocusNode from saving into the previous record.
+            cbServerType.Enabled = false;
+            cbServerType.SelectedItem = null;
             cbServerType.Enabled = true;
             panelSettings.Controls.Clear();
             panelSettings.Tag = null;
