@@ -128,18 +128,30 @@ namespace ObleDex
 				// Overwrites the last finished sibling of the open step with error image 3. Both
 				// curParent and its Parent must be non-null.
 				case TDetailedOperationMode.dm_Repeat:
-					curParent.Parent.Nodes[curParent.Parent.Nodes.Count - 1].Text =args.Info;
-					curParent.Parent.Nodes[curParent.Parent.Nodes.Count - 1].ImageIndex = 3;
-					curParent.Parent.Nodes[curParent.Parent.Nodes.Count - 1].SelectedImageIndex = 3;
-					curParent.Parent.Expand();
+					Action repeat = () =>
+					{
+						curParent.Parent.Nodes[curParent.Parent.Nodes.Count - 1].Text =args.Info;
+						curParent.Parent.Nodes[curParent.Parent.Nodes.Count - 1].ImageIndex = 3;
+						curParent.Parent.Nodes[curParent.Parent.Nodes.Count - 1].SelectedImageIndex = 3;
+						curParent.Parent.Expand();
+					};
+					if (this.treeLog.InvokeRequired)
+						this.treeLog.Invoke(repeat);
+					else
+						repeat();
 					break;
 				case TDetailedOperationMode.dm_DonePartialOK:
 					if (!this.treeLog.InvokeRequired)
 						curParent.Nodes.Add("", args.Info, 2, 2);
 					else
 						this.treeLog.Invoke((Func<System.Windows.Forms.TreeNodeCollection, string, string, int, int, System.Windows.Forms.TreeNode>)AddNode, new object[] { curParent.Nodes, "", args.Info, 2, 2 });
-					curParent.ImageIndex = 2;
-					curParent.SelectedImageIndex = 2;
+					if (this.treeLog.InvokeRequired)
+						this.treeLog.Invoke(new Action(() => { curParent.ImageIndex = 2; curParent.SelectedImageIndex = 2; }));
+					else
+					{
+						curParent.ImageIndex = 2;
+						curParent.SelectedImageIndex = 2;
+					}
 					curParent = curParent.Parent;
 					if (curParent == null)
 					{
@@ -230,7 +242,10 @@ namespace ObleDex
 						// Expands the enclosing step so the error stays visible.
 						if (curParent.Parent != null)
 						{
-							curParent.Parent.ExpandAll();
+							if (this.treeLog.InvokeRequired)
+								this.treeLog.Invoke(new Action(() => { curParent.Parent.ExpandAll(); }));
+							else
+								curParent.Parent.ExpandAll();
 						}
 					}
 					break;
