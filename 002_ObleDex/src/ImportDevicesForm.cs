@@ -399,6 +399,7 @@ namespace ObleDex
                 catch (Exception ex)
                 {
                     MessageBox.Show("При выполнении процесса импорта произошла ошибка! \r\n" + ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DialogResult = DialogResult.None;
                 }
             }
             else
