@@ -22,11 +22,11 @@ namespace ObleDex
                 .Select(info => new TDatabase(info))
                 .Where(db => db != null && db.Found)
                 .ToArray();
-            dbContext?.Dispose();
-            dbContext = null;
             ConnectToDBForm frm = new ConnectToDBForm(pedbs);
             if (frm.ShowDialog() == DialogResult.OK)
             {
+                dbContext?.Dispose();
+                dbContext = null;
                 _tdb = frm.SelectedDB;
                 dbContext = _tdb.Context;
             }
@@ -235,6 +235,7 @@ namespace ObleDex
                 var childrenDevices = this.dbContext.qit_acc_RealDevice.Where(rd => rd.Parent == rdParent);
                 foreach (var childDevice in childrenDevices)
                 {
+                    showSpecificAddress[1] = false;
                     // && binds tighter than ||, so this reads as "no filter, or the child's
                     // address is in the filter".
                     if (listFilters.Count > 0 && listFilters.Contains(childDevice.Post_Address) || listFilters.Count == 0)

@@ -290,6 +290,7 @@ namespace ObleDex.Tests
                 grid.Rows[0].Cells[2].Value = "0.25";
                 Assert.Equal(0.25, w.Other().Query<adapter_parameters>().Single().MUL_KOEFF);
                 Assert.Equal("Накопительные mul_k:" + 0.25, w.Node("A+").GetValue("Type"));
+
             }
         }
 
