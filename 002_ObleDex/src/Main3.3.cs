@@ -46,9 +46,9 @@ namespace ObleDex
                     rdAdapters = rd.acc_RealDeviceCollection.SelectMany(e => e.acc_ref_adapterss).Where(e => e.real_device.DeviceType?.acc_deviceTypeAdapterss.Any(dta => dta.adapter_id == e.logical_id) == true).Select(e => e.adapter).Distinct().ToList();
                     foreach (var item in rdAdapters)
                     {
-                        // The node is tagged with the adapter's first link, which can belong to
-                        // any device that uses the adapter.
-                        var treeNode = realDevicesTreeList.AppendNode(new object[] { item.ADAPTER_NAME }, rdDataNode, item.acc_ref_adapterss.First());
+                        // The node is tagged with the adapter's first link that belongs to one of
+                        // this device's child devices.
+                        var treeNode = realDevicesTreeList.AppendNode(new object[] { item.ADAPTER_NAME }, rdDataNode, item.acc_ref_adapterss.First(e => rd.acc_RealDeviceCollection.Any(c => c == e.real_device)));
                         treeNode.StateImageIndex = 14;
                         treeNode.Visible = true;
                         // HasChildren shows the expand button before any children exist, so that
@@ -482,6 +482,12 @@ namespace ObleDex
                     currSchedCRCTextEdit.Text = "";
                 }
             }
+            else
+            {
+                CurrentLockedGroupSchedule = null;
+                currentScheduleTextBox.Text = "";
+                currSchedCRCTextEdit.Text = "";
+            }
 
 
         }
@@ -497,7 +503,7 @@ namespace ObleDex
             // EndUpdate keep the tree from redrawing for each node.
             if (currTreeList.ActiveEditor != null)
             {
-                var filterOperation = new TreeRealDeviceFilterNodeOperation((sender as TreeList).ActiveEditor.EditValue.ToString());
+                var filterOperation = new TreeRealDeviceFilterNodeOperation(Convert.ToString((sender as TreeList).ActiveEditor.EditValue));
                 currTreeList.BeginUpdate();
                 currTreeList.NodesIterator.DoOperation(filterOperation);
                 currTreeList.EndUpdate();
@@ -595,7 +601,7 @@ namespace ObleDex
             if (currTreeList.ActiveEditor != null)
             {
 
-                var filterOperation = new TreeAddressFilterNodeOperation((sender as TreeList).ActiveEditor.EditValue.ToString());
+                var filterOperation = new TreeAddressFilterNodeOperation(Convert.ToString((sender as TreeList).ActiveEditor.EditValue));
                 currTreeList.NodesIterator.DoOperation(filterOperation);
                 // All nodes are expanded after filtering so that matches deep in the address tree
                 // are visible.

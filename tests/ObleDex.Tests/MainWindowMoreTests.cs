@@ -229,6 +229,7 @@ namespace ObleDex.Tests
             {
                 Device(c, "Светильник", group: new acc_groups(c) { Name = "Улица Ленина", locked = true, devaddr = "FF000002" }, serial: "EUI1");
                 LockedGroupTests.Schedule(c, "Лето");
+                new acc_groups(c) { Name = "Улица Мира", locked = true, devaddr = "FF000003" };
             }))
             {
                 var assign = Menu(w, "Улица Ленина").Items.OfType<DXSubMenuItem>().Single(i => i.Caption == "Назначить расписание...");
@@ -249,6 +250,11 @@ namespace ObleDex.Tests
                 n = server.Requests.Length;
                 w.Button("sendSchedToErrorDevsInGroupButton");
                 Assert.Equal(new[] { ("10", true) }, LockedGroupTests.Frames(server, n).Select(f => (f.Item1, f.Item3)).Distinct());
+
+                // A group without a schedule shows none, rather than the previous group's.
+                w.Focus("Улица Мира");
+                Assert.Equal("", w.Get<TextBox>("currentScheduleTextBox").Text);
+                Assert.Equal("", w.Get<TextEdit>("currSchedCRCTextEdit").Text);
             }
         }
     }
