@@ -554,7 +554,7 @@ namespace ObleDex
                 CurrentRealDev.Post_Address = newAdress;
                 // One new point is made for the new address. Its customer is the first customer
                 // found among the moved resources, or null if none were found.
-                acc_Point p = new acc_Point(dbContext) { Id_Adress = newAdress, Id_cusromer = cust, Name = newAdress.FullStringAddress };
+                acc_Point p = new acc_Point(dbContext) { Id_Adress = newAdress, Id_cusromer = cust, Name = newAdress?.FullStringAddress };
                 foreach (var re in resources)
                 {
                     // Each moved resource is copied onto the new point with its own contract and
