@@ -165,10 +165,13 @@ namespace ObleDex
 			{
 				adapter_parameters par = dgvParameters.Rows[e.RowIndex].Tag as adapter_parameters;
 				float tmp;
-				// Validation lets an empty cell through, and TryParse then leaves tmp at 0, which
-				// is what gets saved. The invariant culture means the decimal separator is '.',
+				// Validation lets an empty cell through, and a value that does not parse is not
+				// saved. The invariant culture means the decimal separator is '.',
 				// the same as in validation.
-				float.TryParse(dgvParameters.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out tmp);
+				if (!float.TryParse(dgvParameters.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out tmp))
+				{
+					return;
+				}
 
 				par.MUL_KOEFF = tmp;
 				dbContext.SubmitChanges();

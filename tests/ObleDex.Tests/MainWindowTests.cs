@@ -291,6 +291,12 @@ namespace ObleDex.Tests
                 Assert.Equal(0.25, w.Other().Query<adapter_parameters>().Single().MUL_KOEFF);
                 Assert.Equal("Накопительные mul_k:" + 0.25, w.Node("A+").GetValue("Type"));
 
+                // A factor cleared in its cell is not saved as 0.
+                grid.CurrentCell = grid.Rows[0].Cells[2];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "";
+                grid.EndEdit();
+                Assert.Equal(0.25, w.Other().Query<adapter_parameters>().Single().MUL_KOEFF);
             }
         }
 
