@@ -483,10 +483,19 @@ namespace ObleDex
             // Only writes the status when an update exists; nothing is shown when none is found.
             if (AboutBox.GetUpdateVersion(out date, out ver, out note))
             {
-                Invoke(new Action(() =>
+                try
                 {
-                    status.Text = "Существует обновление программы: " + ver;
-                }));
+                    Invoke(new Action(() =>
+                    {
+                        status.Text = "Существует обновление программы: " + ver;
+                    }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
