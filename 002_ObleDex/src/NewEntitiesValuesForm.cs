@@ -251,12 +251,12 @@ namespace ObleDex
                 // Commits every pending change in the session, not only the validated row.
                 сontext.CommitChanges();
             }
-            catch
+            catch (Exception ex)
             {
-                // The exception is swallowed; a message appears only when ErrorText was already
-                // set.
+                // The row is marked invalid and the grid shows the exception's message.
                 сontext.RollbackTransaction();
-                if (e.ErrorText.Length > 0) MessageBox.Show(e.ErrorText);
+                e.Valid = false;
+                e.ErrorText = ex.Message;
             }
         }
     }
