@@ -100,6 +100,7 @@ namespace ObleDex
             var tobj = obj as ObjectsTree;
 
             if (_Object == null ||
+                tobj.GetObject() == null ||
                 _Object.GetType() != tobj.GetObject().GetType() ||
                 tobj.id != id)
                 return false;
