@@ -343,12 +343,14 @@ namespace ObleDex
             }
             else if(_data is pt_adapters)
             {
+                (_data as pt_adapters).Name = Name;
                 (_data as pt_adapters).AdapterType = (EAdapterType?)Type;
                 (_data as pt_adapters).Logical_Id = (short)LogicalID;
                 ((dbPowerExtDataContext)((pt_adapters)_data).Session).SubmitChanges();
             }
             else if (_data is pt_parameters)
             {
+                (_data as pt_parameters).Name = Name;
                 (_data as pt_parameters).ParamType = (acc_ResursType)Type;
                 (_data as pt_parameters).Logical_id = LogicalID;
                 ((dbPowerExtDataContext)((pt_parameters)_data).Session).SubmitChanges();
