@@ -680,7 +680,7 @@ namespace ObleDex
             TreeList list = sender as TreeList;
             if (list.ActiveEditor != null)
             {
-                TreeAddressFilterNodeOperation op = new TreeAddressFilterNodeOperation((sender as TreeList).ActiveEditor.EditValue.ToString());
+                TreeAddressFilterNodeOperation op = new TreeAddressFilterNodeOperation(Convert.ToString((sender as TreeList).ActiveEditor.EditValue));
                 list.NodesIterator.DoOperation(op);
                 list.ExpandAll();
             }
@@ -849,11 +849,11 @@ namespace ObleDex
                 {
                 context.CommitChanges();
                 }
-                catch
+                catch (Exception ex)
                 {
                     context.RollbackTransaction();
-                    if (e.ErrorText.Length > 0)
-                        MessageBox.Show(e.ErrorText);
+                    e.Valid = false;
+                    e.ErrorText = ex.Message;
                 }
             }
             else
@@ -990,7 +990,7 @@ namespace ObleDex
 
                 foreach (int i in ints)
                     if (i != gridView.GetDataSourceRowIndex(gridView.FocusedRowHandle))
-                        if (gridView.GetRowCellValue(i, subresGridColumn) == e.Value)
+                        if (e.Value != null && gridView.GetRowCellValue(i, subresGridColumn) == e.Value)
                         {
                             e.ErrorText = string.Format("Подресурс {0} уже привязан к другому параметру", (e.Value as acc_ResursType).Name);
                             e.Valid = false;
@@ -1333,7 +1333,7 @@ namespace ObleDex
                             {
                                 acc_AP_Resurs res = con.acc_AP_Resurss.First();
 
-                                if (res.Id_acc_Point.Id_Adress != null)
+                                if (res.Id_acc_Point != null && res.Id_acc_Point.Id_Adress != null)
                                     e.Value = string.Format("{0} по адресу {1}", res.Id_ResursType.Name, res.Id_acc_Point.Id_Adress.FullStringAddress);
                                 else
                                     e.Value = string.Format("{0} (адрес не указан)", res.Id_ResursType.Name);
