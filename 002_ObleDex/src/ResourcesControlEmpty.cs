@@ -35,7 +35,8 @@ namespace ObleDex
 
             rDevicesXpCollection.Session = context;
             // The card view shows only the one device this control was built for.
-            rDevicesXpCollection.Filter = new BinaryOperator("Id_RealDevice", rd.Id_RealDevice, BinaryOperatorType.Equal);
+            if (rd != null)
+                rDevicesXpCollection.Filter = new BinaryOperator("Id_RealDevice", rd.Id_RealDevice, BinaryOperatorType.Equal);
 
             customersXpCollection.Session = context;
             postAddressXpCollection.Session = context;
@@ -641,7 +642,7 @@ namespace ObleDex
                             if (contract.acc_AP_Resurss.Count == 1)
                             {
                                 acc_AP_Resurs res = contract.acc_AP_Resurss.First();
-                                if (res.Id_acc_Point.Id_Adress != null)
+                                if (res.Id_acc_Point != null && res.Id_acc_Point.Id_Adress != null)
                                 {
                                     e.Value = string.Format("{0} по адресу {1}", res.Id_ResursType.Name, res.Id_acc_Point.Id_Adress.FullStringAddress);
                                 }
