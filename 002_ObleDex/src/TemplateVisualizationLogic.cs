@@ -52,18 +52,18 @@ namespace ObleDex
         static int maxADPID;
 
         /// <summary>
-        /// This is refreshed at the start of every build. Enumerable.Max throws
-        /// InvalidOperationException if any of these tables has no rows.
+        /// This is refreshed at the start of every build. A table with no rows counts as a
+        /// maximum of zero.
         /// </summary>
         private static void GetMaxIDs(PowerExt.dbPowerExtDataContext context)
         {
-            maxRealDeviceID = new XPCollection<PowerExt.acc_RealDevice>(context).Max(rd => rd.Id_RealDevice);
-            maxRefAdapterID = new XPCollection<PowerExt.acc_ref_adapters>(context).Max(ra => ra.id_ref_adapters);
-            maxRefParamID = new XPCollection<PowerExt.acc_ref_parameter>(context).Max(rp => rp.id);
-            maxAdapterParamID = new XPCollection<PowerExt.adapter_parameters>(context).Max(ap => ap.ID_PARAMETER);
-            maxAccDevID = new XPCollection<PowerExt.acc_Devices>(context).Max(accDev => accDev.Id_acc_devices);
-            maxAccResID = new XPCollection<PowerExt.acc_AP_Resurs>(context).Max(res => res.Id_AP_Resurs);
-            maxADPID = new XPCollection<PowerExt.acc_Devices_Parameters>(context).Max(adp => adp.Id);
+            maxRealDeviceID = new XPCollection<PowerExt.acc_RealDevice>(context).Max(rd => (int?)rd.Id_RealDevice) ?? 0;
+            maxRefAdapterID = new XPCollection<PowerExt.acc_ref_adapters>(context).Max(ra => (int?)ra.id_ref_adapters) ?? 0;
+            maxRefParamID = new XPCollection<PowerExt.acc_ref_parameter>(context).Max(rp => (int?)rp.id) ?? 0;
+            maxAdapterParamID = new XPCollection<PowerExt.adapter_parameters>(context).Max(ap => (int?)ap.ID_PARAMETER) ?? 0;
+            maxAccDevID = new XPCollection<PowerExt.acc_Devices>(context).Max(accDev => (int?)accDev.Id_acc_devices) ?? 0;
+            maxAccResID = new XPCollection<PowerExt.acc_AP_Resurs>(context).Max(res => (int?)res.Id_AP_Resurs) ?? 0;
+            maxADPID = new XPCollection<PowerExt.acc_Devices_Parameters>(context).Max(adp => (int?)adp.Id) ?? 0;
         }
         
         /// <summary>
