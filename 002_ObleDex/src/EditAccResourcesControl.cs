@@ -552,7 +552,7 @@ namespace ObleDex
             TreeList treeList = sender as TreeList;
             if (treeList.ActiveEditor != null)
             {
-                TreeAddressFilterNodeOperation op = new TreeAddressFilterNodeOperation((sender as TreeList).ActiveEditor.EditValue.ToString());
+                TreeAddressFilterNodeOperation op = new TreeAddressFilterNodeOperation(Convert.ToString((sender as TreeList).ActiveEditor.EditValue));
                 treeList.NodesIterator.DoOperation(op);
                 treeList.ExpandAll();
             }
@@ -718,12 +718,11 @@ namespace ObleDex
                 {
                     context.CommitChanges();
                 }
-                catch
+                catch (Exception ex)
                 {
                     context.RollbackTransaction();
-
-                    if (e.ErrorText.Length > 0)
-                        MessageBox.Show(e.ErrorText);
+                    e.Valid = false;
+                    e.ErrorText = ex.Message;
                 }
             }
             else
@@ -879,7 +878,7 @@ namespace ObleDex
                 foreach (int handle in handles)
                 {                  
                     if (handle == view.FocusedRowHandle) continue;
-                    if (view.GetRowCellValue(handle,subresGridColumn) == e.Value)
+                    if (e.Value != null && view.GetRowCellValue(handle,subresGridColumn) == e.Value)
                     {
                         e.ErrorText = string.Format("Подресурс {0} уже привязан к другому параметру", (e.Value as acc_ResursType).Name);
                         e.Valid = false;
@@ -1215,7 +1214,7 @@ namespace ObleDex
                         if (contract.acc_AP_Resurss.Count == 1)
                         {
                             acc_AP_Resurs res = contract.acc_AP_Resurss.First();
-                            if (res.Id_acc_Point.Id_Adress != null)
+                            if (res.Id_acc_Point != null && res.Id_acc_Point.Id_Adress != null)
                             {
                                 e.Value = string.Format("{0} по адресу {1}", res.Id_ResursType.Name, res.Id_acc_Point.Id_Adress.FullStringAddress);
                             }

@@ -415,6 +415,14 @@ namespace ObleDex.Tests
                     Assert.Single(d.Shown); // "Подресурс Активная уже привязан к другому параметру"
                 }
                 Assert.Null(f.P2.id_resource_type);
+
+                // Cleared on the first parameter while the second has none: no sub-resource is bound twice.
+                popup.HideEditor();
+                popup.FocusedRowHandle = row(f.P1);
+                popup.ShowEditor();
+                popup.ActiveEditor.EditValue = null;
+                Assert.True(popup.PostEditor());
+                Assert.Null(f.P1.id_resource_type);
             }
         }
 
