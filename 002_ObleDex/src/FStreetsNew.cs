@@ -154,7 +154,7 @@ namespace ObleDex {
         }
 
         private void treeAddresses_ColumnFilterChanged(object sender, EventArgs e) {
-            var treeFilter = new TreeAddressFilterNodeOperation((sender as TreeList).ActiveEditor.EditValue.ToString());
+            var treeFilter = new TreeAddressFilterNodeOperation(Convert.ToString((sender as TreeList).ActiveEditor.EditValue));
             treeAddresses.NodesIterator.DoOperation(treeFilter);
             // Matches inside collapsed branches would stay hidden without expanding everything.
             treeAddresses.ExpandAll();
