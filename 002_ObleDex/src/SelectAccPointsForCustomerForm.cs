@@ -25,7 +25,7 @@ namespace ObleDex
 
         private void treeAddresses_ColumnFilterChanged(object sender, EventArgs e)
         {
-            var txt = (sender as TreeList).ActiveEditor.EditValue.ToString();
+            var txt = Convert.ToString((sender as TreeList).ActiveEditor.EditValue);
             var ctr = new TreeAddressFilterNodeOperation(txt);
             treeAddresses.NodesIterator.DoOperation(ctr);
             // Expanding everything shows matches inside collapsed branches.
