@@ -16,7 +16,7 @@ using Form = System.Windows.Forms.Form;
 
 namespace ObleDex.Tests
 {
-    /// <summary>ImportDevicesForm as Main3.5.cs opens it: the tree of driver devices, checking, the types and templates dialogs, the import.</summary>
+    /// <summary>ImportDevicesForm as Main3.ImportsAndGroupMoves.cs opens it: the tree of driver devices, checking, the types and templates dialogs, the import.</summary>
     public class ImportDevicesFormTests
     {
         /// <summary>A click on a node's check box: BeforeCheckNode may refuse it, AfterCheckNode follows.</summary>

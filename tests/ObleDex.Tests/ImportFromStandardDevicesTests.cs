@@ -7,7 +7,7 @@ using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
-    /// <summary>The four import modes and the serial-number updates, as ImportDevicesForm and Main3.5.cs call them.</summary>
+    /// <summary>The four import modes and the serial-number updates, as ImportDevicesForm and Main3.ImportsAndGroupMoves.cs call them.</summary>
     public class ImportFromStandardDevicesTests
     {
         [Fact]

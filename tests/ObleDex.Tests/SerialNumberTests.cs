@@ -7,7 +7,7 @@ using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
-    /// <summary>The serial-number updates of Main3.5.cs's menu, from the DEVICE_DATA of each device's driver copy.</summary>
+    /// <summary>The serial-number updates of Main3.ImportsAndGroupMoves.cs's menu, from the DEVICE_DATA of each device's driver copy.</summary>
     public class SerialNumberTests
     {
         static (string db, dbPowerExtDataContext ctx) Meters(params (string guid, string data)[] meters)

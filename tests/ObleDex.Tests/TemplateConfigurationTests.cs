@@ -8,7 +8,7 @@ using static ObleDex.Tests.Helpers;
 
 namespace ObleDex.Tests
 {
-    /// <summary>Saving a device's configuration as a template and applying it, as Main3.4.cs's template buttons call TemplateConfigurationLogic.</summary>
+    /// <summary>Saving a device's configuration as a template and applying it, as Main3.DevicesAndDictionaries.cs's template buttons call TemplateConfigurationLogic.</summary>
     public class TemplateConfigurationTests
     {
         /// <summary>Two meters of one type; the first gets a child on its parameter 1.1 and resources on the child and on its parameter 1.2.</summary>
