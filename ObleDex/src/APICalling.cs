@@ -78,8 +78,7 @@ namespace ObleDex
                 // 401 falls through to the failure branch with the response body as Error.
                 if (_message.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
-                    bool rez = false;
-                    rez = GetAuthorization();
+                    bool rez = GetAuthorization();
                     if (rez)
                     {
                         httpClient.DefaultRequestHeaders.Authorization = AuthenticationHeaderValue.Parse("Bearer " + Default_Token);

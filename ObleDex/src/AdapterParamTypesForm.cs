@@ -660,7 +660,7 @@ namespace ObleDex {
 		private void repositoryItemTreeListLookUpEdit1_CustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
 		{
 			// A null value is shown with null display text.
-			e.DisplayText = e.Value?.ToString() ?? null;
+			e.DisplayText = e.Value?.ToString();
 		}
 
 		private void treeListAdapters_AfterExpand(object sender, DevExpress.XtraTreeList.NodeEventArgs e)

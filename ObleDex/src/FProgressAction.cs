@@ -111,13 +111,13 @@ namespace ObleDex
 						if (!this.treeLog.InvokeRequired)
 							curParent = this.treeLog.Nodes.Add("", args.Info, 0, 0);
 						else
-							curParent = (System.Windows.Forms.TreeNode)this.treeLog.Invoke(new Func<System.Windows.Forms.TreeNodeCollection,string,string,int,int,System.Windows.Forms.TreeNode>(AddNode), new object[] { this.treeLog.Nodes, "", args.Info, 0, 0 }) as System.Windows.Forms.TreeNode;
+							curParent = (System.Windows.Forms.TreeNode)this.treeLog.Invoke(new Func<System.Windows.Forms.TreeNodeCollection,string,string,int,int,System.Windows.Forms.TreeNode>(AddNode), new object[] { this.treeLog.Nodes, "", args.Info, 0, 0 });
 					}
 					else
 						if (!this.treeLog.InvokeRequired)
 							curParent = curParent.Nodes.Add("", args.Info, 0, 0);
 						else
-							curParent = (System.Windows.Forms.TreeNode)this.treeLog.Invoke(new Func<System.Windows.Forms.TreeNodeCollection, string, string, int, int, System.Windows.Forms.TreeNode>(AddNode), new object[] { curParent.Nodes, "", args.Info, 0, 0 }) as System.Windows.Forms.TreeNode;
+							curParent = (System.Windows.Forms.TreeNode)this.treeLog.Invoke(new Func<System.Windows.Forms.TreeNodeCollection, string, string, int, int, System.Windows.Forms.TreeNode>(AddNode), new object[] { curParent.Nodes, "", args.Info, 0, 0 });
 
 						if (!this.bClose.InvokeRequired)
 							bClose.Text = "Прервать";

@@ -469,9 +469,8 @@ namespace ObleDex
         private void MBtn_ItemClick(object sender, ItemClickEventArgs e)
         {
             var obj = e.Item.Tag;
-            var m = (obj as dynamic).meth as MethodInfo;
-            MethodInfo method = m;
-            method.Invoke((obj as dynamic).obj, (object[])new Main3[] { this });
+            var method = (obj as dynamic).meth as MethodInfo;
+            method.Invoke((obj as dynamic).obj, new object[] { this });
             // Refreshes afterwards because the plugin may have changed data shown in the form.
             bRefresh_ItemClick(sender, null);
         }
