@@ -71,6 +71,26 @@ namespace ObleDex
             throw new ApplicationException(string.Format("Header {0} not found", varName));
         }
 
+        /// <summary>
+        /// Takes realm and nonce from a 401's challenge. False, with Error set and the client freed,
+        /// when either is missing.
+        /// </summary>
+        private bool ReadChallenge(string header)
+        {
+            try
+            {
+                _realm = GrabHeaderVar("realm", header);
+                _nonce = GrabHeaderVar("nonce", header);
+                return true;
+            }
+            catch (ApplicationException ex)
+            {
+                _busy = false;
+                Error = ex.Message;
+                return false;
+            }
+        }
+
         private string GetDigestHeader(string dir, string method)
         {
             _nc = _nc + 1;
@@ -110,17 +130,8 @@ namespace ObleDex
                 if (httpResponse.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     var header = httpResponse.Headers.WwwAuthenticate.ToString();
-                    try
-                    {
-                        _realm = GrabHeaderVar("realm", header);
-                        _nonce = GrabHeaderVar("nonce", header);
-                    }
-                    catch (ApplicationException ex)
-                    {
-                        _busy = false;
-                        Error = ex.Message;
+                    if (!ReadChallenge(header))
                         return false;
-                    }
                     _nc = 0;
                     _cnonce = CreateCnonce();
                     _cnonceDate = DateTime.Now;
@@ -198,17 +209,8 @@ namespace ObleDex
                 {
                     Debug.Write("Авторизация на сервере Lora\r\n");
                     var header = httpResponse.Headers.WwwAuthenticate.ToString();
-                    try
-                    {
-                        _realm = GrabHeaderVar("realm", header);
-                        _nonce = GrabHeaderVar("nonce", header);
-                    }
-                    catch (ApplicationException ex)
-                    {
-                        _busy = false;
-                        Error = ex.Message;
+                    if (!ReadChallenge(header))
                         return null;
-                    }
                     _nc = 0;
                     _cnonce = CreateCnonce();
                     _cnonceDate = DateTime.Now;
