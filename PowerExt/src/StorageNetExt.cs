@@ -68,9 +68,11 @@ namespace PowerExt
             StorageContext = null;
         }
 
-        /// <summary>Activator.CreateInstance for a driver's COM class; where COM activation is not available, the stand-in driver.</summary>
+        /// <summary>Activator.CreateInstance for a driver's COM class; where COM activation is not available, the stand-in driver.
+        /// Mono off Windows has none, and some of its builds abort the process on it instead of throwing.</summary>
         public static object CreateInstance(Type type, bool nonPublic = false)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return new PowerStorage.DeviceDriver();
             try { return Activator.CreateInstance(type, nonPublic); }
             catch (Exception) { return new PowerStorage.DeviceDriver(); }
         }
