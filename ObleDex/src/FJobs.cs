@@ -354,6 +354,8 @@ namespace ObleDex
         private void bDelTask_Click(object sender, EventArgs e) {
             if(this.dgvJobs.CurrentRow != null) {
                 var job = this.dgvJobs.CurrentRow.Tag as IJob;
+                // Its editor goes first; the row that becomes current opens its own job.
+                this.splitContainer.Panel2.Controls.Clear();
                 // The job is dropped from storage first, and only then is its grid row removed.
                 job.Drop();
                 this.jobIndex = -1;

@@ -100,6 +100,18 @@ namespace ObleDex.Tests
                     (row.JOB_NAME, row.START_MODE, row.OFFSET_TIME, System.Text.Encoding.UTF8.GetString(row.JOB_OPTION)));
                 Assert.Equal(new[] { (neva.DEVICE_ID, DeviceDriver.SyncClock, true, "tz=3", 1), (meter.DEVICE_ID, DeviceDriver.ReadSerial, true, "fast", 2) },
                     other.Query<job_actions>().OrderBy(a => a.ACTION_ORDER).ToList().Select(a => (a.DEVICE_ID, a.ACTION_ID, a.IS_ENABLED, a.ACTION_DATA, a.ACTION_ORDER)));
+
+                // Deleting the only job takes its editor away, so the window closes and the job stays deleted.
+                using (var f = new FJobs(list.Connect().Context))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    Field<DataGridView>(f, "dgvJobs").CurrentCell = Field<DataGridView>(f, "dgvJobs").Rows[0].Cells[1];
+                    Field<ToolStripButton>(f, "bDelTask").PerformClick();
+                    Assert.Empty(Field<DevExpress.XtraEditors.SplitContainerControl>(f, "splitContainer").Panel2.Controls);
+                    f.Close();
+                }
+                Assert.Empty(list.Connect().Context.Query<jobs>());
             }
         }
 
