@@ -33,7 +33,7 @@ namespace ObleDex
             MaxTime.Value = DateTime.Today + _job.MaxExecuteTime.TimeOfDay;
             // Options has the form "LogLevel=N". N is a cbLog index, and without one the index 0
             // set in the constructor stays.
-            var options = ((IJobEx)_job).Options.Split('=');
+            var options = ((IJobEx)_job).Options == null ? new string[0] : ((IJobEx)_job).Options.Split('=');
             if (options.Length >= 2 && !string.IsNullOrEmpty(options[1]))
                 cbLog.SelectedIndex = int.Parse(options[1]);
             tbName.Text = _job.Name;
