@@ -354,11 +354,11 @@ namespace ObleDex
                     }
 
                     // The data devices behind this device are those of its adapter links plus its
-                    // own OriginalDev, deduplicated. With no links and no OriginalDev the list
-                    // holds a single null and nothing more is removed.
+                    // own OriginalDev, deduplicated; a missing one (null) is left out, so with no
+                    // links the list is empty and nothing more is removed.
                     var devList = realDev.acc_ref_adapterss.Select(a => a.devices).Distinct().ToList();
                     devList.Add(realDev.OriginalDev);
-                    devList = devList.Distinct().ToList();
+                    devList = devList.Where(d => d != null).Distinct().ToList();
 
                     dbContext.Remove(realDev, true);
 

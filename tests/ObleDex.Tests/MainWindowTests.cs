@@ -303,7 +303,7 @@ namespace ObleDex.Tests
         [Fact]
         public void DeletingADeviceRemovesItWithItsChildrenAfterTheQuestion()
         {
-            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Канал 2", Device(c, "Счётчик Б")); Device(c, "Счётчик В"); new acc_groups(c) { Name = "Котельная" }; new acc_groups(c) { Name = "Склад" }; }))
+            using (var w = new Window(c => { Device(c, "Канал 1", Device(c, "Счётчик А")); Device(c, "Канал 2", Device(c, "Счётчик Б")); var v = Device(c, "Счётчик В"); foreach (var g in new[] { "Щит", "Подвал" }) v.AssignWithDevice(new adapters(c) { ADAPTER_NAME = "Канал", devices = new devices(c) { DEVICE_NAME = g, DEVICE_GROUP = new device_groups(c) { DGRP_NAME = g } } }.devices); new acc_groups(c) { Name = "Котельная" }; new acc_groups(c) { Name = "Склад" }; }))
             {
                 w.Focus("Счётчик А");
                 using (new Dialogs(DialogResult.Cancel)) w.Item("deleteRealBarButtonItem");
@@ -320,6 +320,11 @@ namespace ObleDex.Tests
                 Helpers.CtrlClickNode(w.Tree, w.Node("Склад"));
                 using (new Dialogs(DialogResult.Yes)) w.Item("deleteRealBarButtonItem");
                 Assert.Equal(new[] { "Счётчик В" }, w.Other().qit_acc_RealDevice.Select(r => r.Name));
+
+                // A device linked to two driver devices goes with "Yes"; the driver devices stay, told in a second message.
+                w.Focus("Счётчик В");
+                using (var d = new Dialogs(DialogResult.Yes)) { w.Item("deleteRealBarButtonItem"); Assert.Equal(2, d.Shown.Count); }
+                Assert.Equal((0, 2), (w.Other().qit_acc_RealDevice.Count(), w.Other().Query<devices>().Count()));
             }
         }
 
