@@ -425,7 +425,7 @@ namespace ObleDex
             if (CurrentRealDev != null)
             {
                 // Only templates matching the device's type name and tree level are offered.
-                var tmpSelectForm = new SelectTemplateForm(dbContext, false, CurrentRealDev.DeviceType.TYPE_NAME, CurrentRealDev.Level);
+                var tmpSelectForm = new SelectTemplateForm(dbContext, false, CurrentRealDev.DeviceType?.TYPE_NAME, CurrentRealDev.Level);
                 tmpSelectForm.ShowDialog();
                 if (tmpSelectForm.DialogResult == DialogResult.OK)
                 {

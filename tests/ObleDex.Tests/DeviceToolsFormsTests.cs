@@ -149,6 +149,7 @@ namespace ObleDex.Tests
                 ChildOn(ctx, devs[0], channel, 1, 1);
                 new template(ctx) { template_name = "Чужой", parent_device_type = channel };
                 new template(ctx) { template_name = "Уровень 1", parent_device_type = meter, template_level = 1 };
+                new acc_RealDevice(ctx) { Name = "Без типа" };
             }))
             {
                 w.Focus("Образец");
@@ -179,6 +180,13 @@ namespace ObleDex.Tests
                 Assert.Equal(new[] { "База данных", "Подчиненные устройства" }, MainWindowTests.Children(other));
                 Assert.Equal(new[] { w.Stored("Другой").acc_RealDeviceCollection.Single().Name }, MainWindowTests.Children(other.Nodes[1]));
                 Assert.Equal(new[] { "Канал 1" }, MainWindowTests.Children(other.Nodes[0]));
+
+                // A device without a type is offered the templates without one (none here).
+                w.Focus("Без типа");
+                offered = null;
+                using (new Dialogs(f => { var v = Field<GridView>(f, "templatesGridView"); offered = new string[v.RowCount]; return DialogResult.Cancel; }))
+                    w.Button("applyTemplateButton");
+                Assert.Empty(offered);
             }
         }
 
