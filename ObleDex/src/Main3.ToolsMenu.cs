@@ -41,29 +41,29 @@ namespace ObleDex
         private void mItelmaCorrection_ItemClick(object sender, ItemClickEventArgs e)
         {
             int a=0, b=0;
-            // Adapters are selected only while their parameter still has factor 1, so running this
+            // Parameters are selected only while they still have factor 1, so running this
             // again skips meters that were already corrected. The CLSID is compared in upper case,
             // so stored values that differ only in letter case still match.
-            foreach (var ad in dbContext.devices.Where(d => d.DEVICE_CLSID.ToUpper() == "{B74E2AA4-3237-49A3-949F-FB99C9155A55}").SelectMany(d => d.adapters).Where(dd => dd.ADAPTER_LOGICAL_ID == 0).SelectMany(dd => dd.adapter_parameters).Where(s => s.LOGICAL_ID == 0 && s.MUL_KOEFF == 1).Select(s => s.ADAPTER))
+            foreach (var par in dbContext.devices.Where(d => d.DEVICE_CLSID.ToUpper() == "{B74E2AA4-3237-49A3-949F-FB99C9155A55}").SelectMany(d => d.adapters).Where(dd => dd.ADAPTER_LOGICAL_ID == 0).SelectMany(dd => dd.adapter_parameters).Where(s => s.LOGICAL_ID == 0 && s.MUL_KOEFF == 1))
             {
                 var gi = new {
-                    par = ad.adapter_parameters[0]
+                    par = par
                 };
                 // This factor turns raw values into scaled ones. For example, a raw 1500 becomes
                 // 1.5.
                 gi.par.MUL_KOEFF = 0.001;
                 gi.par.Save();
                 a++;
-                // Only data rows whose measured value still equals the raw one (within 0.0001) are
-                // recomputed. Rows already scaled are left unchanged.
-                foreach(var d in ad.records.SelectMany(s=>s.data).Where(w=>Math.Abs(w.MEASURE_VALUE - w.PARAM_VALUE) < 0.0001))
+                // Only this parameter's data rows whose measured value still equals the raw one
+                // (within 0.0001) are recomputed. Rows already scaled are left unchanged.
+                foreach(var d in gi.par.data.Where(w=>Math.Abs(w.MEASURE_VALUE - w.PARAM_VALUE) < 0.0001))
                 {
                     d.MEASURE_VALUE = d.PARAM_VALUE * gi.par.MUL_KOEFF;
                     d.Save();
                     b++;
                 }
             }
-            // All the saves above are committed together here. The counts report adapters changed
+            // All the saves above are committed together here. The counts report parameters changed
             // (a) and data rows rewritten (b).
             dbContext.SubmitChanges();
             status.Text = string.Format("Скорректированио {0} параметров ПУ, исправлено {1} записей данных.", a,b);

@@ -79,14 +79,18 @@ namespace ObleDex.Tests
         const string Itelma = "{B74E2AA4-3237-49A3-949F-FB99C9155A55}";
 
         [Fact]
-        public void TheItelmaCorrectionIsOfferedForItelmaMetersAndScalesTheirFirstParameter()
+        public void TheItelmaCorrectionIsOfferedForItelmaMetersAndScalesTheirLogicalZeroParameter()
         {
             using (var w = new Window(c =>
             {
                 var dev = new devices(c) { DEVICE_NAME = "Итэлма", DEVICE_CLSID = Itelma.ToLower() };
                 var ad = new adapters(c) { ADAPTER_NAME = "Вода", ADAPTER_LOGICAL_ID = 0, devices = dev };
+                // The adapter's first parameter is another one (logical id 1), with a value of its own in the same record.
+                var rec = new records(c) { ID_ADAPTER = ad };
+                var t = new adapter_parameters(c) { PARAMETER_NAME = "T", LOGICAL_ID = 1, MUL_KOEFF = 1, ADAPTER = ad };
+                new data(c) { KeyIDs = new data.KeyIDsStruct { records = rec, adapter_parameters = t }, PARAM_VALUE = 20, MEASURE_VALUE = 20 };
                 var par = new adapter_parameters(c) { PARAMETER_NAME = "V", LOGICAL_ID = 0, MUL_KOEFF = 1, ADAPTER = ad };
-                new data(c) { KeyIDs = new data.KeyIDsStruct { records = new records(c) { ID_ADAPTER = ad }, adapter_parameters = par }, PARAM_VALUE = 1500, MEASURE_VALUE = 1500 };
+                new data(c) { KeyIDs = new data.KeyIDsStruct { records = rec, adapter_parameters = par }, PARAM_VALUE = 1500, MEASURE_VALUE = 1500 };
                 Device(c, "Счётчик А").AssignWithDevice(dev);
                 new Devices_Type(c) { TYPE_NAME = "Итэлма", Type_Guid = Itelma.ToLower() };
             }))
@@ -101,8 +105,8 @@ namespace ObleDex.Tests
 
                 w.Item("mItelmaCorrection");
                 var other = w.Other();
-                Assert.Equal(0.001, other.Query<adapter_parameters>().Single().MUL_KOEFF);
-                Assert.Equal(1.5, other.Query<data>().Single().MEASURE_VALUE, 9);
+                Assert.Equal(new[] { ("T", 1.0, 20.0), ("V", 0.001, 1.5) }, other.Query<data>().ToList().Select(d => d.KeyIDs.adapter_parameters)
+                    .Select(p => (p.PARAMETER_NAME, p.MUL_KOEFF, Math.Round(p.data.Single().MEASURE_VALUE, 9))).OrderBy(p => p.PARAMETER_NAME));
                 Assert.Equal("Скорректированио 1 параметров ПУ, исправлено 1 записей данных.", w.Get<ToolStripStatusLabel>("status").Text);
             }
         }
