@@ -180,10 +180,10 @@ namespace ObleDex
         private void refreshAllButtonEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             // RowCount covers only rows left after the auto-filter, so rename-all touches just the
-            // visible devices.
-            for (int i = 0; i < devsGridView.RowCount; i++)
+            // visible devices. They are listed first, as a renamed row may leave the filtered view.
+            foreach (var row in Enumerable.Range(0, devsGridView.RowCount).Select(devsGridView.GetRow).ToList())
             {
-                if (devsGridView.GetRow(i) is acc_RealDevice rd)
+                if (row is acc_RealDevice rd)
                 {
                     rd.Name = rd.OriginalDev.DEVICE_NAME;
                     rd.Save();
