@@ -186,6 +186,7 @@ namespace ObleDex
                         PowerExt.acc_ref_parameter rp = new PowerExt.acc_ref_parameter(context)
                         {
                             ref_adapters = ra,
+                            logical_id = rec.param_index,
                             adapter_parameters = ap,
                             id = ++maxRefParamID,
                         };
