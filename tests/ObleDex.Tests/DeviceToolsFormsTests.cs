@@ -183,10 +183,10 @@ namespace ObleDex.Tests
 
                 // A device without a type is offered the templates without one (none here).
                 w.Focus("Без типа");
-                offered = null;
-                using (new Dialogs(f => { var v = Field<GridView>(f, "templatesGridView"); offered = new string[v.RowCount]; return DialogResult.Cancel; }))
+                int? untyped = null;
+                using (new Dialogs(f => { untyped = Field<GridView>(f, "templatesGridView").RowCount; return DialogResult.Cancel; }))
                     w.Button("applyTemplateButton");
-                Assert.Empty(offered);
+                Assert.Equal(0, untyped);
             }
         }
 

@@ -105,7 +105,7 @@ namespace ObleDex.Tests
 
                 w.Item("mItelmaCorrection");
                 var other = w.Other();
-                Assert.Equal(new[] { ("T", 1.0, 20.0), ("V", 0.001, 1.5) }, other.Query<data>().ToList().Select(d => d.KeyIDs.adapter_parameters)
+                Assert.Equal(new[] { ("T", 1.0, 20.0), ("V", 0.001, 1.5) }, other.Query<adapter_parameters>().ToList()
                     .Select(p => (p.PARAMETER_NAME, p.MUL_KOEFF, Math.Round(p.data.Single().MEASURE_VALUE, 9))).OrderBy(p => p.PARAMETER_NAME));
                 Assert.Equal("Скорректированио 1 параметров ПУ, исправлено 1 записей данных.", w.Get<ToolStripStatusLabel>("status").Text);
             }
